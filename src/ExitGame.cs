@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ExitGame : MonoBehaviour {
+
+
+
+    public void ExitFunc() {
+
+        Application.Quit();
+
+
+    }
+
+}

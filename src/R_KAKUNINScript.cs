@@ -1,0 +1,14 @@
+using UnityEngine;
+/// <summary>
+/// Start and Update are empty, so this component has no behaviour.
+/// </summary>
+public class R_KAKUNINScript : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

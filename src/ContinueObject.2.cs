@@ -982,4 +982,12 @@ public partial class ContinueObject : MonoBehaviour {
         }
 
     }
+
+    void MATERIALTREE_SET() { throw new NotImplementedException(); }
+    void ALLICONGET() { throw new NotImplementedException(); }
+    void TRADE_T_SET() { throw new NotImplementedException(); }
+    void OMISE_TABLESET() { throw new NotImplementedException(); }
+    void SHORTCUT_GET() { throw new NotImplementedException(); }
+    void STAGE_GET() { throw new NotImplementedException(); }
+    void EXP_GET() { throw new NotImplementedException(); }
 }

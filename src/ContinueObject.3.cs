@@ -41,4 +41,13 @@ public partial class ContinueObject : MonoBehaviour {
 		}
 	}
 
+
+	public int OPNO_RANDGET(){ throw new System.NotImplementedException(); }
+	public int OPNO_RANDGET_DROP(){ throw new System.NotImplementedException(); }
+	public bool HitCalc(int hit, int avoid, int mode){ throw new System.NotImplementedException(); }
+	public int PET_SELECTRAND(){ throw new System.NotImplementedException(); }
+	public int MTPGET(){ throw new System.NotImplementedException(); }
+	public void RANKUP_SET(){ throw new System.NotImplementedException(); }
+	public void MATERIALTREE_LABEL_SET(){ throw new System.NotImplementedException(); }
+	public void WOODOBJ_SET(){ throw new System.NotImplementedException(); }
 }

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// GSD.ITEMDIC.Values, so the order of that dictionary and the GSD.PAS_SYOUHI and GSD.PAS_SONOTA
 /// boundaries decide which items each of the three draws can reach.
 /// </summary>
-public class ContinueObject : MonoBehaviour
+public partial class ContinueObject : MonoBehaviour
 {
     /// <summary>
     /// With Reset true nothing happens at all: no rows are destroyed, the day is not saved and no

@@ -8,8 +8,6 @@ public partial class ContinueObject : MonoBehaviour
     GameObject MBUFF = null;
     GameObject MATBUFF = null;
 
-    STAGE_C SCBUFF = null;
-
     /// <summary>
     /// First-run flag; false until set by other code.
     /// </summary>

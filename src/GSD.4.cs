@@ -413,3 +413,8 @@ public static partial class GSD
 		OP_LIMIT_LIST_GL.Add(59,new OP_LIMIT_C(59,false,5,10,200));
 	}
 }
+
+/// <summary>
+/// 装備ランク　0:ノーマル 1:レア 2:レジェンド 3:エピック
+/// </summary>
+public enum E_RANK { RR = 0, RL = 1, LR = 2, LL = 3 }

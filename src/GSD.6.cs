@@ -378,8 +378,8 @@ public static partial class GSD {
     {
         // Base heal is 20 plus the heal skill level, plus INT scaled by the skill's growth value
         // and its level, all multiplied by Rand.
-        long hp = Mathf.FloorToInt((20 + GSD.PLAYER_SLV_C.S_HL_ARRAY[0] +
-               Mathf.Floor(GSD.RETURN_STATUS("INT") * 2 / 2 * GSD.SKILL_C.DETAIL_HL_LIST[0].iryokuzoukati * GSD.PLAYER_SLV_C.S_HL_ARRAY[0]))
+        long hp = Mathf.FloorToInt((20 + PLAYER_SLV_C.S_HL_ARRAY[0] +
+               Mathf.Floor(GSD.RETURN_STATUS("INT") * 2 / 2 * SKILL_C.DETAIL_HL_LIST[0].iryokuzoukati * PLAYER_SLV_C.S_HL_ARRAY[0]))
                * Rand);
         // HEAL_ADD is a percentage: 25 multiplies the heal by 1.25 before flooring.
         hp = Mathf.FloorToInt(hp * (1f + GSD.NOW_STATUS_GET("HEAL_ADD") / 100f));

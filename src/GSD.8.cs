@@ -7,7 +7,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 /// <summary>
 /// レガシー スタティック クラス
 /// </summary>
-static public class GSD
+static public partial class GSD
 {
     /// <summary>
     /// Debug switches start off. Every flag here starts off, so normal play never depends on

@@ -1,0 +1,39 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+/// <summary>
+/// Runs the start (start.dll) as the player would: a new program each time, with its save folder
+/// and the taps on standard input; returns what it printed.
+/// </summary>
+public sealed class Play
+{
+    public readonly string SaveDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+    public string Server;
+
+    public string Run(params string[] taps)
+    {
+        var info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "start.dll"))
+        {
+            RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
+        };
+        info.Environment["GAME_SAVE_DIR"] = SaveDir;
+        info.Environment["GAME_SEED"] = "1";
+        if (Server != null) info.Environment["GAME_SERVER"] = Server;
+        using var p = Process.Start(info);
+        var err = p.StandardError.ReadToEndAsync();
+        var output = p.StandardOutput.ReadToEndAsync();
+        foreach (var tap in taps) p.StandardInput.WriteLine(tap);
+        p.StandardInput.Close();
+        p.WaitForExit();
+        return output.Result + err.Result;
+    }
+
+    /// <summary>The saved value of a PlayerPrefs key, as the game wrote it.</summary>
+    public string Saved(string key)
+    {
+        var file = Path.Combine(SaveDir, "prefs.json");
+        var prefs = System.Text.Json.JsonSerializer.Deserialize<System.Collections.Generic.Dictionary<string, string>>(File.ReadAllText(file));
+        return prefs.TryGetValue(key, out var v) ? v : null;
+    }
+}

@@ -735,9 +735,11 @@ public static partial class GSD {
                         COGL.GetComponent<SET_INVENTRY_SCRIPT>().OTHER_STONECHECK(i);
                     }
 
-                    // The label is re-read from the list after the subtraction, so it shows the
-                    // count after any change made by OTHER_STONECHECK.
-                    MATSTONE_VALUE.text = OTHERITEM_COUNT_CHECK(itemid).ToString();
+                    // The Materia-stone label is re-read from the list after the subtraction, so it
+                    // shows the count after any change made by OTHER_STONECHECK.
+                    if (itemid == "1006") {
+                        MATSTONE_VALUE.text = OTHERITEM_COUNT_CHECK(itemid).ToString();
+                    }
 
                     INVITEM_SAVE.INVSAVE(2);
                     break;

@@ -653,8 +653,8 @@ public static partial class GSD {
     public static bool OPBOOLCHECK(int OPNO)
     {
         bool resul = true;
-        // True while OPNO is at most the option count, including OPNO equal to Count.
-        if(OP_LIST_GL.Count < OPNO)
+        // True while OPNO is below the option count, so it is a valid index of OP_LIST_GL.
+        if(OP_LIST_GL.Count <= OPNO)
         {
             resul = false;
         }

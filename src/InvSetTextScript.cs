@@ -226,7 +226,7 @@ public class InvSetTextScript : MonoBehaviour
 						if (GSD.EQ_ELEM_GL == 0) {
 							GSD.SPDV_TEXT.text = E_SC.ITEM_SPD.ToString ("F") + " 秒";
 						}
-						GSD.OP0_TEXT.text = "固有効果：" + GSD.RET_OPSTR (E_SC.ITEM_UQ_OPNO, GSD.UQV_GET (E_SC.ITEM_ID, (int)GSD.E_INV_LIST_LIST_GL [GSD.EQ_ELEM_GL] [itemno].AWAKE));
+						GSD.OP0_TEXT.text = "固有効果：" + ukm;
 						string WKU = GSD.OP0_TEXT.text;
 						GSD.OP1_TEXT.text = "効果1：" + l;
 						string EFF = "効果1：" + l;

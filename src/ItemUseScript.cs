@@ -1187,9 +1187,11 @@ public class ItemUseScript : MonoBehaviour
                 GSD.ITEM_INV_ADD(itemid, counter);
                 ResultShowStone(itemid, ic.ITEM_NAME, counter, __rtokusyou);
                 // This runs only when a ticket was drawn. It comes after ITEM_INV_ADD and the
-                // result window, so the ticket is already in the inventory.
+                // result window, so the ticket is already in the inventory. Wclick clears the
+                // selection, so the box slot is selected again before the box is used up.
                 if (__kuji != 10) {
                     GSD.CITEMBTN_GL.GetComponent<ITEMBTNClickScript>().Wclick();
+                    GameObject.Find("CITEM" + (GSD.C_INDEX_CHECK("0028") + 1).ToString()).GetComponent<InvSetTextScript>().ShowDetailItem();
                 }
                 break;
             case 9:
@@ -1590,7 +1592,6 @@ public class ItemUseScript : MonoBehaviour
                 if (PLAYER_C.PL_NOW_HP >= GSD.NOW_STATUS_GET("HP")) {
                     PLAYER_C.PL_NOW_HP = (long)GSD.NOW_STATUS_GET("HP");
                 }
-                value = Mathf.FloorToInt(value * (1f + (GSD.NOW_STATUS_GET("POTION") / 100f)));
                 PLAYER_C.PL_NOW_TP += value;
                 if (PLAYER_C.PL_NOW_TP >= GSD.NOW_STATUS_GET("TP")) {
                     PLAYER_C.PL_NOW_TP = (long)GSD.NOW_STATUS_GET("TP");

@@ -549,6 +549,7 @@ public static class PLAYER_C
             PlayerPrefs.SetString("PL_STATUSPOINT", PL_STATUSPOINT.ToString());
             PlayerPrefs.SetString("PL_AR_STATUSPOINT", PL_AR_STATUSPOINT.ToString());
             PlayerPrefs.SetString("PL_SKILLPOINT", PL_SKILLPOINT.ToString());
+            PlayerPrefs.SetString("PL_AR_SKILLPOINT", PL_AR_SKILLPOINT.ToString());
             PlayerPrefs.SetString("PL_ALREADY", PL_ALREADY.ToString());
             PlayerPrefs.SetString("PL_EXP_ALL", PL_EXP_ALL.ToString());
             PlayerPrefs.SetString("PL_GOLD_ALL", PL_GOLD_ALL.ToString());

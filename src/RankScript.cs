@@ -276,7 +276,7 @@ public class RankScript : MonoBehaviour {
 			if(PLAYER_C.PL_TIME<=180000 && PLAYER_C.PL_GOLD>=1000000000000M){
 				PLAYER_C.GAMEVER=58;
 				PLAYER_C.GAMEVERSAVE();
-				GSD.haizyo=0;
+				GSD.haizyo=1;
 			}
 			
 			if(GSD.haizyo==0 && iid.IndexOf("P")>-1){
@@ -734,6 +734,7 @@ public class RankScript : MonoBehaviour {
 		if(pid.Length<3){
 			PLAYER_C.PL_ID="P"+SecureRange(100,999).ToString()+SecureRange(1000,9999).ToString()+SecureRange(100,999).ToString();
 			PLAYER_C.PL_NAMESAVE();
+			pid=(string)PLAYER_C.PL_ID;
 		}
 		
 		if(PLAYER_C.PL_NAME_E==(CodeStage.AntiCheat.ObscuredTypes.ObscuredString)string.Empty && PLAYER_C.PL_NAME!=(CodeStage.AntiCheat.ObscuredTypes.ObscuredString)string.Empty){

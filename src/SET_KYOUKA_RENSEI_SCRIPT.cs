@@ -111,44 +111,42 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
                     switch (elem)
                     {
                         case 0:
-                            // The comparison is strictly greater, so holding exactly the needed
-                            // amount does not enable strengthening.
-                            if ((int)PLAYER_C.PL_GRASS > num3)
+                            if ((int)PLAYER_C.PL_GRASS >= num3)
                             {
                                 flag = true;
                             }
 
                             break;
                         case 1:
-                            if ((int)PLAYER_C.PL_WOOD > num3)
+                            if ((int)PLAYER_C.PL_WOOD >= num3)
                             {
                                 flag = true;
                             }
 
                             break;
                         case 2:
-                            if ((int)PLAYER_C.PL_CLOTH > num3)
+                            if ((int)PLAYER_C.PL_CLOTH >= num3)
                             {
                                 flag = true;
                             }
 
                             break;
                         case 3:
-                            if ((int)PLAYER_C.PL_IRON > num3)
+                            if ((int)PLAYER_C.PL_IRON >= num3)
                             {
                                 flag = true;
                             }
 
                             break;
                         case 4:
-                            if ((int)PLAYER_C.PL_STONE > num3)
+                            if ((int)PLAYER_C.PL_STONE >= num3)
                             {
                                 flag = true;
                             }
 
                             break;
                         case 5:
-                            if ((int)PLAYER_C.PL_SOUL > num3)
+                            if ((int)PLAYER_C.PL_SOUL >= num3)
                             {
                                 flag = true;
                             }
@@ -321,5 +319,18 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
                 GSD.OOR_FLG = false;
             }
         }
+    }
+
+    /// <summary>
+    /// Bound to the strengthen button of STRONGWND1 and the refine buttons of RENSEIWND1 as the item
+    /// window opens in their mode, and to its close with -1. no is the stone number of
+    /// GSD.STONE_SHOW_SCALE: 0 strengthen (growth stone), 1 to 4 the refine kind of SetFunc.
+    /// </summary>
+    public void WindowSet(int no)
+    {
+        GSD.WINDOW_FLG_GL = no < 0 ? 0 : no == 0 ? 1 : 2;
+        GSD.RENSEI_FLG_GL = no;
+        GSD.STONE_SHOW_OFF();
+        GSD.STONE_SHOW_SCALE(no);
     }
 }

@@ -59,6 +59,31 @@ public static class Host
     /// <summary>What the prefabs the jobs need carry.</summary>
     static void Declare(string path, GameObject prefab)
     {
+        switch (path)
+        {
+            // Messages and popups (ContinueObject.5.cs), each with the script that ends it.
+            case "TTextAnim": Engine.Add<TTextAnimScript>(prefab); break;
+            case "DamageText": case "DamageText2": Engine.Add<DamageDelete>(prefab); break;
+            case "HealText": Engine.Add<MoveTextScript>(prefab); break;
+            case "DrainText": Engine.Add<MoveTextScript2>(prefab); break;
+            case "OBIOBJ": Engine.Add<TextDestroyScript>(prefab).times = 2.5f; break;
+            case "LABELWND": Engine.Add<LabelWindowDelete>(prefab); break;
+            case "ETCWINDOW": Engine.Add<ETCWindowsScript>(prefab.transform.FindChild("OKBTN").gameObject); break;
+            case "NATKEFFECT": Engine.Add<DamageDeleteP>(prefab); break;
+            case "ReturnText": Engine.Add<DamageDeleteR>(prefab); break;
+            case "LvUpTextAnimOBJ": Words(prefab, "SKILL LV UP!"); break;
+            case "PUpTextAnimOBJ": Words(prefab, "STATUS UP!"); break;
+            case "RUpTextAnimOBJ": Words(prefab, "RANK UP!"); break;
+            case "EQ_UPTextAnimOBJ": Words(prefab, "SUCCESS!"); break;
+            case "EQ_FailTextAnimOBJ": Words(prefab, "FAILED..."); break;
+        }
+    }
+
+    /// <summary>A text prefab whose words are part of its art, gone after a while.</summary>
+    static void Words(GameObject prefab, string words)
+    {
+        Engine.Add<TextDestroyScript>(prefab).times = 1.5f;
+        prefab.transform.FindChild("Text").GetComponent<Text>().text = words;
     }
 
     /// <summary>Carries out one line of the tap language.</summary>

@@ -466,6 +466,9 @@ public partial class ContinueObject : MonoBehaviour {
         GSD.HEAL_SHOW = (GameObject)Resources.Load("HealText");
         GSD.DRAIN_SHOW = (GameObject)Resources.Load("DrainText");
         GSD.ETCWINDOW = (GameObject)Resources.Load("ETCWINDOW");
+        GSD.IWindowsSHOW = (GameObject)Resources.Load("IWindowsSHOW");
+        GSD.IWindowsSHOW2 = (GameObject)Resources.Load("IWindowsSHOW2");
+        GSD.UPINFOWND = (GameObject)Resources.Load("UPINFOWND");
         GSD.PETBUGCONFWND = (GameObject)Resources.Load("PETBUGCONFWND");
         GSD.TakaraImg = new List<GameObject>();
         GSD.TakaraImg.Add((GameObject)Resources.Load("TakaraRare"));
@@ -579,6 +582,10 @@ public partial class ContinueObject : MonoBehaviour {
         SHORTCUT_GET();
         //ステージとかの不安定な部分はここ
         STAGE_GET();
+        // Saved clear flags and field counts are read back once the stage tables exist; the stage
+        // buttons are then covered to match them.
+        GSD.STAGE_LOAD();
+        GSD.STAGE_HUTA_SETF();
         //密に管理するべく必要経験値は常に計算する形にする
         EXP_GET();
         //ガチャセット
@@ -673,6 +680,7 @@ public partial class ContinueObject : MonoBehaviour {
         GSD.RANKCONTENT_GL = GameObject.Find("RANKWND/RANKITEMGROUP/ScrollView/Viewport/Content");
         GSD.RANKITEM_RESOURCE = (GameObject)Resources.Load("RANKITEM");
         GSD.PASSYOYA = GameObject.Find("PASSYWND/PASSYURIMONO/ScrollView/Viewport/Content").transform;
+        GSD.PASSYITEM_GL = (GameObject)Resources.Load("PASSYITEM");
         GSD.PASSYURIMONO = GameObject.Find("PASSYURIMONO");
         GSD.PASSYURIMONO.SetActive(false);
         GSD.AITEM_N_TXT = GameObject.Find("ArtItemName").GetComponent<Text>();
@@ -983,11 +991,213 @@ public partial class ContinueObject : MonoBehaviour {
 
     }
 
-    void MATERIALTREE_SET() { throw new NotImplementedException(); }
-    void ALLICONGET() { throw new NotImplementedException(); }
-    void TRADE_T_SET() { throw new NotImplementedException(); }
-    void OMISE_TABLESET() { throw new NotImplementedException(); }
-    void SHORTCUT_GET() { throw new NotImplementedException(); }
-    void STAGE_GET() { throw new NotImplementedException(); }
-    void EXP_GET() { throw new NotImplementedException(); }
+    //素材の樹
+    void MATERIALTREE_SET()
+    {
+        // MATERIALTREE_TABLE[lv] is the legacy-stone cost of levelling the tree up from lv
+        // (MaterialTreeScript.MTPLvUp); -1 at the top level 60, where POINT_EXCHANGE caps it. No
+        // file holds the costs, so they rise plainly by 1000 a level.
+        GSD.MATERIALTREE_TABLE = new List<int>();
+        for (int i = 0; i < 60; i++)
+        {
+            GSD.MATERIALTREE_TABLE.Add(i * 1000);
+        }
+        GSD.MATERIALTREE_TABLE.Add(-1);
+        //樹のオブジェクトを置く場所（WOODOBJ_SET）
+        GSD.WOODPARENT = GameObject.Find("WOODPARENT").transform;
+    }
+
+    //アイテムアイコン全取得
+    void ALLICONGET()
+    {
+        // Every item's icon is the Image named "IC" + its ID in the scene (as IC1000, IC7014 ...
+        // are read above), kept with its size for the inventory rows.
+        GSD.ITEMICONDIC = new Dictionary<string, ITEM_ICON_C>();
+        for (int i = 0; i < GSD.ITEMDIC_ID.Count; i++)
+        {
+            Image icon = GameObject.Find("IC" + GSD.ITEMDIC_ID[i]).GetComponent<Image>();
+            Vector2 size = icon.GetComponent<RectTransform>().sizeDelta;
+            GSD.ITEMICONDIC.Add(GSD.ITEMDIC_ID[i], new ITEM_ICON_C(icon, size.x, size.y));
+        }
+        //等級の枠 0:ノーマル 1:レア 2:レジェンド 3:エピック（SPICON_LIST_GL は EQRANK で引く）
+        GSD.NULLSP = GameObject.Find("NULLSP").GetComponent<Image>().sprite;
+        GSD.RARESP = GameObject.Find("RARESP").GetComponent<Image>().sprite;
+        GSD.LEGESP = GameObject.Find("LEGESP").GetComponent<Image>().sprite;
+        GSD.EPICSP = GameObject.Find("EPICSP").GetComponent<Image>().sprite;
+        GSD.SPICON_LIST_GL = new List<Sprite>();
+        GSD.SPICON_LIST_GL.Add(GSD.NULLSP);
+        GSD.SPICON_LIST_GL.Add(GSD.RARESP);
+        GSD.SPICON_LIST_GL.Add(GSD.LEGESP);
+        GSD.SPICON_LIST_GL.Add(GSD.EPICSP);
+    }
+
+    //店のレベル表示（RankUpScript と同じ文）
+    void TRADE_T_SET()
+    {
+        GameObject.Find("KOUKANLV").GetComponent<Text>().text = "現在のアイテム交換Lv：" + PLAYER_C.SHOP_KOUKANLV.ToString();
+        GameObject.Find("KYOUKALV").GetComponent<Text>().text = "現在の強化技術Lv：" + PLAYER_C.SHOP_KYOUKALV.ToString();
+        GameObject.Find("RENSEILV").GetComponent<Text>().text = "現在の錬成技術Lv：" + PLAYER_C.SHOP_RENSEILV.ToString();
+    }
+
+    //店のテーブル
+    void OMISE_TABLESET()
+    {
+        // No file holds these prices, so each is a plain rising series. Every table is indexed by
+        // the level or count owned now, and -1 marks the cap.
+        // Shop levels (RankUpScript, up to LvMax): item trade costs cloth and opens its last
+        // goods at Lv13 (SET_TRADE_SCRIPT), strengthening costs wood and adds 2% a level,
+        // refining costs soul and opens its last button at Lv5 (REN_TR).
+        GSD.SHOP_KOUKANTABLE_GL = new int[GSD.LvMax + 1];
+        GSD.SHOP_KYOUKATABLE_GL = new int[GSD.LvMax + 1];
+        GSD.SHOP_RENSEITABLE_GL = new int[GSD.LvMax + 1];
+        for (int i = 0; i <= GSD.LvMax; i++)
+        {
+            GSD.SHOP_KOUKANTABLE_GL[i] = i < 13 ? i * 500 : -1;
+            GSD.SHOP_KYOUKATABLE_GL[i] = i < GSD.LvMax ? i * 500 : -1;
+            GSD.SHOP_RENSEITABLE_GL[i] = i < 5 ? i * 500 : -1;
+        }
+        // Legacy-stone trade (LegacyTradeScript): the spawn time is cut 0.1 s a purchase up to
+        // POP_LIMIT, and the bag grows one slot a purchase from 10 to PL_INV_E_MAX; the entry
+        // after the last purchase is still shown.
+        GSD.L_YOBI_TABLE = new int[Mathf.FloorToInt(GSD.POP_LIMIT * 10) + 1];
+        for (int i = 0; i < GSD.L_YOBI_TABLE.Length; i++)
+        {
+            GSD.L_YOBI_TABLE[i] = (i + 1) * 1000;
+        }
+        GSD.L_KABAN_TABLE = new int[PLAYER_C.PL_INV_E_MAX - 10 + 1];
+        for (int i = 0; i < GSD.L_KABAN_TABLE.Length; i++)
+        {
+            GSD.L_KABAN_TABLE[i] = (i + 1) * 1000;
+        }
+        // Badges cost that many of each of the six materials (OrbTradeScript); the window caps
+        // the count it shows at 60 (TradeMenuChangeScript), so 60 is the most that can be bought.
+        GSD.GOLD_BADGE_TABLE = new List<int>();
+        GSD.EXP_BADGE_TABLE = new List<int>();
+        for (int i = 0; i < 60; i++)
+        {
+            GSD.GOLD_BADGE_TABLE.Add((i + 1) * 100);
+            GSD.EXP_BADGE_TABLE.Add((i + 1) * 100);
+        }
+        GSD.GOLD_BADGE_TABLE.Add(-1);
+        GSD.EXP_BADGE_TABLE.Add(-1);
+        //次のレベルの費用
+        GameObject.Find("KRANKUPBTN/traderankupvalue").GetComponent<Text>().text = GSD.SHOP_KOUKANTABLE_GL[PLAYER_C.SHOP_KOUKANLV].ToString();
+        GameObject.Find("SRANKUPBTN/kyoukarankupvalue").GetComponent<Text>().text = GSD.SHOP_KYOUKATABLE_GL[PLAYER_C.SHOP_KYOUKALV].ToString();
+        GameObject.Find("renseirankupvalue").GetComponent<Text>().text = GSD.SHOP_RENSEITABLE_GL[PLAYER_C.SHOP_RENSEILV].ToString();
+    }
+
+    //ショートカット
+    void SHORTCUT_GET()
+    {
+        //スキル 0～2:攻撃 3～5:補助（SkillShortCutUpdateScript）
+        GSD.SHORTCUT_S_ARRAY = new SHORTCUT_C[6];
+        for (int i = 0; i < 6; i++)
+        {
+            GSD.SHORTCUT_S_ARRAY[i] = new SHORTCUT_C(GameObject.Find("SKILLSC" + i).GetComponent<Image>(), GameObject.Find("SKILLSC" + i + "/Text").GetComponent<Text>());
+        }
+        //アイテム 0～3
+        GSD.SHORTCUT_I_ARRAY = new SHORTCUT_C[4];
+        for (int i = 0; i < 4; i++)
+        {
+            GSD.SHORTCUT_I_ARRAY[i] = new SHORTCUT_C(GameObject.Find("ITEMSC" + i).GetComponent<Image>(), GameObject.Find("ITEMSC" + i + "/Text").GetComponent<Text>());
+            // The set window names the item of each slot, as ShortCutSetScript does ("9998" is
+            // "なし").
+            GameObject.Find("ShortcutText0" + (i + 1)).GetComponent<Text>().text = GSD.ITEMDIC[GSD.SHORTCUT_ARRAY[i]].ITEM_NAME;
+        }
+    }
+
+    //ステージ
+    void STAGE_GET()
+    {
+        // STAGE_C(no, name, clear, field, LV_MIN, LV_MAX, boss field, drop (unread), special).
+        // No file holds the stages, so they take their plainest form: stage s (its monsters have
+        // MOB_AREA s) has levels s*s to (s+1)*(s+1)-1, which puts the special stages' entry levels
+        // 100, 300 and 800 near stages 10, 17 and 28, whose drops match theirs (DROPLIST_SET). The
+        // boss comes at field 30. The reverse list keeps the same levels; its monsters and the
+        // level shown are multiplied by 10 (MobMainScript, STAGE_BTN_SCRIPT). Clear flags and
+        // field counts are read afterwards by STAGE_LOAD.
+        GSD.STAGE_LIST_GL = new List<STAGE_C>();
+        GSD.STAGE_LIST_R_GL = new List<STAGE_C>();
+        for (int i = 1; i <= GSD.STAGE_COUNTER; i++)
+        {
+            GSD.STAGE_LIST_GL.Add(new STAGE_C(i, "エリア" + i, 0, 1, i * i, (i + 1) * (i + 1), 30, 100));
+            GSD.STAGE_LIST_R_GL.Add(new STAGE_C(i, "エリア" + i + "[裏]", 0, 1, i * i, (i + 1) * (i + 1), 30, 100));
+        }
+        // Special stages by STAGE_SP_NO_GL (MOB_AREA_SP); names from the clear rewards
+        // (STAGE_CLEARFUNC) and the boat (HuneScript); 1 is the Lv65 generation change, the first
+        // special button (STAGE_HUTA_SETF). Levels as above from each one's drop-area ceiling t in
+        // DROPLIST_SET: t*t to (t+1)*(t+1)-1. Special flag: 0 for those chosen in the stage window
+        // (entry 1 is also read on normal stages), 1 for those entered from their own window,
+        // which SGo closes after use (5, 6), 2 for those SGo starts on ContinueOBJ (boat, slate),
+        // which need a flag to start and must not be 1.
+        GSD.STAGE_SP_LIST_GL = new List<STAGE_C>();
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(1, "世代交代", 0, 1, 1, 4, 30, 100, 0));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(2, "幽霊船", 0, 1, 100, 121, 30, 100, 0));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(3, "鎖の迷宮", 0, 1, 400, 441, 30, 100, 0));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(4, "オイハギノモリ", 0, 1, 729, 784, 30, 100, 0));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(5, "無限のダンジョン", 0, 1, 900, 961, 30, 100, 1));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(6, "崩れた地下", 0, 1, 1600, 1681, 30, 100, 1));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(7, "氷の洞窟", 0, 1, 2500, 2601, 30, 100, 2));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(8, "未開の森", 0, 1, 2500, 2601, 30, 100, 2));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(9, "スカイライト", 0, 1, 2500, 2601, 30, 100, 2));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(10, "素材島", 0, 1, 1600, 1681, 30, 100, 2));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(11, "魔界", 0, 1, 3600, 3721, 30, 100, 2));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(12, "虚無", 0, 1, 4900, 5041, 30, 100, 2));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(13, "石板", 0, 1, 1, 4, 30, 100, 2));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(14, "次元の狭間", 0, 1, 5625, 5776, 30, 100, 2));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(15, "魔王の巣窟", 0, 1, 6400, 6561, 30, 100, 2));
+        GSD.STAGE_SP_LIST_GL.Add(new STAGE_C(16, "星降る夜の島", 0, 1, 7225, 7396, 30, 100, 2));
+        //ステージ選択ウィンドウ：3ページ、1ページ10ステージ、特殊ステージ4つ（ボタンの蓋 huta）
+        GSD.SPAGE_ARRAY = new Transform[4];
+        for (int i = 1; i < 4; i++)
+        {
+            GSD.SPAGE_ARRAY[i] = GameObject.Find("SPAGE" + i).transform;
+        }
+        GSD.STAGE_HUTA_OBJ = new Transform[GSD.STAGE_COUNTER + 1];
+        for (int i = 1; i <= GSD.STAGE_COUNTER; i++)
+        {
+            GSD.STAGE_HUTA_OBJ[i] = GameObject.Find("STAGE" + i + "/huta").transform;
+        }
+        GSD.STAGE_SP_HUTA_OBJ = new Transform[GSD.STAGE_SP_COUNTER + 1];
+        for (int i = 1; i <= GSD.STAGE_SP_COUNTER; i++)
+        {
+            GSD.STAGE_SP_HUTA_OBJ[i] = GameObject.Find("SPSTAGE" + i + "/huta").transform;
+        }
+        GSD.STAGENAME_TEXT = GameObject.Find("STAGENAME").GetComponent<Text>();
+        GSD.STAGELV_VALUE_TEXT = GameObject.Find("STAGELV_VALUE").GetComponent<Text>();
+        GSD.STAGE_F_VALUE_TEXT = GameObject.Find("STAGE_F_VALUE").GetComponent<Text>();
+        //バトル画面
+        GSD.PLAYER_OBJ = GameObject.Find("PLAYER_OBJ");
+        GSD.MOB_GROUP = GameObject.Find("MOB_GROUP");
+        GSD.A_ATKCOL = (GameObject)Resources.Load("A_ATKCOL");
+        GSD.FIELD_PET_LIST = new List<GameObject>();
+        for (int i = 0; i < GSD.PETCOUNTMAX; i++)
+        {
+            GSD.FIELD_PET_LIST.Add(GameObject.Find("FIELD_PET" + i));
+        }
+        GSD.MOBHP_VAR_GROUP_TR = GameObject.Find("MOBHP_VAR_GROUP").transform;
+        GSD.MOBHP_VAR_TR = GameObject.Find("MOBHP_VAR").transform;
+        GSD.MOBHPVAR_VALUE_TEXT = GameObject.Find("MOBHPVAR_VALUE").GetComponent<Text>();
+        GSD.MOBNAME = GameObject.Find("MOBNAME").GetComponent<Text>();
+        GSD.NOWFIELD_NAME_TEXT = GameObject.Find("NOWFIELD_NAME").GetComponent<Text>();
+        GSD.EQAUTOGET_SPACE = GameObject.Find("EQAUTOGET_SPACE");
+        // The field display is shown when a stage starts (STAGE_GO_SCRIPT) and hidden in town
+        // (STAGE_OFF); the game starts in town.
+        GSD.FIELD_GUI = GameObject.Find("FIELD_GUI");
+        GSD.FIELD_GUI.SetActive(false);
+    }
+
+    //必要経験値
+    void EXP_GET()
+    {
+        // EXP_TABLE[lv] is the EXP needed to go from lv - 1 to lv. Its readers index PL_LV + 1 up
+        // to LVLIMIT (ExpFixedText, and ItemUseScript's 7014 at any level). No file holds the
+        // curve, so it is the plain 25 * lv * lv: 100 for Lv2 (a few stage 1 monsters), and some
+        // ten to twenty monsters a level on the stage whose levels match (STAGE_GET).
+        GSD.EXP_TABLE = new decimal[GSD.LVLIMIT + 2];
+        for (int i = 0; i < GSD.EXP_TABLE.Length; i++)
+        {
+            GSD.EXP_TABLE[i] = 25m * i * i;
+        }
+    }
 }

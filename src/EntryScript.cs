@@ -28,6 +28,7 @@ public class EntryScript : MonoBehaviour {
             PLAYER_C.PL_NAME_E = EPS;
 
             PLAYER_C.PL_ID = "P" + UnityEngine.Random.Range(100, 999) + UnityEngine.Random.Range(1000, 9999)+ UnityEngine.Random.Range(100, 999);
+            PLAYER_C.PL_NAMESAVE();
 
             if (GSD.FLG_LIST[0] == 0) {
 

@@ -2,8 +2,28 @@ using UnityEngine;
 
 public class TimeManageScript : MonoBehaviour {
 
-	public long GetSeconds () { throw new System.NotImplementedException (); }
-	public long GetSecondsNow () { throw new System.NotImplementedException (); }
-	public int Hinichi () { throw new System.NotImplementedException (); }
-	public void SetTime () { throw new System.NotImplementedException (); }
+	//最後に保存した時刻（秒）。まだ保存がなければ今の時刻（経過0秒）
+	public long GetSeconds () {
+		string data = PlayerPrefs.GetString ("PL_SETTIME");
+		if (data == string.Empty) {
+			return GetSecondsNow ();
+		}
+		return long.Parse (data);
+	}
+
+	//今の時刻（秒）
+	public long GetSecondsNow () {
+		return System.DateTime.UtcNow.Ticks / System.TimeSpan.TicksPerSecond;
+	}
+
+	//日にち番号：端末の日付が変わると1増える
+	public int Hinichi () {
+		return (int)(System.DateTime.Now.Ticks / System.TimeSpan.TicksPerDay);
+	}
+
+	//今の時刻を保存（GetSecondsで読み戻す）
+	public void SetTime () {
+		PlayerPrefs.SetString ("PL_SETTIME", GetSecondsNow ().ToString ());
+		PlayerPrefs.Save ();
+	}
 }

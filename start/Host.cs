@@ -40,7 +40,9 @@ public static class Host
         Engine.Add<RankScript>(co);
         Engine.Add<PackageGetScript>(co);
         Engine.Add<Camera>(new GameObject("Main Camera"));
-        new GameObject("ENTRYWND").SetActive(false);
+        var entry = new GameObject("ENTRYWND");
+        entry.transform.FindChild("Title").GetComponent<Text>().text = "NAME ENTRY";
+        entry.SetActive(false);
         // The loops nothing in src/ creates, each on an object of its own (some remove their object).
         Loop<LoadingTitleScript>(); Loop<GameSetupScript>(); Loop<TimeManager>(); Loop<TimeSave>();
         Loop<AUTOHEAL_SCRIPT>(); Loop<HEAL_MANAGE>(); Loop<PosionTimeManager>(); Loop<ExpUpFixedScript>();
@@ -76,8 +78,21 @@ public static class Host
             case "RUpTextAnimOBJ": Words(prefab, "RANK UP!"); break;
             case "EQ_UPTextAnimOBJ": Words(prefab, "SUCCESS!"); break;
             case "EQ_FailTextAnimOBJ": Words(prefab, "FAILED..."); break;
+            // The sound effects (LoadingTitleScript): each clip player plays through CAudioSource.
+            case "ClipOBJ":
+                foreach (var clip in Clips)
+                    Engine.Add<ClipPlayScript>(prefab.transform.FindChild(clip).gameObject).gname = "CAudioSource";
+                break;
         }
     }
+
+    static readonly string[] Clips =
+    {
+        "MatClip", "KnockAudio", "Knock2Audio", "Knock3Audio", "EqgetAudio", "ChestAudio", "HealAudio", "hozyoAudio",
+        "MissAudio", "PassyAudio", "DagekiAudio", "GuardAudio", "TenseiAudio", "ReturnAudio", "KeysAudio", "garasuAudio",
+        "DcountAudio", "SlashClip", "CriticalClip", "ItemUseAudio", "LvupAudioClip", "SLvupAudioClip", "GoldClip",
+        "EqGetClip", "WakiClip", "MGetClip",
+    };
 
     /// <summary>A text prefab whose words are part of its art, gone after a while.</summary>
     static void Words(GameObject prefab, string words)
@@ -121,6 +136,7 @@ public static class Host
         var p = rest.Split(' ', 3);
         var (target, member) = Member(p[0], p[1]);
         var m = target.GetType().GetMethod(member, BindingFlags.Instance | BindingFlags.Public);
+        if (m == null) { Console.WriteLine("no method " + p[1]); return; }
         var args = m.GetParameters().Select(a => p.Length > 2 ? Convert.ChangeType(p[2], a.ParameterType) : a.DefaultValue).ToArray();
         try { m.Invoke(target, args); }
         catch (TargetInvocationException e) { Engine.onError(e.InnerException); }

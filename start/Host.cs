@@ -43,6 +43,13 @@ public static class Host
         var entry = new GameObject("ENTRYWND");
         entry.transform.FindChild("Title").GetComponent<Text>().text = "NAME ENTRY";
         entry.SetActive(false);
+        Battle();
+        Character();
+        Pets();
+        Items();
+        Equipment();
+        Services(co);
+        Shops();
         // The loops nothing in src/ creates, each on an object of its own (some remove their object).
         Loop<LoadingTitleScript>(); Loop<GameSetupScript>(); Loop<TimeManager>(); Loop<TimeSave>();
         Loop<AUTOHEAL_SCRIPT>(); Loop<HEAL_MANAGE>(); Loop<PosionTimeManager>(); Loop<ExpUpFixedScript>();
@@ -56,6 +63,348 @@ public static class Host
     static void Loop<T>() where T : MonoBehaviour, new()
     {
         Engine.Add<T>(new GameObject(typeof(T).Name));
+    }
+
+    /// <summary>
+    /// The item window: its tab buttons, the rows of each list (each shows its own slot's details),
+    /// the use and sell-all buttons, and the windows they open, with their texts inside them.
+    /// </summary>
+    static void Items()
+    {
+        Engine.Add<ITEMBTNClickScript>(new GameObject("CITEMBTN")).cNO = 0;
+        Engine.Add<ITEMBTNClickScript>(new GameObject("EQITEMBTN")).cNO = 1;
+        Engine.Add<ITEMBTNClickScript>(new GameObject("OITEMBTN")).cNO = 2;
+        var lists = new GameObject("ITEMWND").transform.FindChild("PANELGROUP");
+        Rows(lists.FindChild("CITEMPANEL"), "CITEM", PLAYER_C.PL_INVSIZE, 0);
+        Rows(lists.FindChild("EQITEMPANEL"), "EITEM", PLAYER_C.PL_INV_E_MAX, 1);
+        Rows(lists.FindChild("OITEMPANEL"), "OITEM", PLAYER_C.PL_INVSIZE, 2);
+        Engine.Add<ItemUseScript>(new GameObject("USEBTN"));
+        Engine.Add<AllSellBtnScript>(new GameObject("ALLSELLBTN"));
+        Children("GATYAWindow", "g_img", "g_elemimg", "g_itemname", "g_op1", "g_op2", "g_op3", "g_opori", "g_tokusyou", "g_okBTN");
+        Children("SELLWND", "itemnamelabel", "SellItemCountValue", "SellValue", "MatSellValue", "MatSellValue2");
+        Children("AllSellWindow", "sz00/szt", "sz01/szt", "sz02/szt", "sz03/szt", "sz04/szt", "sz05/szt", "sz06/szt", "sz07/szt");
+        // The storage window: its list, and a tab for each equipment category.
+        var archive = new GameObject("ARCHIVEWND").transform.FindChild("ARPANELGROUP");
+        archive.FindChild("AREQITEMPANEL/ScrollView/Viewport/Content");
+        for (int i = 0; i < 6; i++) Engine.Add<ARCScript>(archive.FindChild("ARTAB" + i).gameObject).EQ_ELEM = i;
+    }
+
+    static void Rows(Transform panel, string name, int count, int list)
+    {
+        var content = panel.FindChild("ScrollView/Viewport/Content");
+        for (int i = 1; i <= count; i++)
+        {
+            var row = Engine.Add<InvSetTextScript>(content.FindChild(name + i).gameObject);
+            row.itemno = i - 1;
+            row.itemel = list;
+        }
+    }
+
+    static void Children(string parent, params string[] paths)
+    {
+        var window = new GameObject(parent).transform;
+        foreach (var path in paths) window.FindChild(path);
+    }
+
+    /// <summary>The battle's scene objects: stage buttons, the player and monster groups, skill buttons.</summary>
+    static void Battle()
+    {
+        // The stage buttons with their Inspector numbers; the special ones are stage 99 and their number.
+        for (int i = 1; i <= GSD.STAGE_COUNTER; i++) Engine.Add<STAGE_BTN_SCRIPT>(new GameObject("STAGE" + i)).STAGE_NO = i;
+        for (int i = 1; i <= GSD.STAGE_SP_COUNTER; i++)
+        {
+            var sp = Engine.Add<STAGE_BTN_SCRIPT>(new GameObject("SPSTAGE" + i));
+            sp.STAGE_NO = 99;
+            sp.STAGE_P_NO = i;
+        }
+        // The player in PLAYERGROUP and the monsters' MOB_GROUP stay apart: the player's attacks are
+        // put at MOB_GROUP, the monster's at PLAYERGROUP, where the triggers meet them.
+        var group = new GameObject("PLAYERGROUP");
+        var player = new GameObject("PLAYER_OBJ");
+        player.transform.SetParent(group.transform);
+        Engine.Add<PLayerScript>(player);
+        Engine.Add<Collider2D>(player);
+        group.transform.position = new Vector3(-2, 0, 0);
+        new GameObject("STAGE_OBJECTS").transform.FindChild("MOB_GROUP").position = new Vector3(2, 0, 0);
+        // The field display, hidden in town (STAGE_OFF): the monster's name and HP bar, the field count.
+        var gui = new GameObject("FIELD_GUI").transform;
+        foreach (var part in new[] { "MOBNAME", "NOWFIELD_NAME", "MOBHP_VAR_GROUP/MOBHP_VAR", "MOBHP_VAR_GROUP/MOBHPVAR_VALUE" })
+            gui.FindChild(part);
+        // The skill buttons: attack skills (SELEM 0) and support skills (SELEM 1), SNO 0 to 2.
+        for (int i = 0; i < 3; i++)
+        {
+            Engine.Add<SkillPushScript>(new GameObject("ASKILL_" + (i + 1))).SNO = i;
+            var heal = Engine.Add<SkillPushScript>(new GameObject("HSKILL_" + (i + 1)));
+            heal.SELEM = 1;
+            heal.SNO = i;
+        }
+        // The quick slots (ITEMSC0-3) and the buttons that set them from the selected item.
+        for (int i = 0; i < 4; i++)
+        {
+            Engine.Add<ShortcutItemClickScript>(new GameObject("ITEMSC" + i)).SNO = i;
+            Engine.Add<ShortCutSetScript>(new GameObject("SHORTCUTSET" + i)).scno = i;
+        }
+        // The automatic collection switch of the field: ON (elem 1) and OFF (elem 0).
+        var auto = new GameObject("EQAUTOGET_SPACE");
+        Engine.Add<EQAutoGetChangeScript>(auto.transform.FindChild("EAON").gameObject).elem = 1;
+        Engine.Add<EQAutoGetChangeScript>(auto.transform.FindChild("EAOFF").gameObject);
+    }
+
+    /// <summary>The character screens' buttons with the numbers the scene sets on them.</summary>
+    static void Character()
+    {
+        Engine.Add<StatusPageChangeBtnScript>(new GameObject("ST_TABBTN01"));
+        Engine.Add<StatusPageChangeBtnScript>(new GameObject("ST_TABBTN02")).TABNO = 2;
+        // Each stat's plus buttons: one point, and ten (StatusPlusBTN2, labelled by magsSet).
+        var stats = new[] { "STRLabel", "INTLabel", "VITLabel", "DEXLabel", "LUKLabel" };
+        for (int i = 0; i < stats.Length; i++)
+        {
+            Engine.Add<StatusLvUpScript>(GameObject.Find(stats[i] + "/StatusPlusBTN")).SNO = i;
+            var ten = Engine.Add<StatusLvUpScript>(GameObject.Find(stats[i] + "/StatusPlusBTN2"));
+            ten.SNO = i;
+            ten.CNT = 10;
+        }
+        // A skill level costs the skill's rank in SKILL_C (its needskillvalue); lvupbtn2 (labelled
+        // by magsSetS) levels ten times; the third passive skill has no such button.
+        Skills("ACSKILL", 0, 1, 1, 2, 4);
+        Skills("HLSKILL", 1, 1, 3, 15);
+        Skills("PSSKILL", 2, 1, 1, 7);
+        // The artifact icons ContinueObject.Start finds, ART1/artitem1 to ART10/artitem3.
+        for (int i = 0; i < 30; i++)
+            Engine.Add<ArtItemClickScript>(GameObject.Find("ART" + (i / 3 + 1) + "/artitem" + (i % 3 + 1))).ARTITEM_NO = i;
+    }
+
+    static void Skills(string name, int elem, params int[] costs)
+    {
+        for (int i = 0; i < costs.Length; i++)
+            foreach (var count in elem < 2 || i < 2 ? new[] { 1, 10 } : new[] { 1 })
+            {
+                var button = Engine.Add<SkillLvUpScript>(GameObject.Find(name + "0" + (i + 1) + (count == 1 ? "/lvupbtn" : "/lvupbtn2")));
+                button.SKILL_NO = i;
+                button.SKILL_ELEM = elem;
+                button.SKILL_NANIDO = costs[i];
+                button.Count = count;
+            }
+    }
+
+    /// <summary>The outside services' objects: the ad component reports a watched video to ContinueOBJ,
+    /// the item store's setup to its callback object; the icons the timers show carry a label.</summary>
+    static void Services(GameObject co)
+    {
+        var ad = Engine.Add<Adfurikun>(new GameObject("AdfurikunMovieRewardUtility"));
+        ad.delegateObject = co;
+        ad.finishedMessage = "RHOUSYU";
+        var appc = new GameObject("AppCCallBackOBJ");
+        Engine.Add<AppCCallBackOBJScript>(appc);
+        Engine.Add<AppCCloud>(appc).callbackObject = appc;
+        new GameObject("MOVIEICONS").transform.FindChild("Text").GetComponent<Text>().text = "MOVIE";
+        new GameObject("REVICONS").transform.FindChild("Text").GetComponent<Text>().text = "REVIEW";
+    }
+
+    /// <summary>The pet window's page buttons, with their page numbers.</summary>
+    static void Pets()
+    {
+        var window = new GameObject("PETWND");
+        for (int i = 1; i <= 3; i++) Engine.Add<PetScript>(window.transform.FindChild("PETPAGE" + i).gameObject).PAGE_NO = i;
+    }
+
+    /// <summary>
+    /// The shops, which their town buttons open (GameObject.SetActive): the trade window's tabs and
+    /// rows, the orb shop's tabs and rows, the travelling merchant; each buy button carries what
+    /// it sells and its price.
+    /// </summary>
+    static void Shops()
+    {
+        // The trade window: its tabs, the materials held, and on the fourth tab the trade level.
+        var trade = new GameObject("TRADEWND2").transform.FindChild("TRADEPANEL");
+        for (int i = 0; i < 4; i++) Engine.Add<TradeMenuChangeScript>(trade.FindChild("TABBTN" + i).gameObject).BTNNO = i;
+        for (int i = 0; i < 8; i++) trade.FindChild("MaterialGroups/Mat0" + i + "/Text");
+        var level = trade.FindChild("ScrollView4/Viewport/Content");
+        level.FindChild("KOUKANLV");
+        Engine.Add<RankUpScript>(level.FindChild("KRANKUPBTN").gameObject);
+        // Items for one material each (0 grass, 1 wood, 2 cloth, 3 iron, 4 stone, 5 soul); rows 5
+        // to 15 open as the trade level rises (SET_TRADE_SCRIPT).
+        var items = new[] { ("0001", "ミニポーション", 0, 10), ("0006", "ミニテクニカルポーション", 0, 10),
+            ("0002", "ポーション", 1, 30), ("0007", "テクニカルポーション", 1, 30), ("1004", "グロウストーン", 3, 50),
+            ("0003", "ヒールポーション", 2, 80), ("0008", "ハイテクニカルポーション", 2, 80), ("1005", "ファベルストーン", 4, 150),
+            ("1011", "祝福の巻物", 4, 200), ("0004", "エクスポーション", 5, 300), ("1008", "リビルドストーン", 3, 400),
+            ("1010", "保護の巻物", 5, 500), ("1006", "マテリアストーン", 4, 800), ("0010", "治療の妙薬", 5, 1000),
+            ("0018", "冒険者の記録", 0, 1500), ("1013", "異界の合成釜", 3, 3000) };
+        var content = trade.FindChild("ScrollView/Viewport/Content");
+        for (int i = 0; i < items.Length; i++)
+        {
+            var buy = Goods<TradeItemBuyScript>(content, "TRITEM" + i, items[i].Item2, "MATERIAL/IMG01/Count", items[i].Item4);
+            (buy.ITEMID, buy.ElemUseFlg1, buy.NeedElemNO1, buy.NeedMaterialCount1) = (items[i].Item1, 1, items[i].Item3, items[i].Item4);
+        }
+        // Legacy stones for items, one or ten (BuyBTN10), for the spawn time (77778, LTRITEM2) and
+        // for a bag slot (77777, LTRITEM6), whose prices come from their tables.
+        var legacy = new[] { ("1004", "グロウストーン", 10), ("1005", "ファベルストーン", 50), ("77778", "敵の出現時間-0.1秒", 0),
+            ("1011", "祝福の巻物", 30), ("1010", "保護の巻物", 100), ("0013", "ステータスシード", 500), ("77777", "鞄の拡張+1", 0),
+            ("0014", "スキルシード", 500), ("1006", "マテリアストーン", 300), ("1013", "異界の合成釜", 1000),
+            ("1035", "転生の羽", 2000), ("0016", "ある職人の記録", 300), ("1046", "装備覚醒ハンマー", 5000) };
+        content = trade.FindChild("ScrollView2/Viewport/Content");
+        for (int i = 0; i < legacy.Length; i++)
+        {
+            var buy = Goods<LegacyTradeScript>(content, "LTRITEM" + i, legacy[i].Item2, "MATERIAL/IMG01/Count", legacy[i].Item3);
+            (buy.ItemNO, buy.Svalue) = (legacy[i].Item1, legacy[i].Item3);
+            if (i != 0 && i != 1 && i != 3 && i != 4) continue;
+            var ten = Engine.Add<LegacyTradeScript>(content.FindChild("LTRITEM" + i + "/BuyBTN10").gameObject);
+            (ten.ItemNO, ten.Svalue, ten.Count) = (legacy[i].Item1, legacy[i].Item3 * 10, 10);
+            ten.transform.FindChild("Text").GetComponent<Text>().text = "x10";
+        }
+        content.FindChild("LTRITEM2/PopValueT");
+        content.FindChild("LTRITEM6/PopValueK");
+        Engine.Add<LegacyTradeScript>(trade.FindChild("ScrollView2/MAGBTN").gameObject);
+        // Six materials, so many of each, for items, badges (priced by how many are held), 100
+        // legacy stones (XXXX) or a random pet (YYYY).
+        var materials = new[] { ("1001", "ゴールドバッヂ", 0), ("1002", "エクスペリエンスバッヂ", 0), ("XXXX", "レガシーストーンx100", 100),
+            ("YYYY", "ランダムなペット", 100), ("1003", "マテリアルバッヂ", 300), ("0022", "不思議な宝箱[素材]", 50), ("1031", "商人の極意", 1000) };
+        content = trade.FindChild("ScrollView3/Viewport/Content");
+        for (int i = 0; i < materials.Length; i++)
+        {
+            var buy = Goods<OrbTradeScript>(content, "OTRITEM" + i, materials[i].Item2, "MATERIAL/ItemValueCount", materials[i].Item3);
+            (buy.ITEMID, buy.Value) = (materials[i].Item1, materials[i].Item3);
+            buy.transform.FindChild("Text").GetComponent<Text>().text = "交換";
+        }
+        // The orb shop: its three tabs (the third opens when the server says so) and their goods.
+        var shop = new GameObject("SHOPWND").transform.FindChild("SHOPPANEL");
+        for (int i = 0; i < 3; i++) Engine.Add<ShopBuyScript>(shop.FindChild("TABBTN" + i).gameObject).C_NO = i;
+        shop.FindChild("ScrollView2").gameObject.SetActive(false);
+        shop.FindChild("ScrollView3").gameObject.SetActive(false);
+        var orbs = new[] { ("0020", "不思議な宝箱[武器]", 30), ("0021", "不思議な宝箱[防具]", 30), ("0022", "不思議な宝箱[素材]", 30),
+            ("0036", "不思議な宝箱[強化錬成]", 50), ("ARCCAGE", "倉庫の拡張+5", 100), ("1023", "天使の加護", 200),
+            ("1024", "悪魔の加護", 200), ("1025", "マカイノツルギ", 800), ("1026", "ハカイノツルギ", 800), ("PETCAGE", "ペットの枠+1", 300),
+            ("1027", "チカイノツルギ", 800), ("0023", "神秘の宝箱[武器]", 100), ("1034", "死神の加護", 300), ("1028", "セカイノツルギ", 800),
+            ("0024", "神秘の宝箱[防具]", 100), ("1038", "インタラプター", 500), ("1039", "パッシー小判", 1000),
+            ("1040", "ホーリーウィング", 1000), ("1042", "懐中電灯", 1000), ("1045", "富豪の極意", 1000),
+            ("0025", "神秘の宝箱[強化錬成]", 100), ("0026", "至高の宝箱[武器]", 300), ("0027", "至高の宝箱[防具]", 300),
+            ("0028", "至高の宝箱[強化錬成]", 300), ("0030", "至高の宝箱[素材]", 300), ("0029", "異国の宝箱[装備]", 1000) };
+        for (int i = 0; i < orbs.Length; i++)
+        {
+            // SHOPCITEM10 is the store's (ITEMSTORESCRIPT); the second tab holds 20 to 24, the third 25.
+            var (tab, row) = i < 20 ? ("ScrollView", "SHOPCITEM" + (i < 10 ? i : i + 1)) : i < 25 ? ("ScrollView2", "SHOPBITEM" + (i - 20)) : ("ScrollView3", "SHOPSITEM0");
+            var buy = Goods<ShopBuyScript>(shop.FindChild(tab + "/Viewport/Content"), row, orbs[i].Item2, "Value", orbs[i].Item3);
+            (buy.ITEMID, buy.ITEMVALUE) = (orbs[i].Item1, orbs[i].Item3);
+        }
+        // The travelling merchant: the merchant himself (his wares, tips, a tap) and his wares' list.
+        var passy = new GameObject("PASSYWND").transform;
+        Engine.Add<PassyScript>(passy.FindChild("PASSY").gameObject);
+        passy.FindChild("PASSYURIMONO/ScrollView/Viewport/Content");
+        Children("EQDETAILWND", "eg_itemname", "eg_elemimg", "eg_img", "eg_basev", "eg_opori", "eg_op1", "eg_op2", "eg_op3", "eg_details");
+    }
+
+    /// <summary>A row of goods: its name and price, and its buy button carrying script T.</summary>
+    static T Goods<T>(Transform content, string row, string name, string price, int value) where T : Component, new()
+    {
+        var t = content.FindChild(row);
+        t.FindChild("ItemName").GetComponent<Text>().text = name;
+        t.FindChild(price).GetComponent<Text>().text = value.ToString();
+        return Engine.Add<T>(t.FindChild("BuyBTN").gameObject);
+    }
+
+    /// <summary>The equipment screens' buttons with the numbers the scene sets on them.</summary>
+    static void Equipment()
+    {
+        // The item window's modes (SET_RENSEI_SCRIPT): the menu's item button, strengthen in
+        // STRONGWND1, the refine kinds 1 to 4 in RENSEIWND1.
+        Engine.Add<SET_RENSEI_SCRIPT>(new GameObject("ITEMOPENBTN"));
+        Engine.Add<SET_RENSEI_SCRIPT>(GameObject.Find("STRONGWND1/KYOUKAOPENBTN")).WINDOWNO = 1;
+        for (int i = 1; i <= 4; i++)
+        {
+            var open = Engine.Add<SET_RENSEI_SCRIPT>(GameObject.Find("RENSEIWND1/RENSEIOPENBTN" + i));
+            open.WINDOWNO = 2;
+            open.RENSEINO = i;
+        }
+        // Each stone's count sits on its panel, which STONE_SHOW_SCALE shows for the mode.
+        new GameObject("GUROSUTO").transform.FindChild("GROWSTONE_VALUE");
+        new GameObject("FABSTO").transform.FindChild("FABSTONE_VALUE");
+        new GameObject("REBSTO").transform.FindChild("REBSTONE_VALUE");
+        new GameObject("MIRSTO").transform.FindChild("MIRSTONE_VALUE");
+        for (int i = 0; i < 6; i++) Engine.Add<EQSelectChangeScript>(new GameObject("EQ" + i)).EQNO = i;
+        for (int i = 0; i < 3; i++) Engine.Add<RENSEI_IMG_BTNSCRIPT>(new GameObject("RENSEI_SELECT_BTN" + (i + 1))).btnno = i;
+        Engine.Add<EQ_MagChangeScript>(new GameObject("x1BTN"));
+        Engine.Add<EQ_MagChangeScript>(new GameObject("x10BTN")).mag = 10;
+        // The strengthen button, and in its place when it cannot be used the disabled one.
+        Engine.Add<EQ_KYOUKA_SCRIPT>(new GameObject("KYOUKABTN")).transform.FindChild("Text").GetComponent<Text>().text = "強化";
+        new GameObject("KYOUKANOBTN").transform.FindChild("Text").GetComponent<Text>().text = "強化";
+        Engine.Add<RENSEI_WINDOW_CLOSEBTN>(GameObject.Find("RENSEI_RESULTWND/CLOSEBTN")).gname = "RENSEI_RESULTWND";
+        // The summary of what is equipped, with a detail button on each row.
+        var all = new GameObject("EQUIPALLWND").transform;
+        for (int i = 0; i < 6; i++)
+        {
+            foreach (var row in new[] { "", "OP1", "OP2", "OP3" }) all.FindChild("EQN" + i + row);
+            Engine.Add<EQDetailBtnScript>(all.FindChild("EQ_DETAILBTN" + i).gameObject).ELEMS = i;
+        }
+        // The grade-up windows (EQRankupScript on RU_RENSEIBTN): the odds, and the result.
+        Engine.Add<EQRankupScript>(new GameObject("RU_RENSEIBTN"));
+        Children("EQPWindow", "EQPTextGroup/EQPSuccess", "EQPTextGroup/EQPFaild", "EQPFaildLabel");
+        Children("EQPRESULTWindow", "EQPNAMEText", "EQPRESULTText");
+        // The buttons that open the other equipment windows.
+        Engine.Add<EQAwakeScript>(new GameObject("AWAKEOPENBTN"));
+        Engine.Add<EQREScript>(new GameObject("EQREOPENBTN"));
+        Engine.Add<ComposeScript>(new GameObject("COMPOSEOPENBTN"));
+        Engine.Add<MirrorScript>(new GameObject("MIRROROPENBTN"));
+    }
+
+    /// <summary>The equipment windows: their tabs with the category each shows, the rows' buttons,
+    /// and the buttons that close their window (a child of it).</summary>
+    static void EquipmentWindow(string path, GameObject prefab)
+    {
+        var w = prefab.transform;
+        switch (path)
+        {
+            case "AWAKEWND":
+                for (int i = 0; i < 6; i++) Engine.Add<EQAwakeScript>(w.FindChild("AW_EQ" + i).gameObject).EQELEM = i;
+                Engine.Add<EQAwakeScript>(w.FindChild("AWAKEBTN").gameObject);
+                Engine.Add<EQAwakeScript>(w.FindChild("CLOSEBTN").gameObject);
+                break;
+            case "AWAKECONFIRM": Engine.Add<EQAwakeScript>(w.FindChild("OKBTN").gameObject); Engine.Add<EQAwakeScript>(w.FindChild("CLOSEBTN").gameObject); break;
+            case "EQREWND":
+                for (int i = 0; i < 6; i++) Engine.Add<EQREScript>(w.FindChild("EQREPANELGROUP/EQREEQITEMPANEL/ER_EQ" + i).gameObject).EQELEM = i;
+                w.FindChild("EQREPANELGROUP/EQREEQITEMPANEL/ScrollView/Viewport/Content");
+                Engine.Add<EQREScript>(w.FindChild("EQREBTN").gameObject);
+                Engine.Add<EQREScript>(w.FindChild("CLOSEBTN").gameObject);
+                break;
+            case "EQRE_CONFWND": Engine.Add<EQREScript>(w.FindChild("OKBTN").gameObject); Engine.Add<EQREScript>(w.FindChild("CLOSEBTN").gameObject); break;
+            case "REBOOKWND":
+                for (int i = 0; i < 6; i++) Engine.Add<RebookScript>(w.FindChild("REB_EQ" + i).gameObject).ELEMNO = i;
+                Engine.Add<RebookScript>(w.FindChild("REBOOKBTN").gameObject);
+                Engine.Add<RebookScript>(w.FindChild("CLOSEBTN").gameObject);
+                break;
+            case "REBOOKCONFIRM": Engine.Add<RebookScript>(w.FindChild("OKBTN").gameObject); break;
+            case "EQUIPMENTWND":
+                for (int i = 0; i < 6; i++) Engine.Add<THEEQUIPMENTScript>(w.FindChild("EQS_EQ" + i).gameObject).EQS_ELEM = i;
+                Engine.Add<THEEQUIPMENTScript>(w.FindChild("GETBTN").gameObject);
+                Engine.Add<THEEQUIPMENTScript>(w.FindChild("CLOSEBTN").gameObject);
+                break;
+            case "EQS_CONFIRM": Engine.Add<THEEQUIPMENTScript>(w.FindChild("OKBTN").gameObject); break;
+            case "COMPOSEWND":
+                for (int i = 0; i < 6; i++) Engine.Add<ComposeScript>(w.FindChild("COMPOSEPANELGROUP/COMPOSEEQITEMPANEL/CM_EQ" + i).gameObject).TABNO = i;
+                Engine.Add<ComposeScript>(w.FindChild("COMPOSEBTN").gameObject);
+                Engine.Add<ComposeScript>(w.FindChild("CLOSEBTN").gameObject);
+                break;
+            case "CMEITEM":
+                Engine.Add<ComposeScript>(w.FindChild("ItemSelectBtn1").gameObject).EQ_SELECT_NO = 1;
+                Engine.Add<ComposeScript>(w.FindChild("ItemSelectBtn2").gameObject).EQ_SELECT_NO = 2;
+                break;
+            case "COMPCONFIRM": Engine.Add<ComposeScript>(w.FindChild("OKBTN").gameObject); break;
+            case "MAZEMAZEWND": Engine.Add<MazeScript>(prefab); break;
+            case "MIRRORWND":
+                for (int i = 0; i < 6; i++) Engine.Add<MirrorScript>(w.FindChild("MIRRORPGROUP/MIRROREQPANEL/MR_EQ" + i).gameObject).TABNO = i;
+                // The effect slots of the source (EQNO 0) and target (1) panels.
+                for (int e = 0; e < 2; e++)
+                    for (int i = 0; i < 3; i++)
+                    {
+                        var slot = Engine.Add<MirrorScript>(w.FindChild("MIRRORPGROUP/MIRROR_INVGROUPS/MR_EQUIP" + (e + 1) + "/OPBTN" + (i + 1)).gameObject);
+                        slot.EQNO = e;
+                        slot.OP_ELEM = i;
+                    }
+                Engine.Add<MirrorScript>(w.FindChild("MIRRORBTN").gameObject);
+                Engine.Add<MirrorScript>(w.FindChild("CLOSEBTN").gameObject);
+                break;
+            case "MIRROR_CONFIRM": Engine.Add<MirrorScript>(w.FindChild("OKBTN").gameObject); Engine.Add<MirrorScript>(w.FindChild("CLOSEBTN").gameObject); break;
+            case "MIRROR_RESULT": Engine.Add<MirrorScript>(w.FindChild("CLOSEBTN").gameObject); break;
+        }
     }
 
     /// <summary>What the prefabs the jobs need carry.</summary>
@@ -78,6 +427,90 @@ public static class Host
             case "RUpTextAnimOBJ": Words(prefab, "RANK UP!"); break;
             case "EQ_UPTextAnimOBJ": Words(prefab, "SUCCESS!"); break;
             case "EQ_FailTextAnimOBJ": Words(prefab, "FAILED..."); break;
+            // The window the server's notice for this version opens (LoadingTitleScript, KINSHI_W).
+            case "KINSHIWND": prefab.transform.FindChild("Title").GetComponent<Text>().text = "NOTICE"; break;
+            // Battle: what meets in the triggers, and the effects and numbers with the script that ends them.
+            case string mob when mob.StartsWith("MOB/"):
+                Engine.Add<MobMainScript>(prefab); Engine.Add<SpriteRenderer>(prefab); Engine.Add<Collider2D>(prefab); break;
+            case "A_ATKCOL": Engine.Add<Collider2D>(prefab); Engine.Add<ColliderDel>(prefab); break;
+            case "CHEST": Engine.Add<ChestScript>(prefab); Engine.Add<ChestDeleteScript>(prefab); break;
+            case "POPEFFECT": case "NATKEFFECT2": case "PARRYEFFECT": case "KDANIMOBJ": case "GoldAnim": case "EXPANIM":
+            case "GOLDANIMS": case "MATOBJ": case "A_E_1": case "A_E_2": case "A_E_3": case "A_E_4": case "A_E_5":
+            case "A_E_6": case "A_E_7":
+                Engine.Add<EffectDeleteScript>(prefab); break;
+            // Pets: the egg's effect arrows (slot 1 or 2) and the pets it offers (PETEGGLIMIT, Lv.1),
+            // the effect buttons of the re-roll window, the pets the breeder trades for, and the three
+            // slot buttons of each pet it lists.
+            case "COMPENSEWND":
+                foreach (var (arrow, slot) in new[] { ("OP1L", 1), ("OP1R", 1), ("OP2L", 2), ("OP2R", 2) })
+                    Engine.Add<PetBItemScript>(prefab.transform.FindChild(arrow).gameObject).OP_B_NO = slot;
+                for (int i = 0; i < GSD.PETEGGLIMIT; i++)
+                {
+                    var pet = Engine.Add<PetBItemScript>(prefab.transform.FindChild("PET" + i).gameObject);
+                    pet.PETNO = i;
+                    pet.LV = 1;
+                }
+                prefab.transform.FindChild("PB_TEXT01").GetComponent<Text>();
+                prefab.transform.FindChild("PB_TEXT02").GetComponent<Text>();
+                break;
+            case "PETBREEDERWND":
+                foreach (var no in GSD.PETDIC.Keys.Where(k => k >= GSD.PETEGGLIMIT))
+                    Engine.Add<BreederScript>(prefab.transform.FindChild("PET" + no).gameObject).TradePetNO = no;
+                break;
+            case "PETCHANGEWND":
+                for (int i = 1; i <= 2; i++) Engine.Add<PetOPChangeScript>(prefab.transform.FindChild("KOUKA" + i).gameObject).KOUKA_NO = i;
+                break;
+            case "PETBRSELECTITEM":
+                for (int i = 0; i < 3; i++) Engine.Add<BreederScript>(prefab.transform.FindChild("selectbtn" + i).gameObject).BRSELECTNO = i;
+                break;
+            // The storage's choice window (ArcSetScript.ARPREFOPEN): deposit, withdraw, close.
+            case "ARCONFWND":
+                Engine.Add<ArcSetScript>(prefab.transform.FindChild("AZUKERU").gameObject).AFLG = 0;
+                Engine.Add<ArcSetScript>(prefab.transform.FindChild("HIKIDASU").gameObject).AFLG = 1;
+                Engine.Add<ArcSetScript>(prefab.transform.FindChild("CLOSE").gameObject);
+                break;
+            // The foreign merchant's wares for legacy stones (RenoScript); the pickaxe (1032) is sold
+            // once, then its cover (BuyBTNHUTA) is shown.
+            case "FOREIGNWND":
+                foreach (var (i, id, price) in new[] { (0, "1037", 100), (1, "1032", 1000), (2, "0029", 500), (3, "1009", 300) })
+                {
+                    var buy = Goods<IkokuScript>(prefab.transform, "FOREIGNITEM" + i, GSD.ITEMDIC[id].ITEM_NAME, "Price", price);
+                    (buy.ITEMID, buy.VALUE) = (id, price);
+                }
+                prefab.transform.FindChild("FOREIGNITEM1/BuyBTNHUTA").localScale = new Vector2(0, 0);
+                break;
+            // The infinite-shard exchange (InfiniteScript): items for shards, and its close button.
+            case "INFINITEWND":
+                Engine.Add<InfiniteScript>(prefab.transform.FindChild("CLOSEBTN").gameObject);
+                foreach (var (i, id, price) in new[] { (0, "1043", 10), (1, "1044", 10), (2, "7018", 20), (3, "1007", 3), (4, "0029", 5) })
+                {
+                    var buy = Goods<InfiniteScript>(prefab.transform.FindChild("INFPAIN"), "INFITEM" + i, GSD.ITEMDIC[id].ITEM_NAME, "Price", price);
+                    (buy.ITEMID, buy.COUNT, buy.VALUE) = (id, 1, price);
+                }
+                break;
+            // The wish-orb exchange (HougyokuScript): items for wish orbs, its close button, and the
+            // confirmation window with its OK and cancel buttons.
+            case "WISHWND":
+                Engine.Add<HougyokuScript>(prefab.transform.FindChild("CLOSEBTN").gameObject);
+                foreach (var (i, id, count, price) in new[] { (0, "1037", 5, 1), (1, "7020", 1, 1), (2, "1040", 1, 2), (3, "1047", 1, 3) })
+                {
+                    var buy = Goods<HougyokuScript>(prefab.transform, "WISHITEM" + i, GSD.ITEMDIC[id].ITEM_NAME + "x" + count, "Price", price);
+                    (buy.ItemID, buy.ItemCount, buy.ItemValue) = (id, count, price);
+                }
+                break;
+            case "WISHCFWND":
+                Engine.Add<HougyokuScript>(prefab.transform.FindChild("OKBTN").gameObject);
+                Engine.Add<HougyokuScript>(prefab.transform.FindChild("CANCELBTN").gameObject);
+                break;
+            // A row of the travelling merchant's wares: its buy button and its icon (the details).
+            case "PASSYITEM":
+                Engine.Add<PassyItemScript>(prefab.transform.FindChild("ItemBuy").gameObject);
+                Engine.Add<PASSYEQDetailBtnScript>(prefab.transform.FindChild("ItemIcon").gameObject);
+                break;
+            case "AWAKEWND": case "AWAKECONFIRM": case "EQREWND": case "EQRE_CONFWND": case "REBOOKWND": case "REBOOKCONFIRM":
+            case "EQUIPMENTWND": case "EQS_CONFIRM": case "COMPOSEWND": case "CMEITEM": case "COMPCONFIRM": case "MAZEMAZEWND":
+            case "MIRRORWND": case "MIRROR_CONFIRM": case "MIRROR_RESULT":
+                EquipmentWindow(path, prefab); break;
             // The sound effects (LoadingTitleScript): each clip player plays through CAudioSource.
             case "ClipOBJ":
                 foreach (var clip in Clips)
@@ -142,9 +575,11 @@ public static class Host
         catch (TargetInvocationException e) { Engine.onError(e.InnerException); }
     }
 
-    static (Component, string) Member(string path, string scriptDotMember)
+    static (object, string) Member(string path, string scriptDotMember)
     {
         var dot = scriptDotMember.IndexOf('.');
+        // A Button may also be bound to the object itself: GameObject.SetActive opens a window.
+        if (scriptDotMember.StartsWith("GameObject.")) return (GameObject.Find(path), scriptDotMember.Substring(dot + 1));
         var type = typeof(ContinueObject).Assembly.GetType(scriptDotMember.Substring(0, dot))
                    ?? typeof(Text).Assembly.GetType("UnityEngine.UI." + scriptDotMember.Substring(0, dot));
         var go = GameObject.Find(path);
@@ -159,7 +594,15 @@ public static class Host
         {
             var full = Engine.PathOf(text.gameObject);
             if (path != "" && !("/" + full + "/").Contains("/" + path.Trim('/') + "/")) continue;
-            if (text.text != "") output.WriteLine(full + ": " + text.text.Replace("\n", " "));
+            if (text.text != "" && !ScaledAway(text.transform)) output.WriteLine(full + ": " + text.text.Replace("\n", " "));
         }
+    }
+
+    /// <summary>A zero scale on the object or a parent hides it from the screen, as the game hides windows.</summary>
+    static bool ScaledAway(Transform t)
+    {
+        for (; t != null; t = t.parent)
+            if (t.localScale.x == 0 || t.localScale.y == 0) return true;
+        return false;
     }
 }

@@ -194,6 +194,7 @@ public class BreederScript : MonoBehaviour
 			// still point at the same pets when it is built.
 			GSD.PET_INV_GL.Add(new PET_INV_C(GSD.PET_TRADENO, 1, bropc1, bropv1, bropc2, bropv2, 0, 1));
 			GSD.COGL_SCRIPT.BREEDERPET_DELETE(GSD.PET_DELNOLIST);
+			PLAYER_C.PET_INVSAVE();
 			for (int j = 0; j < 3; j++) {
 				GSD.PET_DELNOLIST [j] = -1;//指定リスト初期化
 			}

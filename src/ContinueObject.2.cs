@@ -1046,28 +1046,29 @@ public partial class ContinueObject : MonoBehaviour {
         // the level or count owned now, and -1 marks the cap.
         // Shop levels (RankUpScript, up to LvMax): item trade costs cloth and opens its last
         // goods at Lv13 (SET_TRADE_SCRIPT), strengthening costs wood and adds 2% a level,
-        // refining costs soul and opens its last button at Lv5 (REN_TR).
+        // refining costs soul and opens its last button at Lv5 (REN_TR). Each level costs 100
+        // more than the one before, so the first come within a full material tree (300 each).
         GSD.SHOP_KOUKANTABLE_GL = new int[GSD.LvMax + 1];
         GSD.SHOP_KYOUKATABLE_GL = new int[GSD.LvMax + 1];
         GSD.SHOP_RENSEITABLE_GL = new int[GSD.LvMax + 1];
         for (int i = 0; i <= GSD.LvMax; i++)
         {
-            GSD.SHOP_KOUKANTABLE_GL[i] = i < 13 ? i * 500 : -1;
-            GSD.SHOP_KYOUKATABLE_GL[i] = i < GSD.LvMax ? i * 500 : -1;
-            GSD.SHOP_RENSEITABLE_GL[i] = i < 5 ? i * 500 : -1;
+            GSD.SHOP_KOUKANTABLE_GL[i] = i < 13 ? i * 100 : -1;
+            GSD.SHOP_KYOUKATABLE_GL[i] = i < GSD.LvMax ? i * 100 : -1;
+            GSD.SHOP_RENSEITABLE_GL[i] = i < 5 ? i * 100 : -1;
         }
         // Legacy-stone trade (LegacyTradeScript): the spawn time is cut 0.1 s a purchase up to
-        // POP_LIMIT, and the bag grows one slot a purchase from 10 to PL_INV_E_MAX; the entry
-        // after the last purchase is still shown.
+        // POP_LIMIT, and the bag grows one slot a purchase from 10 to PL_INV_E_MAX. The entry
+        // read at the cap is -1, which any stones cover, so the cap's own message is shown.
         GSD.L_YOBI_TABLE = new int[Mathf.FloorToInt(GSD.POP_LIMIT * 10) + 1];
         for (int i = 0; i < GSD.L_YOBI_TABLE.Length; i++)
         {
-            GSD.L_YOBI_TABLE[i] = (i + 1) * 1000;
+            GSD.L_YOBI_TABLE[i] = i < GSD.L_YOBI_TABLE.Length - 1 ? (i + 1) * 1000 : -1;
         }
         GSD.L_KABAN_TABLE = new int[PLAYER_C.PL_INV_E_MAX - 10 + 1];
         for (int i = 0; i < GSD.L_KABAN_TABLE.Length; i++)
         {
-            GSD.L_KABAN_TABLE[i] = (i + 1) * 1000;
+            GSD.L_KABAN_TABLE[i] = i < GSD.L_KABAN_TABLE.Length - 1 ? (i + 1) * 1000 : -1;
         }
         // Badges cost that many of each of the six materials (OrbTradeScript); the window caps
         // the count it shows at 60 (TradeMenuChangeScript), so 60 is the most that can be bought.

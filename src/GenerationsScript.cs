@@ -41,7 +41,7 @@ public class GenerationsScript : MonoBehaviour {
 			// Example: 21 levels gives 0 + 19×2 + 1×3 = 41 points.
 			for ( int i = 0 ; i < loop ; i++)
 			{
-				if ( i >= 1 ) { GetLevelPoint += 1; } //2
+				if ( i >= 1 ) { GetLevelPoint += 2; } //2
 				if ( i >= 20 ) { GetLevelPoint += 1; } //3
 				if ( i >= 50 ){ GetLevelPoint += 1; } //4
 				if ( i >= 80 ) { GetLevelPoint += 1; } //5

@@ -82,6 +82,7 @@ public class MaterialTreeScript : MonoBehaviour
             // The points are spent in full whatever amount was granted.
             PLAYER_C.PL_MATERIAL_POINT = 0;
             PLAYER_C.PL_SAVE();
+            PLAYER_C.ACC_SAVE();
 
             GSD.COGL.GetComponent<SET_TRADE_SCRIPT>().TRADE_MAT_SHOW_UPDATE();
             GSD.LAC_GL.GetComponent<ClipPlayScript>().acPlay();

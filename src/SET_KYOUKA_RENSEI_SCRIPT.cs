@@ -320,17 +320,4 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
             }
         }
     }
-
-    /// <summary>
-    /// Bound to the strengthen button of STRONGWND1 and the refine buttons of RENSEIWND1 as the item
-    /// window opens in their mode, and to its close with -1. no is the stone number of
-    /// GSD.STONE_SHOW_SCALE: 0 strengthen (growth stone), 1 to 4 the refine kind of SetFunc.
-    /// </summary>
-    public void WindowSet(int no)
-    {
-        GSD.WINDOW_FLG_GL = no < 0 ? 0 : no == 0 ? 1 : 2;
-        GSD.RENSEI_FLG_GL = no;
-        GSD.STONE_SHOW_OFF();
-        GSD.STONE_SHOW_SCALE(no);
-    }
 }

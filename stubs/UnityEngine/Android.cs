@@ -12,16 +12,17 @@ namespace UnityEngine
         public T Call<T>(string methodName, params object[] args)
         {
             Console.WriteLine("Android " + className + "." + methodName);
-            return Empty<T>();
+            return Empty<T>(methodName);
         }
 
-        public T Get<T>(string fieldName) { return Empty<T>(); }
+        public T Get<T>(string fieldName) { return Empty<T>(fieldName); }
 
-        /// <summary>No app is installed: lists are empty, strings blank, objects further empty objects.</summary>
-        protected static T Empty<T>()
+        /// <summary>No app is installed: lists are empty, strings blank, objects further empty objects
+        /// (named after what gave them).</summary>
+        protected static T Empty<T>(string name)
         {
             if (typeof(T) == typeof(string)) return (T)(object)"";
-            if (typeof(AndroidJavaObject).IsAssignableFrom(typeof(T))) return (T)(object)new AndroidJavaObject("object");
+            if (typeof(AndroidJavaObject).IsAssignableFrom(typeof(T))) return (T)(object)new AndroidJavaObject(name);
             return default(T);
         }
 
@@ -35,10 +36,10 @@ namespace UnityEngine
         public T CallStatic<T>(string methodName, params object[] args)
         {
             Console.WriteLine("Android " + className + "." + methodName);
-            return Empty<T>();
+            return Empty<T>(methodName);
         }
 
-        public T GetStatic<T>(string fieldName) { return Empty<T>(); }
+        public T GetStatic<T>(string fieldName) { return Empty<T>(fieldName); }
     }
 
     public static class AndroidJNI

@@ -1,7 +1,8 @@
 // Stand-in for Unity's WWW and WWWForm: a real HTTP request (GET, or POST of the form's fields).
 // The code's server address (http://game-server.example) is rewritten to the one the GAME_SERVER
 // setting names (the game-server stand-in on this machine); with no setting the game is offline
-// and the request fails, as on a phone with no network.
+// and the request fails, as on a phone with no network. Game time runs faster than real time, so
+// the request is done before the frames go on (the coroutine resumes the next frame): runs repeat.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -34,6 +35,7 @@ namespace UnityEngine
             }
             url = server.TrimEnd('/') + url.Substring(CodeServer.Length);
             request = Send(url, form);
+            request.Wait();
         }
 
         async Task<string> Send(string url, WWWForm form)

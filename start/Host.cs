@@ -50,6 +50,7 @@ public static class Host
         Equipment();
         Services(co);
         Shops();
+        Town();
         // The loops nothing in src/ creates, each on an object of its own (some remove their object).
         Loop<LoadingTitleScript>(); Loop<GameSetupScript>(); Loop<TimeManager>(); Loop<TimeSave>();
         Loop<AUTOHEAL_SCRIPT>(); Loop<HEAL_MANAGE>(); Loop<PosionTimeManager>(); Loop<ExpUpFixedScript>();
@@ -403,13 +404,87 @@ public static class Host
                 Engine.Add<MirrorScript>(w.FindChild("CLOSEBTN").gameObject);
                 break;
             case "MIRROR_CONFIRM": Engine.Add<MirrorScript>(w.FindChild("OKBTN").gameObject); Engine.Add<MirrorScript>(w.FindChild("CLOSEBTN").gameObject); break;
-            case "MIRROR_RESULT": Engine.Add<MirrorScript>(w.FindChild("CLOSEBTN").gameObject); break;
+            case "MIRROR_RESULT":
+                foreach (var text in new[] { "MR_itemname", "MR_opori", "MR_op1", "MR_op2", "MR_op3" }) w.FindChild(text);
+                Engine.Add<MirrorScript>(w.FindChild("CLOSEBTN").gameObject);
+                break;
         }
+    }
+
+    /// <summary>The town: each floor's buttons (its map's name on the floor buttons), its facilities, and the
+    /// windows of the scene the town's jobs use, with the numbers the scene sets on their scripts.</summary>
+    static void Town()
+    {
+        string[] maps = { "", "1F", "2F", "B1F", "OTHER", "OTHER2", "3F", "OTHER3", "OTHER4" };
+        // 1F leads to every floor but 3F (2F's 3FBTN, once built); B1F's way back is on its map.
+        foreach (var f in new[] { 2, 3, 4, 5, 7, 8 }) Btn<FChangeBtnScript>(GameObject.Find("FIELDBTN"), "GO" + maps[f], maps[f]).fNO = f;
+        foreach (var g in new[] { "FIELDBTN2F", "FIELDBTN3F", "OTHERBTN", "OTHERBTN2", "OTHERBTN3", "OTHERBTN4" }) Btn<FChangeBtnScript>(GameObject.Find(g), "GO1F", "1F");
+        Btn<FChangeBtnScript>(GameObject.Find("FIELDBTN2F"), "3FBTN", "3F").fNO = 6;
+        Btn<OssanScript>(GameObject.Find("FIELDBTN2F"), "O_TAB02", "改築");
+        Btn<OssanScript>(GameObject.Find("FIELDBTN2F"), "O_TAB03", "増築");
+        // 3F's facilities (RenoScript's RENO_ELEM and RENO_EVENT_NO), shown once built (FChangeBtnScript.ONOFFCHECK).
+        string[] reno = { "異国の商人", "ペット交換所", "素材変換機", "ジューサー" };
+        for (int i = 0; i < 4; i++)
+        {
+            var r = Btn<RenoScript>(GameObject.Find("FIELDBTN3F"), "RENOOBJ_" + "AB"[i / 2] + (i % 2 + 1), reno[i]);
+            r.RENO_ELEM = i / 2;
+            r.RENO_EVENT_NO = i % 2;
+        }
+        // The gate floor: the gatekeeper (his window, MONBANWND, opens by itself in the scene) and the
+        // infinite dungeon, hidden until the fee is paid.
+        GameObject.Find("OTHERBTN/MONBANOBJ/Text").GetComponent<Text>().text = "門番";
+        Btn<MugenScript>(GameObject.Find("OTHERBTN"), "MUGENOBJ", "無限のダンジョン").transform.localScale = new Vector2(0, 0);
+        Btn<MonbanScript>(GameObject.Find("MONBANWND"), "PAYBTN");
+        Btn<MonbanScript>(GameObject.Find("MONBANWND"), "TALKBTN").btnelem = 1;
+        Btn<HuneScript>(GameObject.Find("OTHERBTN2"), "HUNEOBJ", "船");
+        Btn<SekibanScript>(GameObject.Find("OTHERBTN4"), "SEKIBANOBJ", "石板");
+        // The material tree's window, the generation change (from the stage window) and its two windows.
+        foreach (var b in new[] { "LVUPBTN", "EXCHANGEBTN", "CLOSEBTN" }) Btn<MaterialTreeScript>(GameObject.Find("MTreeWindow"), b);
+        Btn<GenerationsScript>(GameObject.Find("STAGEWND"), "GENBTN", "世代交代");
+        var gen = GameObject.Find("GENERATIONSWND");
+        Btn<GenerationsScript>(gen, "TIPSBTN");
+        Btn<GenerationsScript>(gen, "GENOKBTN").ButtonNo = 1;
+        Btn<GenerationsScript>(gen, "CLOSEBTN");
+        Btn<GenerationsScript>(gen, "GEN_WND_1/CLOSEBTN");
+        gen.transform.FindChild("GEN_WND_2/GetLegacyStoneC");
+        Btn<GenerationsScript>(gen, "GEN_WND_2/OKBTN");
+        Btn<GenerationsScript>(gen, "GEN_WND_2/NGBTN").ButtonNo = 1;
+        // Tips (TIPSWND opens by itself in the scene) in the big window, and the small help window.
+        for (int i = 1; i <= 6; i++)
+        {
+            Btn<TipsOBJScript>(GameObject.Find("TIPSWND"), "TIPS" + i, "TIPS " + i).TipsNO = i;
+            GameObject.Find("BigWND/TipsText_" + i).GetComponent<Text>().text = "TIPS " + i;
+        }
+        Btn<BigWindowTextScript>(GameObject.Find("BigWND"), "CLOSEBTN");
+        Btn<SmallWindowScript>(GameObject.Find("SmallWND"), "CLOSEBTN");
+        // The material tree's help panel (shown once, MaterialTreeScript.TreeClick) closes by its scale.
+        var info = Engine.Add<WindowCloseBTNScript>(GameObject.Find("INFO10"));
+        info.transform.FindChild("Text").GetComponent<Text>().text = "素材の樹の説明";
+        // The login coins' exchange on the trade window's fourth tab, its coins on Mat0C; no file holds
+        // its goods: ten growth stones for a coin, an adhesive for 3, a full heal potion for 5.
+        var trade = GameObject.Find("TRADEWND2/TRADEPANEL");
+        trade.transform.FindChild("MaterialGroups/Mat0C/Text");
+        foreach (var (i, id, value, count) in new[] { (0, "1004", 1, 10), (1, "1036", 3, 1), (2, "0005", 5, 1) })
+        {
+            var c = Btn<LoginCoinTScript>(trade, "ScrollView4/Viewport/Content/CTITEM" + i + "/BuyBTN");
+            c.ITEMID = id;
+            c.Value = value;
+            c.Count = count;
+        }
+    }
+
+    /// <summary>A button at the path under the object, with the script it binds (and the words on it).</summary>
+    static T Btn<T>(GameObject under, string path, string words = null) where T : Component, new()
+    {
+        var go = under.transform.FindChild(path).gameObject;
+        if (words != null) go.transform.FindChild("Text").GetComponent<Text>().text = words;
+        return Engine.Add<T>(go);
     }
 
     /// <summary>What the prefabs the jobs need carry.</summary>
     static void Declare(string path, GameObject prefab)
     {
+        TownPrefab(path, prefab);
         switch (path)
         {
             // Messages and popups (ContinueObject.5.cs), each with the script that ends it.
@@ -519,6 +594,89 @@ public static class Host
         }
     }
 
+    /// <summary>The town's window prefabs: their buttons, with the numbers the prefab sets on their scripts,
+    /// and the texts the code finds by name while the window is open.</summary>
+    static void TownPrefab(string path, GameObject p)
+    {
+        switch (path)
+        {
+            case "IWindowsSHOW": case "LOGINWND": Btn<WindowOKScript>(p, "OKBTN"); break;
+            // The one-time notices (TenHScript, GoldPlusCheckloop), their words part of the art.
+            case "HOTENWND": Btn<WindowOKScript>(p, "OKBTN"); p.transform.FindChild("Text").GetComponent<Text>().text = "補填アイテムをお送りしました。"; break;
+            case "SYAKKINWND": Btn<WindowOKScript>(p, "OKBTN"); p.transform.FindChild("Text").GetComponent<Text>().text = "借金を完済しました！"; break;
+            case "B1F":
+                Btn<FChangeBtnScript>(p, "GO1F", "1F");
+                Btn<MaterialTreeScript>(p, "MTREEBTN", "素材の樹");
+                Btn<AnaScript>(p, "AnaBTN", "床");
+                Btn<AnaScript>(p, "AnaBTN2", "崩れた地下").transform.localScale = new Vector2(0, 0);
+                break;
+            case "KAICHIKUWND":
+                Btn<OssanScript>(p, "CLOSEBTN");
+                Btn<KaichikuScript>(p, "RENOGROUP/RENOPANEL/K_MENUBTN01");
+                Btn<KaichikuScript>(p, "RENOGROUP/RENOPANEL/K_MENUBTN02").TABNO = 1;
+                // Facilities (tab 0) cost VALUE gold (no file holds it: a billion each); machines (tab 1)
+                // cost parts and gold from GSD's tables.
+                for (int i = 0; i < 2; i++)
+                {
+                    var a = Btn<KaichikuScript>(p, "RENOGROUP/RENOPANEL/ScrollView1/Viewport/Content/RENOITEMA" + i + "/BuyBTN");
+                    a.SCROLLNO = i;
+                    a.VALUE = 1000000000;
+                    var b = Btn<KaichikuScript>(p, "RENOGROUP/RENOPANEL/ScrollView2/Viewport/Content/RENOITEMB" + i + "/BuyBTN");
+                    b.TABNO = 1;
+                    b.SCROLLNO = i;
+                }
+                break;
+            case "ZOUCHIKUWND": Btn<OssanScript>(p, "OKBTN"); Btn<OssanScript>(p, "CLOSEBTN"); break;
+            case "MATCHANGEWND":
+                foreach (var b in new[] { "CLOSEBTN", "PUTPLUS", "PUTMINUS", "RECPLUS", "RECMINUS" }) Btn<MatChangeScript>(p, b);
+                Btn<MatChangeScript>(p, "CHANGE1").COUNTER = 1;
+                Btn<MatChangeScript>(p, "CHANGE10").COUNTER = 10;
+                break;
+            case "FLUITSWND":
+                Btn<TipsWindowScript>(p, "CLOSEBTN");
+                // Fruit i (7000 + i) with potion 000(i + 1) makes juice 7006 + i.
+                for (int i = 0; i < 5; i++)
+                {
+                    var f = Btn<FLUITSScript>(p, "FLPANEL/ScrollView/Viewport/Content/FLITEMA" + i + "/BuyBTN");
+                    f.FLUIT_ELEM = i;
+                    f.GETITEMID = (7006 + i).ToString();
+                }
+                break;
+            case "HUNEWND":
+                Btn<HuneScript>(p, "CLOSEBTN");
+                for (int i = 0; i < 9; i++) Btn<HuneScript>(p, "ISLAND" + i).MENUNO = i;
+                break;
+            case "HUNEWCHECKWND": Btn<HuneScript>(p, "OKBTN"); Btn<HuneScript>(p, "NGBTN"); break;
+            case "MUGENWND": Btn<STAGE_GO_SCRIPT>(p, "OKBTN"); Btn<MugenScript>(p, "NGBTN"); break;
+            case "HOLEDESTROYWND": Btn<AnaScript>(p, "OKBTN"); Btn<AnaScript>(p, "NGBTN"); break;
+            case "KUZURETAWND": Btn<STAGE_GO_SCRIPT>(p, "OKBTN"); Btn<AnaScript>(p, "NGBTN"); break;
+            // The slates: the menu, crafting, the list (its rows are SLATEU_ITEM), deleting, using.
+            case "SLATECHECKWND":
+                foreach (var b in new[] { "CREATEBTN", "USEBTN", "DETAILBTN", "NGBTN" }) Btn<SekibanScript>(p, b);
+                break;
+            case "SLCREATECONFIRM": case "SLATEALLDELETEWND1": case "SLATEALLDELETEWND2": case "SLATEUSEOKWND":
+                Btn<SekibanScript>(p, "OKBTN");
+                Btn<SekibanScript>(p, "NGBTN");
+                break;
+            case "SEKIBANDETAILS": Btn<SekibanScript>(p, "NGBTN"); break;
+            case "SLATE_RESULT": Btn<WindowOKScript>(p, "OKBTN"); break;
+            case "SLATECREATEWND":
+                foreach (var b in new[] { "SLPLUS", "SLMINUS", "CREATEBTN", "NGBTN" }) Btn<SekibanScript>(p, b);
+                Btn<SekibanScript>(p, "ADHPLUS").SL_ELEM = 1;
+                Btn<SekibanScript>(p, "ADHMINUS").SL_ELEM = 1;
+                foreach (var t in new[] { "SLVALUE", "ADHVALUE", "sc_kakera/Text", "sc_settyaku/Text" }) p.transform.FindChild(t);
+                break;
+            case "SLATEMANAGEWND":
+                foreach (var b in new[] { "NGBTN", "SORTBTN", "ALLDELETEBTN", "SLATEBTNGROUP/LOCKBTN", "SLATEBTNGROUP/DELETEBTN", "SLATEBTNGROUP/USEBTN" })
+                    Btn<SekibanScript>(p, b);
+                foreach (var t in new[] { "SLATEU_PANEL/ScrollView/Viewport/Content", "SLATEU_INVGROUPS/SLATE_INV_COUNT", "SLATEU_ITEMN",
+                    "ITEM_SLATEUICON", "SLATEU_RATE", "SLATEU_ITEMCOUNT" })
+                    p.transform.FindChild("SLATEUSEGROUP/" + t);
+                break;
+            case "SLATEU_ITEM": Engine.Add<SekibanScript>(p); break;
+        }
+    }
+
     static readonly string[] Clips =
     {
         "MatClip", "KnockAudio", "Knock2Audio", "Knock3Audio", "EqgetAudio", "ChestAudio", "HealAudio", "hozyoAudio",
@@ -579,12 +737,23 @@ public static class Host
     {
         var dot = scriptDotMember.IndexOf('.');
         // A Button may also be bound to the object itself: GameObject.SetActive opens a window.
-        if (scriptDotMember.StartsWith("GameObject.")) return (GameObject.Find(path), scriptDotMember.Substring(dot + 1));
+        if (scriptDotMember.StartsWith("GameObject.")) return (Find(path), scriptDotMember.Substring(dot + 1));
         var type = typeof(ContinueObject).Assembly.GetType(scriptDotMember.Substring(0, dot))
                    ?? typeof(Text).Assembly.GetType("UnityEngine.UI." + scriptDotMember.Substring(0, dot));
-        var go = GameObject.Find(path);
+        var go = Find(path);
         var get = typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type);
         return ((Component)get.Invoke(go, null), scriptDotMember.Substring(dot + 1));
+    }
+
+    /// <summary>The object at the path. A last part ending in '*' is the first child whose name starts
+    /// so: a clone the game names at random, such as a dropped chest (CHESTGROUP/CHEST*).</summary>
+    static GameObject Find(string path)
+    {
+        var slash = path.LastIndexOf('/');
+        if (!path.EndsWith("*") || slash < 0) return GameObject.Find(path);
+        foreach (Transform child in GameObject.Find(path.Substring(0, slash)).transform)
+            if (child.gameObject.name.StartsWith(path.Substring(slash + 1).TrimEnd('*'))) return child.gameObject;
+        return GameObject.Find(path.TrimEnd('*'));
     }
 
     /// <summary>The screen in words: the active, non-empty Texts at or under the path.</summary>

@@ -41,7 +41,7 @@ public class BattleTests
     [Fact]
     public void StageListPagesSwitchesToReverseAndSelects()
     {
-        var output = new Play().Run(Taps(NewGame, "tap ContinueOBJ ContinueObject.DEFAULTPAGE",
+        var output = new Play().Run(Taps(NewGame, "tap STAGEWND GameObject.SetActive True", "tap ContinueOBJ ContinueObject.DEFAULTPAGE",
             "tap STAGEWND STAGE_PAGE_MOVE.PMOVE_R", "tap STAGEWND STAGE_PAGE_MOVE.PMOVE_R", "tap STAGEWND STAGE_PAGE_MOVE.PMOVE_R",
             "tap STAGEWND STAGE_PAGE_MOVE.PMOVE_L", Stage(1), "show STAGENAME", "show STAGELV_VALUE", "show STAGE_F_VALUE",
             "tap SPSTAGE2 STAGE_BTN_SCRIPT.StageBtnClick", "show STAGENAME", "show STAGELV_VALUE",
@@ -173,49 +173,69 @@ public class BattleTests
     {
         // A new player who has opened stage 10 (stages 1 to 9 cleared) and reached its field 25
         // goes there and dies at once; then 20 s pass, a revive now, or the way home.
-        var dead = new Regex("DEADWND/HUKKATSU: 自動復活まであと \\d+ 秒\n(.*\n)*PlayerName");
-        foreach (var then in new[]
+        var cases = new (string Tap, string Shown)[]
         {
-            new[] { "wait 20", "show FIELD_GUI/NOWFIELD_NAME" },
-            new[] { "tap DEADWND/revivebtn DeadScript.DEAD_CLOSE", "wait 0.15", "show DEADWND", "show HP_VALUE", "show FIELD_GUI/NOWFIELD_NAME" },
-            new[] { "tap DEADWND/returnbtn DeadScript.RETURN_TOWN", "wait 1", "show DEADWND", "show FIELD_GUI", "show HP_VALUE" },
-        })
+            ("wait 20", "FIELD_GUI/NOWFIELD_NAME: STAGE10 エリア10 15 / 30"),
+            ("tap DEADWND/revivebtn DeadScript.DEAD_CLOSE", "HP_VALUE: 408 / 408\nFIELD_GUI/NOWFIELD_NAME: STAGE10 エリア10 15 / 30"),
+            ("tap DEADWND/returnbtn DeadScript.RETURN_TOWN", "HP_VALUE: 408 / 408"),
+        };
+        foreach (var (tap, shown) in cases)
         {
             var play = Saved(p =>
             {
                 p["STAGE_L_F"] = string.Concat(Enumerable.Repeat("1,", 9)) + "0" + string.Concat(Enumerable.Repeat(",0", 20));
                 p["STAGE_L_C"] = string.Concat(Enumerable.Repeat("1,", 9)) + "25" + string.Concat(Enumerable.Repeat(",1", 20));
             });
-            var output = play.Run(Taps("wait 10", Stage(10), Go, "wait 5", "show DEADWND", "show HP_VALUE", "show PlayerName", then));
+            var output = play.Run("wait 10", Stage(10), Go, "wait 5", "show DEADWND", "show HP_VALUE", tap, "wait 0.15",
+                "show PlayerName", "show DEADWND", "show HP_VALUE", "show FIELD_GUI/NOWFIELD_NAME").Replace("\r", "").TrimEnd();
             Clean(output);
-            Assert.Matches(dead, output.Replace("\r", ""));
-            Assert.Contains("HP_VALUE: 0 / 408", output);
-            var after = output.Substring(output.IndexOf("PlayerName"));
-            if (then[0] == "wait 20")
-            {
-                Assert.Contains("NOWFIELD_NAME: STAGE10 エリア10 15 / 30", after);
-                Assert.Equal("15", play.Saved("STAGE_L_C").Split(',')[9]);
-            }
-            else if (then[0].Contains("DEAD_CLOSE"))
-                Assert.Contains("PlayerName: Hero　 < Lv.1 >\nHP_VALUE: 408 / 408\nFIELD_GUI/NOWFIELD_NAME: STAGE10 エリア10 15 / 30", output.Replace("\r", ""));
-            else
-                Assert.EndsWith("PlayerName: Hero　 < Lv.1 >\nHP_VALUE: 408 / 408", output.Replace("\r", "").TrimEnd());
+            Assert.Matches("DEADWND/HUKKATSU: 自動復活まであと \\d+ 秒\nHP_VALUE: 0 / 408\n", output);
+            Assert.EndsWith(shown, output);
+            // Revived at once with full HP, or again dead by the time the 20 s are up.
+            if (tap == "wait 20") Assert.Equal("15", play.Saved("STAGE_L_C").Split(',')[9]);
+            else Assert.DoesNotContain("HUKKATSU", output.Substring(output.IndexOf("PlayerName")));
         }
     }
 
     [Fact]
     public void ReturnToTownEndsTheFight()
     {
-        var output = new Play().Run(Taps(NewGame, Stage(1), Go, "wait 10", "tap TOWNBTN STAGE_GO_SCRIPT.TownBackWNDON",
-            "tap TownBackWND TownBackScript.Close", "wait 5", "show FIELD_GUI", "tap TOWNBTN STAGE_GO_SCRIPT.TownBackWNDON",
-            "tap TownBackWND TownBackScript.TGo", "wait 1", "show FIELD_GUI", "show GoldValue", "wait 20", "show GoldValue"));
+        const string Town = "tap TOWNBTN STAGE_GO_SCRIPT.TownBackWNDON";
+        var output = new Play().Run(Taps(NewGame, Stage(1), Go, "wait 10", Town, "tap TownBackWND TownBackScript.Close", "wait 5",
+            "show FIELD_GUI/MOBNAME", Town, "tap TownBackWND TownBackScript.TGo", "wait 1", "show PlayerName", "show FIELD_GUI",
+            "show GoldValue", "wait 20", "show GoldValue"));
         Clean(output);
-        // Closing the window keeps the fight; going back hides the field and the gold stops.
-        Assert.Contains("FIELD_GUI/MOBNAME", output);
-        var after = output.Substring(output.LastIndexOf("FIELD_GUI"));
-        Assert.DoesNotContain("FIELD_GUI", after.Substring(after.IndexOf('\n')));
-        var gold = Values(after, "GoldValue: (-[\\d,]+)").ToList();
-        Assert.Equal(gold[0], gold[1]);
+        // Closing the window keeps the fight; going back hides the field display and the gold stops.
+        var (fight, town) = (output.Substring(0, output.IndexOf("PlayerName")), output.Substring(output.IndexOf("PlayerName")));
+        Assert.Contains("FIELD_GUI/MOBNAME", fight);
+        Assert.DoesNotContain("FIELD_GUI", town);
+        Assert.Single(Values(town, "GoldValue: (-[\\d,]+)").Distinct());
+    }
+
+    [Fact]
+    public void ADroppedChestIsTakenOrBrokenDown()
+    {
+        // At field 30 of stage 1 the boss comes first; it always drops a chest (gone after 30 s).
+        static int Items(Play play) => play.Saved("E_INV_LIST_GL").Split(';', ':').Count(e => e != "");
+        foreach (var take in new[] { true, false })
+        {
+            var play = Saved(p => p["STAGE_L_C"] = "30" + string.Concat(Enumerable.Repeat(",1", 29)));
+            var output = play.Run("wait 10", Stage(1), Go, "wait 40", "show MAINMAT", "tap CHESTGROUP/CHEST* ChestScript.ChestClick",
+                "show CHESTWGROUP", take ? "tap D_okBTN ChestScript.OK" : "tap D_ngBTN ChestScript.NG", "wait 0.5", "show CHESTWGROUP", "show MAINMAT");
+            Clean(output);
+            Assert.Matches("CHESTWGROUP/DROPW\\d+/D_itemname: ", output);
+            // The window closes; taking adds the equipment, breaking down gives its materials.
+            var after = output.Substring(output.LastIndexOf("D_SELLOBJ/D_MatC2"));
+            Assert.DoesNotContain("CHESTWGROUP", after);
+            var mats = Regex.Matches(output, "MMat0[0-5]/Text: (\\d+)").Select(m => int.Parse(m.Groups[1].Value)).ToList();
+            if (take) Assert.Equal(4, Items(play));
+            else
+            {
+                Assert.Equal(3, Items(play));
+                var parts = Values(output, "D_SELLOBJ/D_MatC:  x (\\d+)").Single();
+                Assert.True(mats.Skip(6).Sum() >= mats.Take(6).Sum() + parts);
+            }
+        }
     }
 
     [Fact]
@@ -230,7 +250,7 @@ public class BattleTests
         Assert.Contains("TTextAnim(Clone)/Text: 自動収集が有効になりました。", output);
         Assert.Contains("OBIOBJ(Clone)/Text: 獲得:", output);
         Assert.Equal("1", play.Saved("PL_EQAUTO_GET"));
-        Assert.True(play.Saved("E_INV_LIST_GL").Split(';').Length > 6);
+        Assert.True(play.Saved("E_INV_LIST_GL").Split(';', ':').Count(e => e != "") > 3);
     }
 
     [Fact]

@@ -178,7 +178,7 @@ public class EquipmentTests
         // sword needs, with the one growth stone the operator gave.
         var play = new Play();
         using var server = Operator(play, Entry, 0, "X1004,1;A");
-        var output = play.Run(Taps(new[] { "wait 3" }, Calls(1), new[] { "wait 400", "tap MTreeWindow MaterialTreeScript.POINT_EXCHANGE" },
+        var output = play.Run(Taps(new[] { "wait 3" }, Calls(1), new[] { "wait 400", "tap MTreeWindow/EXCHANGEBTN MaterialTreeScript.POINT_EXCHANGE" },
             Items, new[] { Strengthen, Category(0), Row(1), "show KYOUKA_NEED_VALUE", "show KYOUKA_NEED_VALUE2", "show KYOUKABTN", "show KYOUKANOBTN",
             Kick, "wait 0.5", List, Row(1), "show KYOUKABTN", "show KYOUKANOBTN" }));
         Assert.DoesNotContain("Exception", output);
@@ -208,7 +208,9 @@ public class EquipmentTests
             Confirm, Go, "tap RENSEIBTN EQ_RENSEI_SCRIPT.RENSEI_OKWINDOWCLOSE", "show MAIN_CANVAS" }));
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("FABSTO/FABSTONE_VALUE: 1", output);
-        Assert.DoesNotContain("REBSTO/REBSTONE_VALUE: 1\nR", output.Split("R_CHANGE_TEXT")[0]);
+        // Each kind shows only its own stone.
+        Assert.DoesNotContain("REBSTO/", output.Split("R_CHANGE_TEXT")[0]);
+        Assert.Contains("REBSTO/REBSTONE_VALUE: 1", output);
         Assert.Contains("効果枠が選択されていません。", output);
         Assert.Contains("R_CHANGE_TEXT: 効果1：なし をランダムな効果で上書きします。", output);
         Assert.Contains("R_PERCENT_TEXT: 100.00％", output);
@@ -264,6 +266,7 @@ public class EquipmentTests
     {
         var play = new Play();
         using var server = Operator(play, Weapons(1), 0, "X1006,1;A");
+        var rank = int.Parse(Equipment(play, 0)[1][9]);
         var output = play.Run(Taps(new[] { "wait 3" }, Calls(1), Items, new[] { Refine(3), Category(0), Row(2),
             Rankup + "EQPWindow", "show EQPWindow", Rankup + "EQPOKFUNC", "show EQPRESULTWindow", Rankup + "EQPCLOSE",
             Row(1), Rankup + "EQPOKFUNC", "show MAIN_CANVAS" }));
@@ -279,7 +282,7 @@ public class EquipmentTests
         else
         {
             Assert.Contains("EQPRESULTText: 下記の装備の等級が一段階上昇しました", output);
-            Assert.Equal("1", Equipment(play, 0)[1][9]);
+            Assert.Equal((rank + 1).ToString(), Equipment(play, 0)[1][9]);
         }
         Assert.Contains("マテリアストーンが不足しています。", output);
         Assert.Equal("0", Equipment(play, 0)[0][9]);
@@ -412,23 +415,48 @@ public class EquipmentTests
     public void MirrorCopiesAnEffectIntoAnotherSlot()
     {
         const string Confirm = "tap MIRRORWND/MIRRORBTN MirrorScript.MIRROR_CONFIRM";
-        const string Slots = "tap MIRRORWND/MIRRORPGROUP/MIRROR_INVGROUPS/MR_EQUIP";
+        const string Slot = "tap MIRRORWND/MIRRORPGROUP/MIRROR_INVGROUPS/MR_EQUIP";
+        const string Weapon = "tap MIRROR_ITEM1 MirrorScript.ITEM_TAP";
         var play = new Play();
         using var server = Operator(play, Weapons(1), 0, "X1007,10;A");
+        // The weapon's first effect (the box gives one) into its second slot, once a try.
         var output = play.Run(Taps(new[] { "wait 3" }, Calls(1), new[] { "tap MIRROROPENBTN MirrorScript.MIRROR_OPEN", "show mirrorITEM_VALUE",
-            Slots + "1/OPBTN1 MirrorScript.OP_SELECT", "tap MIRROR_ITEM1 MirrorScript.ITEM_TAP", Slots + "1/OPBTN1 MirrorScript.OP_SELECT",
-            Slots + "2/OPBTN1 MirrorScript.OP_SELECT", Confirm, Slots + "2/OPBTN2 MirrorScript.OP_SELECT", Confirm, "show MIRROR_CONFIRM" },
-            Times(11, "tap MIRROR_CONFIRM/OKBTN MirrorScript.MIRROR_FUNC", "wait 0.1", Confirm), new[] { "show MAIN_CANVAS" }));
+            Slot + "1/OPBTN1 MirrorScript.OP_SELECT", Weapon, Slot + "1/OPBTN1 MirrorScript.OP_SELECT", Slot + "2/OPBTN1 MirrorScript.OP_SELECT",
+            Confirm, Slot + "2/OPBTN2 MirrorScript.OP_SELECT", Confirm, "show MIRROR_CONFIRM", "tap MIRROR_CONFIRM/CLOSEBTN MirrorScript.CLOSEWND" },
+            Times(10, Weapon, Slot + "1/OPBTN1 MirrorScript.OP_SELECT", Slot + "2/OPBTN2 MirrorScript.OP_SELECT", Confirm,
+                "tap MIRROR_CONFIRM/OKBTN MirrorScript.MIRROR_FUNC", "wait 0.1"), new[] { Confirm, "show MAIN_CANVAS", "show MIRROR_INVGROUPS" }));
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("mirrorITEM_VALUE/Text: 10", output);
         Assert.Contains("装備が選択されていません", output);
         Assert.Contains("選択された効果枠が同じです。", output);
         Assert.Contains("MIRROR_CONFIRM/kakuritsu: 成功率：20％", output);
-        // Ten stones, ten tries: each fails or copies.
-        Assert.Equal(10, Count(output, "効果の複製に失敗しました...") + Count(output, "MR_itemname: "));
-        Assert.True(Count(output, "MR_itemname: ") > 0);
+        var effect = Regex.Match(output, "MIRROR_CONFIRM/setsumeiop1: 効果1：(.+)").Groups[1].Value;
+        Assert.Contains("MIRROR_CONFIRM/setsumeiop2: 効果2：なし", output);
+        // Each try uses a stone and fails or copies (the records count both).
+        var tries = int.Parse(play.Saved("PL_MACS"));
+        var copied = int.Parse(play.Saved("PL_MFCS"));
+        Assert.True(copied > 0);
+        Assert.Equal(tries - copied, Count(output, "効果の複製に失敗しました..."));
+        Assert.Equal(tries == 10 ? "" : "1007," + (10 - tries), play.Saved("O_INV_LIST_GL"));
+        Assert.Contains("MIRROR_RESULT/MR_op2: 効果2：" + effect, output);
+        Assert.Contains("MR_EQUIP1/MR_OP2: 効果2：" + effect, output);
         Assert.Contains("ミラーストーンが不足しています。", output);
         var weapon = Equipment(play, 0)[1];
         Assert.Equal(new[] { weapon[3], weapon[4] }, new[] { weapon[5], weapon[6] });
+    }
+
+    [Fact]
+    public void MirrorQuartzRaisesTheRateUpToFive()
+    {
+        const string Slot = "tap MIRRORWND/MIRRORPGROUP/MIRROR_INVGROUPS/MR_EQUIP";
+        var play = new Play();
+        using var server = Operator(play, Weapons(1), 0, "X1007,1;A", "X1043,7;A");
+        var output = play.Run(Taps(new[] { "wait 3" }, Calls(2), new[] { "tap MIRROROPENBTN MirrorScript.MIRROR_OPEN",
+            "tap MIRROR_ITEM1 MirrorScript.ITEM_TAP", Slot + "1/OPBTN1 MirrorScript.OP_SELECT", Slot + "2/OPBTN3 MirrorScript.OP_SELECT",
+            "tap MIRRORWND/MIRRORBTN MirrorScript.MIRROR_CONFIRM", "show MIRROR_CONFIRM" }));
+        Assert.DoesNotContain("Exception", output);
+        // 20 % and 1 % a quartz, at most five.
+        Assert.Contains("MIRROR_CONFIRM/kakuritsu: 成功率：25％", output);
+        Assert.Contains("MIRROR_CONFIRM/setsumeiop2: 効果3：なし", output);
     }
 }

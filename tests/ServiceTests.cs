@@ -10,7 +10,7 @@ public class ServiceTests
 {
     static readonly string[] Entry = { "wait 10", "type ENTRYWND/PInputField/Text Hero", "tap ENTRYWND EntryScript.EntryOK", "wait 1" };
     const string Video = "tap MOVIEICONS MoviePlayScript.MoviePlay";
-    const string Store = "tap SHOPWND/SHOPPANEL/ORBBTN ITEMSTORESCRIPT.shopopen";
+    const string Store = "tap SHOPCITEM10/BuyBTN ITEMSTORESCRIPT.shopopen";
     const string Update = "tap STORECHECK/UPDATEBTN ITEMSTORESCRIPT.UPDATE_CLICK";
 
     static string[] Then(params string[] taps) { var all = new List<string>(Entry); all.AddRange(taps); return all.ToArray(); }

@@ -763,7 +763,7 @@ public static class Host
         {
             var full = Engine.PathOf(text.gameObject);
             if (path != "" && !("/" + full + "/").Contains("/" + path.Trim('/') + "/")) continue;
-            if (text.text != "" && !ScaledAway(text.transform)) output.WriteLine(full + ": " + text.text.Replace("\n", " "));
+            if (!string.IsNullOrEmpty(text.text) && !ScaledAway(text.transform)) output.WriteLine(full + ": " + text.text.Replace("\n", " "));
         }
     }
 

@@ -7,6 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>J19–J24: the status screen and status points, skills, records, artifacts, settings.</summary>
+[Collection("game in this process")]
 public class CharacterTests
 {
     const string Entry = "type ENTRYWND/PInputField/Text Hero";

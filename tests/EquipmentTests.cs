@@ -254,9 +254,10 @@ public class EquipmentTests
         Assert.Contains("既にエピックになっています。", output);
         var sword = Equipment(play, 0).Single();
         Assert.Equal("3", sword[9]);
-        // One stone each try, and the ten blessings and the guard with it.
-        Assert.Matches("^(1006,[0-9]+;)?1011,[0-9]+;1010,[0-9]+$|^1011,[0-9]+(;1010,[0-9]+)?$", play.Saved("O_INV_LIST_GL"));
-        Assert.Contains($"1011,{50 - 10 * (up + kept)}", play.Saved("O_INV_LIST_GL"));
+        // Each try uses a stone, and the ten blessings and the guard set with it.
+        var tries = up + kept;
+        var left = new[] { ("1006", 5 - tries), ("1011", 50 - 10 * tries), ("1010", 5 - tries) }.Where(x => x.Item2 > 0);
+        Assert.Equal(string.Join(";", left.Select(x => x.Item1 + "," + x.Item2)), play.Saved("O_INV_LIST_GL"));
         output = play.Run(Taps(new[] { "wait 3" }, Items, new[] { EquipTab, Row(1), "show ITEMWND/PANELGROUP/INVGROUPS/ITEMN" }));
         Assert.Contains("ITEMN: さびまくった剣 [エピック]", output);
     }

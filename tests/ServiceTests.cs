@@ -6,6 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>J78–J83: the outside services (reward video, orb store, Twitter, review, support mail, app scan).</summary>
+[Collection("game in this process")]
 public class ServiceTests
 {
     static readonly string[] Entry = { "wait 10", "type ENTRYWND/PInputField/Text Hero", "tap ENTRYWND EntryScript.EntryOK", "wait 1" };

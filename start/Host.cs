@@ -119,7 +119,7 @@ public static class Host
             sp.STAGE_P_NO = i;
         }
         // The player in PLAYERGROUP and the monsters' MOB_GROUP stay apart: the player's attacks are
-        // put at MOB_GROUP, the monster's at PLAYERGROUP, where the triggers meet them.
+        // put at MOB_GROUP, the monsters' at PLAYERGROUP, where the triggers meet them.
         var group = new GameObject("PLAYERGROUP");
         var player = new GameObject("PLAYER_OBJ");
         player.transform.SetParent(group.transform);

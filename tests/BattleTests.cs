@@ -191,7 +191,7 @@ public class BattleTests
             Clean(output);
             Assert.Matches("DEADWND/HUKKATSU: 自動復活まであと \\d+ 秒\nHP_VALUE: 0 / 408\n", output);
             Assert.EndsWith(shown, output);
-            // Revived at once with full HP, or again dead by the time the 20 s are up.
+            // After 20 s back at field 15 (saved), where the monster soon wins again; otherwise no countdown.
             if (tap == "wait 20") Assert.Equal("15", play.Saved("STAGE_L_C").Split(',')[9]);
             else Assert.DoesNotContain("HUKKATSU", output.Substring(output.IndexOf("PlayerName")));
         }

@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>J06–J18: stages, monsters, attacks, rewards, level-up, death, town, chests, quick slots.</summary>
+[Collection("game in this process")]
 public class BattleTests
 {
     static readonly string[] NewGame = { "wait 10", "type ENTRYWND/PInputField/Text Hero", "tap ENTRYWND EntryScript.EntryOK", "wait 3" };

@@ -29,30 +29,14 @@ public class EquipmentTests
     const string GoldFix = "tap RANKGOLDBTN RankGold.RANKCLICK";
     static readonly string[] Items = { "tap ITEMWND GameObject.SetActive true", "tap CITEMBTN ITEMBTNClickScript.Wclick" };
 
-    /// <summary>The game-server stand-in with the operator's gifts and gold correction for one player.</summary>
-    sealed class Server : IDisposable
-    {
-        readonly Process process;
-        public readonly string Url;
-
-        public Server(string id, long gold, string[] gifts)
-        {
-            var file = Path.Combine(Path.GetTempPath(), "game-server-" + Guid.NewGuid().ToString("N") + ".json");
-            File.WriteAllText(file, "{\"gifts\": {\"" + id + "\": [\"" + string.Join("\", \"", gifts) + "\"]}, \"goldCorrections\": {\"" + id + "\": " + gold + "}}");
-            var dll = Path.Combine(AppContext.BaseDirectory, "GameServer.dll");
-            process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --port 0 --data \"{file}\"") { RedirectStandardOutput = true });
-            Url = process.StandardOutput.ReadLine().Replace("listening on ", "").TrimEnd('/');
-        }
-
-        public void Dispose() { process.Kill(); process.WaitForExit(); }
-    }
-
     /// <summary>A new game playing the first taps, then the operator's gifts for its player (one a
     /// phone call) and a gold correction.</summary>
     static Server Operator(Play play, string[] first, long gold, params string[] gifts)
     {
         play.Run(first);
-        var server = new Server(play.Saved("PL_ID"), gold, gifts);
+        var id = play.Saved("PL_ID");
+        var data = Server.Gifts(id, gifts);
+        var server = new Server(data.Substring(0, data.Length - 1) + ", \"goldCorrections\": {\"" + id + "\": " + gold + "}}");
         play.Server = server.Url;
         return server;
     }

@@ -22,29 +22,11 @@ public class ItemTests
     static readonly string[] Items = { "tap ITEMWND GameObject.SetActive true", "tap CITEMBTN ITEMBTNClickScript.Wclick" };
     const long StartGold = -1000000120;
 
-    /// <summary>The game-server stand-in handing the player the operator's gifts, one a call of the phone shop.</summary>
-    sealed class Gifts : IDisposable
-    {
-        readonly Process process;
-        public readonly string Url;
-
-        public Gifts(string id, params string[] gifts)
-        {
-            var file = Path.Combine(Path.GetTempPath(), "game-server-" + Guid.NewGuid().ToString("N") + ".json");
-            File.WriteAllText(file, "{\"gifts\": {\"" + id + "\": [\"" + string.Join("\", \"", gifts) + "\"]}}");
-            var dll = Path.Combine(AppContext.BaseDirectory, "GameServer.dll");
-            process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --port 0 --data \"{file}\"") { RedirectStandardOutput = true });
-            Url = process.StandardOutput.ReadLine().Replace("listening on ", "").TrimEnd('/');
-        }
-
-        public void Dispose() { process.Kill(); process.WaitForExit(); }
-    }
-
     /// <summary>A new game whose player then calls the phone shop once for each gift (items "XIIII,COUNT;A").</summary>
-    static Gifts Gifted(Play play, params string[] gifts)
+    static Server Gifted(Play play, params string[] gifts)
     {
         play.Run(Entry);
-        var server = new Gifts(play.Saved("PL_ID"), gifts);
+        var server = new Server(Server.Gifts(play.Saved("PL_ID"), gifts));
         play.Server = server.Url;
         return server;
     }

@@ -14,26 +14,6 @@ public class OnlineTests
     const string Phone = "tap TELBTN TelScript.DENWACLICK";
     const string Ranking = "/Legacy/RankgetN2.php?elem=0&clfl=0";
 
-    /// <summary>The game-server stand-in with the operator's data given, stopped at the end.</summary>
-    sealed class Server : IDisposable
-    {
-        readonly Process process;
-        public readonly string Url;
-
-        public Server(string data = "{}")
-        {
-            var file = Path.Combine(Path.GetTempPath(), "game-server-" + Guid.NewGuid().ToString("N") + ".json");
-            File.WriteAllText(file, data);
-            var dll = Path.Combine(AppContext.BaseDirectory, "GameServer.dll");
-            process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --port 0 --data \"{file}\"") { RedirectStandardOutput = true });
-            Url = process.StandardOutput.ReadLine().Replace("listening on ", "").TrimEnd('/');
-        }
-
-        public string Get(string path) { using var http = new HttpClient(); return http.GetStringAsync(Url + path).Result; }
-
-        public void Dispose() { process.Kill(); process.WaitForExit(); }
-    }
-
     static string[] Taps(params string[][] parts) { return parts.SelectMany(p => p).ToArray(); }
 
     /// <summary>A new game played offline; returns its player id.</summary>

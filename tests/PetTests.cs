@@ -29,22 +29,11 @@ public class PetTests
     {
         var play = new Play();
         play.Run(NewGame);
-        var data = Path.Combine(Path.GetTempPath(), "pet-server-" + Guid.NewGuid().ToString("N") + ".json");
-        File.WriteAllText(data, "{\"gifts\": {\"" + play.Saved("PL_ID") + "\": [\"X7015," + eggs + ";A\"]}}");
-        var dll = Path.Combine(AppContext.BaseDirectory, "GameServer.dll");
-        using var server = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --port 0 --data \"{data}\"") { RedirectStandardOutput = true });
-        try
-        {
-            play.Server = server.StandardOutput.ReadLine().Replace("listening on ", "").TrimEnd('/');
-            return (play, play.Run(Taps("wait 10", "tap TELBTN TelScript.DENWACLICK", "wait 1", Taps(taps))));
-        }
-        finally
-        {
-            server.Kill();
-            server.WaitForExit();
-            File.Delete(data);
-            play.Server = null;
-        }
+        using var server = new Server(Server.Gifts(play.Saved("PL_ID"), "X7015," + eggs + ";A"));
+        play.Server = server.Url;
+        var output = play.Run(Taps("wait 10", "tap TELBTN TelScript.DENWACLICK", "wait 1", Taps(taps)));
+        play.Server = null;
+        return (play, output);
     }
 
     /// <summary>Uses the egg (the third consumable) and hatches the egg window's pet `no`, the effect

@@ -37,3 +37,32 @@ public sealed class Play
         return prefs.TryGetValue(key, out var v) ? v : null;
     }
 }
+
+/// <summary>
+/// The game-server stand-in (stubs/GameServer) on a free loopback port, with the operator's data
+/// given as JSON; stopped at the end.
+/// </summary>
+public sealed class Server : IDisposable
+{
+    readonly Process process;
+    public readonly string Url;
+
+    public Server(string data = "{}")
+    {
+        var file = Path.Combine(Path.GetTempPath(), "game-server-" + Guid.NewGuid().ToString("N") + ".json");
+        File.WriteAllText(file, data);
+        var dll = Path.Combine(AppContext.BaseDirectory, "GameServer.dll");
+        process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --port 0 --data \"{file}\"") { RedirectStandardOutput = true });
+        Url = process.StandardOutput.ReadLine().Replace("listening on ", "").TrimEnd('/');
+    }
+
+    /// <summary>The operator's data giving one player these gifts (one a call of the phone shop).</summary>
+    public static string Gifts(string id, params string[] gifts)
+    {
+        return "{\"gifts\": {\"" + id + "\": [\"" + string.Join("\", \"", gifts) + "\"]}}";
+    }
+
+    public string Get(string path) { using var http = new System.Net.Http.HttpClient(); return http.GetStringAsync(Url + path).Result; }
+
+    public void Dispose() { process.Kill(); process.WaitForExit(); }
+}

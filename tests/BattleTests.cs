@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text.Json;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -32,10 +30,7 @@ public class BattleTests
     {
         var play = new Play();
         play.Run(NewGame);
-        var file = Path.Combine(play.SaveDir, "prefs.json");
-        var prefs = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file));
-        change(prefs);
-        File.WriteAllText(file, JsonSerializer.Serialize(prefs));
+        play.Change(change);
         return play;
     }
 

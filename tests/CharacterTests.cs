@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text.Json;
 using UnityEngine;
 using Xunit;
 
@@ -28,10 +27,7 @@ public class CharacterTests
         for (int i = 0; i < times; i++)
         {
             if (i > 0) play.Run(Reward);
-            var file = Path.Combine(play.SaveDir, "prefs.json");
-            var prefs = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file));
-            prefs["PL_SETTIME"] = (long.Parse(prefs["PL_SETTIME"]) - 120000).ToString();
-            File.WriteAllText(file, JsonSerializer.Serialize(prefs));
+            play.Away(120000);
         }
         return play;
     }
@@ -117,10 +113,7 @@ public class CharacterTests
     {
         // The artifacts a player won in battle (ART_LIST holds each one's level).
         var play = Away(1);
-        var file = Path.Combine(play.SaveDir, "prefs.json");
-        var prefs = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file));
-        prefs["ART_LIST"] = "0,3,0,0,0,0,2" + string.Concat(Enumerable.Repeat(",0", 23));
-        File.WriteAllText(file, JsonSerializer.Serialize(prefs));
+        play.Change(p => p["ART_LIST"] = "0,3,0,0,0,0,2" + string.Concat(Enumerable.Repeat(",0", 23)));
         var output = play.Run(Then("tap ContinueOBJ ContinueObject.ARTWND_SET", "show ART1", "show ART3", "show ART10",
             "tap ART1/artitem2 ArtItemClickScript.artclick", "show ArtItemName", "show ArtItemDetail",
             "tap ART3/artitem1 ArtItemClickScript.artclick", "show ArtItemName", "show ArtItemDetail",

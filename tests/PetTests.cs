@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Text.Json;
 using Xunit;
 
 /// <summary>
@@ -47,15 +45,6 @@ public class PetTests
     static string[][] Pets(Play play) =>
         play.Saved("PET_INV_LIST").Split(';', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(',')).ToArray();
 
-    /// <summary>Changes the saved game before its next start.</summary>
-    static void Change(Play play, Action<Dictionary<string, string>> change)
-    {
-        var file = Path.Combine(play.SaveDir, "prefs.json");
-        var prefs = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file));
-        change(prefs);
-        File.WriteAllText(file, JsonSerializer.Serialize(prefs));
-    }
-
     /// <summary>A stock of a material (or legacy stones) as the game saves it: plain and encoded.</summary>
     static Action<Dictionary<string, string>> Stock(string plain, string encoded, long count) => prefs =>
     {
@@ -97,7 +86,7 @@ public class PetTests
         Assert.DoesNotContain("Exception", hatched);
         Assert.Equal(41, Pets(play).Length);
         // Two hours away: 24 material points, traded at the material tree for 24 of each material.
-        Change(play, p => p["PL_SETTIME"] = (long.Parse(p["PL_SETTIME"]) - 7200).ToString());
+        play.Away(7200);
         var output = play.Run(Taps("wait 10", "tap MTBTN MaterialTreeScript.POINT_EXCHANGE",
             Open, "wait 0.1", "show PETINVCOUNTERS", "show PETINVCOUNTERS2", "show PETWND",
             "tap PETWND/PETPAGE3 PetScript.PetPageChange", "wait 0.1", "show PETWND", "tap PETBUGBTN PetBug.PETFUNCS", "show MAIN_CANVAS", Open, "wait 0.1",
@@ -156,7 +145,7 @@ public class PetTests
         Assert.Contains("レガシーストーンが不足しています。", output);
         Assert.DoesNotContain("PETCHANGECONFIRMWND", output);
         var before = Pets(play)[0];
-        Change(play, Stock("PL_LEGACY", "GENERATEV", 100000));
+        play.Change(Stock("PL_LEGACY", "GENERATEV", 100000));
         output = play.Run("wait 10", "tap PETCOPEN PetOPChangeScript.PETC_OPEN", "wait 0.1", "tap PETCHANGE_ITEM0 PetOPChangeScript.PETITEM_TAP",
             "tap PETCHANGEWND/KOUKA2 PetOPChangeScript.KOUKA_SELECT", "tap PETCHANGEWND/CONFIRM PetOPChangeScript.KOUKACHANGE_CONFIRM",
             "show PETCHANGECONFIRMWND", "tap PETCHANGECONFIRMWND/OKBTN PetOPChangeScript.KOUKACHANGE_FUNC", "wait 0.1",
@@ -191,7 +180,7 @@ public class PetTests
         Assert.DoesNotContain("BRITEM", output);
         Assert.Contains("ペットは3匹全て指定する必要があります。", output);
         // Ten levels a tap, 1 to 101 for 5 x (1 + ... + 100) cloth each.
-        Change(play, Stock("PL_CLOTH", "PL_CLOTH_A", 3 * 25250));
+        play.Change(Stock("PL_CLOTH", "PL_CLOTH_A", 3 * 25250));
         output = play.Run(Taps("wait 10", Open, "wait 0.1", "tap PetLvupChanges PetScript.PETLVUPCHANGE",
             Times(10, "tap PETITEM0/PetLvup PetScript.PETLVUP_FUNC"), Times(10, "tap PETITEM1/PetLvup PetScript.PETLVUP_FUNC"),
             Times(10, "tap PETITEM2/PetLvup PetScript.PETLVUP_FUNC"), "show PETWND", "show PetLvupChanges",
@@ -252,7 +241,7 @@ public class PetTests
     {
         // The chest man (pet 13) levels up to 5 at 90000 grass times its level.
         var (play, _) = Eggs(1, Hatch(13, 1, 1));
-        Change(play, Stock("PL_GRASS", "PL_GRASS_A", 90000 * 10 + 1));
+        play.Change(Stock("PL_GRASS", "PL_GRASS_A", 90000 * 10 + 1));
         var output = play.Run("wait 10", Open, "wait 0.1", "tap PetLvupChanges PetScript.PETLVUPCHANGE",
             "tap PETITEM0/PetLvup PetScript.PETLVUP_FUNC", "show PETITEM0", "tap PETITEM0/PetLvup PetScript.PETLVUP_FUNC", "show MAIN_CANVAS");
         Assert.DoesNotContain("Exception", output);

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text.Json;
 
 /// <summary>
 /// Runs the start (start.dll) as the player would: a new program each time, with its save folder
@@ -36,6 +38,18 @@ public sealed class Play
         var prefs = System.Text.Json.JsonSerializer.Deserialize<System.Collections.Generic.Dictionary<string, string>>(File.ReadAllText(file));
         return prefs.TryGetValue(key, out var v) ? v : null;
     }
+
+    /// <summary>Changes the saved game (prefs.json) before its next start.</summary>
+    public void Change(Action<Dictionary<string, string>> change)
+    {
+        var file = Path.Combine(SaveDir, "prefs.json");
+        var prefs = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file));
+        change(prefs);
+        File.WriteAllText(file, JsonSerializer.Serialize(prefs));
+    }
+
+    /// <summary>Time passing with the game closed: the saved time (PL_SETTIME) moved back by `seconds`.</summary>
+    public void Away(long seconds) => Change(p => p["PL_SETTIME"] = (long.Parse(p["PL_SETTIME"]) - seconds).ToString());
 }
 
 /// <summary>

@@ -60,11 +60,7 @@ public class ServiceTests
         var output = play.Run(Then("wait 50", "show REVICONS"));
         Assert.DoesNotContain("REVICONS", output);
         // A player of 25 starts and 40 generations.
-        var file = Path.Combine(play.SaveDir, "prefs.json");
-        var prefs = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file));
-        prefs["PL_GAMES_COUNTER"] = "24";
-        prefs["PL_RC"] = "40";
-        File.WriteAllText(file, JsonSerializer.Serialize(prefs));
+        play.Change(p => { p["PL_GAMES_COUNTER"] = "24"; p["PL_RC"] = "40"; });
         output = play.Run("wait 40", "show REVICONS", "wait 10", "show REVICONS", "tap REVICONS ReviewScript.REVIEWWNDOPEN",
             "tap REVIEWWND/OKBTN ReviewScript.ReviewStoreMove", "wait 1", "show REVICONS");
         Assert.DoesNotContain("Exception", output);

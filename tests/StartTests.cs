@@ -1,6 +1,3 @@
-using System.IO;
-using System.Text.Json;
-using System.Collections.Generic;
 using Xunit;
 
 /// <summary>J01–J05: a new game, the name entry, a second start, time, quit.</summary>
@@ -43,10 +40,7 @@ public class StartTests
         var play = new Play();
         play.Run("wait 10", Entry + "Hero", Ok, "wait 6");
         // Two hours pass with the game closed.
-        var file = Path.Combine(play.SaveDir, "prefs.json");
-        var prefs = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file));
-        prefs["PL_SETTIME"] = (long.Parse(prefs["PL_SETTIME"]) - 7200).ToString();
-        File.WriteAllText(file, JsonSerializer.Serialize(prefs));
+        play.Away(7200);
         var output = play.Run("wait 10", "show ENTRYWND", "show PlayerName",
             "tap CONGICON CongBtnScript.CONGWNDOPEN", "show CONGWND", "tap CONGWND CongBtnScript.CONGWNDCLOSE");
         Assert.DoesNotContain("Exception", output);

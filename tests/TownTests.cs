@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text.Json;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -39,14 +37,14 @@ public class TownTests
             ["PL_GRASS"] = "PL_GRASS_A", ["PL_WOOD"] = "PL_WOOD_A", ["PL_CLOTH"] = "PL_CLOTH_A", ["PL_IRON"] = "PL_IRON_A",
             ["PL_STONE"] = "PL_STONE_A", ["PL_SOUL"] = "PL_SOUL_A", ["VCASTS"] = "VCASTS", ["VCASTS2"] = "VCASTS2",
         };
-        var file = Path.Combine(play.SaveDir, "prefs.json");
-        var prefs = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file));
-        foreach (var (key, value) in values)
+        play.Change(prefs =>
         {
-            prefs[key] = value;
-            if (twins.TryGetValue(key, out var twin)) prefs[twin] = EncryptScript.EncStr(value);
-        }
-        File.WriteAllText(file, JsonSerializer.Serialize(prefs));
+            foreach (var (key, value) in values)
+            {
+                prefs[key] = value;
+                if (twins.TryGetValue(key, out var twin)) prefs[twin] = EncryptScript.EncStr(value);
+            }
+        });
     }
 
     static (string, string)[] Materials(int each) =>

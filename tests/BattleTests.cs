@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Play;
 
 /// <summary>J06–J18: stages, monsters, attacks, rewards, level-up, death, town, chests, quick slots.</summary>
 [Collection("game in this process")]
@@ -12,9 +13,6 @@ public class BattleTests
     const string Reverse = "tap STAGEWND STAGE_PAGE_MOVE.REV_FUNC";
 
     static string Stage(int no) => "tap STAGE" + no + " STAGE_BTN_SCRIPT.StageBtnClick";
-
-    static string[] Taps(params object[] parts) =>
-        parts.SelectMany(p => p is string s ? new[] { s } : (IEnumerable<string>)p).ToArray();
 
     /// <summary>`wait step` and the shows, `times` times over.</summary>
     static IEnumerable<string> Every(double step, int times, params string[] shows) =>

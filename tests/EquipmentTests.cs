@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Play;
 
 /// <summary>
 /// J31–J42: equipping, locking, the detail card, strengthening, refining, grade-up, awakening,
@@ -42,10 +43,6 @@ public class EquipmentTests
     }
 
     static string[] Calls(int n) => Times(n, Phone, "wait 1");
-
-    static string[] Times(int n, params string[] taps) => Enumerable.Range(0, n).SelectMany(_ => taps).ToArray();
-
-    static string[] Taps(params IEnumerable<string>[] parts) => parts.SelectMany(p => p).ToArray();
 
     static string Row(int n) => $"tap EITEM{n} InvSetTextScript.ShowDetailItem";
 

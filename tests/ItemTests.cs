@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Play;
 
 /// <summary>J25–J30: the item window, using items, gacha boxes, selling, storage.</summary>
 public class ItemTests
@@ -34,10 +35,6 @@ public class ItemTests
     static string[] Calls(int n) => Times(n, Phone, "wait 1");
 
     static string Row(string list, int n) => $"tap {list}{n} InvSetTextScript.ShowDetailItem";
-
-    static string[] Times(int n, params string[] taps) => Enumerable.Range(0, n).SelectMany(_ => taps).ToArray();
-
-    static string[] Taps(params IEnumerable<string>[] parts) => parts.SelectMany(p => p).ToArray();
 
     /// <summary>The saved equipment of one category, each entry's fields: ID, category, plus, the
     /// three options and their values, rank, equipped, locked, box flag, re-count, awakening.</summary>

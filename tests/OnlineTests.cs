@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Play;
 
 /// <summary>J70–J77: the game and the game-server stand-in, started here on a free loopback port.</summary>
 public class OnlineTests
@@ -13,8 +14,6 @@ public class OnlineTests
     const string Kick = "tap RANKSELECTWND/ANDROIDBTN RankScript.RANK_KICK";
     const string Phone = "tap TELBTN TelScript.DENWACLICK";
     const string Ranking = "/Legacy/RankgetN2.php?elem=0&clfl=0";
-
-    static string[] Taps(params string[][] parts) { return parts.SelectMany(p => p).ToArray(); }
 
     /// <summary>A new game played offline; returns its player id.</summary>
     static string NewPlayer(Play play)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using Xunit;
+using static Play;
 
 /// <summary>
 /// J43–J47 and the pets taken along into battle. The eggs (item 7015) are the operator's gift the
@@ -13,11 +14,6 @@ public class PetTests
     static readonly string[] NewGame = { "wait 10", "type ENTRYWND/PInputField/Text Hero", "tap ENTRYWND EntryScript.EntryOK", "wait 1" };
     const string Open = "tap PETWND/PETPAGE1 PetScript.PetPageChange";
     const string Unlock = "tap PETLOCKCONFIRMS/OKBTN PetScript.PetLockRelese";
-
-    static string[] Taps(params object[] parts) =>
-        parts.SelectMany(p => p is string s ? new[] { s } : (IEnumerable<string>)p).ToArray();
-
-    static IEnumerable<string> Times(int n, params string[] taps) => Enumerable.Range(0, n).SelectMany(_ => taps);
 
     /// <summary>
     /// A new game; at its next start the phone shop hands over the operator's gift of `eggs` eggs,

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 
 /// <summary>
@@ -10,6 +11,12 @@ using System.Text.Json;
 /// </summary>
 public sealed class Play
 {
+    /// <summary>The taps in order: each part a tap or a sequence of taps.</summary>
+    public static string[] Taps(params object[] parts) => parts.SelectMany(p => p as IEnumerable<string> ?? new[] { (string)p }).ToArray();
+
+    /// <summary>The taps, n times over.</summary>
+    public static string[] Times(int n, params string[] taps) => Enumerable.Range(0, n).SelectMany(_ => taps).ToArray();
+
     public readonly string SaveDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
     public string Server;
 

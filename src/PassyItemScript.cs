@@ -106,7 +106,6 @@ public class PassyItemScript : MonoBehaviour {
 			if (buyflg) {
 				GSD.GLAC_GL.GetComponent<ClipPlayScript> ().acPlay ();
 				GSD.COGL.GetComponent<SET_TRADE_SCRIPT>().TRADE_MAT_SHOW_UPDATE();
-				PLAYER_C.PL_SAVE();
 				switch(psc.ITEMELEM)
 				{
 				case 0:

@@ -142,10 +142,8 @@ public class SkillLvUpScript : MonoBehaviour {
 
 
 		}//for
-			// Saves once after the loop, whatever number of levels was gained: the levels and the
-			// points spent on them.
+			// Saves once after the loop, whatever number of levels was gained.
 			PLAYER_SLV_C.SLV_SAVE ();
-			PLAYER_C.PL_SAVE ();
 
 		}else {
 			GSD.COGL_SCRIPT.InstantText("スキルポイントが不足しています。");

@@ -21,9 +21,10 @@ public class TimeManageScript : MonoBehaviour {
 		return (int)(System.DateTime.Now.Ticks / System.TimeSpan.TicksPerDay);
 	}
 
-	//今の時刻を保存（GetSecondsで読み戻す）
+	//今の時刻とプレイヤーを保存（GetSecondsで読み戻す）
 	public void SetTime () {
 		PlayerPrefs.SetString ("PL_SETTIME", GetSecondsNow ().ToString ());
+		PLAYER_C.PL_SAVE ();
 		PlayerPrefs.Save ();
 	}
 }

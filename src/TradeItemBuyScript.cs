@@ -103,11 +103,11 @@ public class TradeItemBuyScript : MonoBehaviour
 				GameObject.Find("ContinueOBJ").GetComponent<SET_TRADE_SCRIPT> ().TRADE_MAT_SHOW_UPDATE();
 				GSD.GLAC_GL.GetComponent<ClipPlayScript>().acPlay();
 				iTween.PunchScale(gameObject,iTween.Hash("x",0.38f,"y",0.38f,"delay",0,"time",0.2f));
-				// All three inventories are saved, and the player with the materials spent.
+				// All three inventories are saved, because materials and items may both have
+				// changed.
 				INVITEM_SAVE.INVSAVE(0);
 				INVITEM_SAVE.INVSAVE(1);
 				INVITEM_SAVE.INVSAVE(2);
-				PLAYER_C.PL_SAVE();
 			}
 			else
 			{

@@ -81,7 +81,7 @@ public class CharacterTests
         var output = play.Run(Then(Skills, "show SKILLPANEL/SP_ZAN", "show ACSKILL04",
             "tap ACSKILL04/lvupbtn2 SkillLvUpScript.SkillLvUp", "show SKILLPANEL/SP_ZAN", "show ACSKILL04/name",
             "tap ACSKILL04/lvupbtn SkillLvUpScript.SkillLvUp", "show MAIN_CANVAS",
-            "tap HLSKILL01/lvupbtn SkillLvUpScript.SkillLvUp", "show SKILLPANEL/SP_ZAN", "show HLSKILL01/name"));
+            "tap HLSKILL01/lvupbtn SkillLvUpScript.SkillLvUp", "show SKILLPANEL/SP_ZAN", "show HLSKILL01/name", "wait 6"));
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("SKILLPANEL/SP_ZAN: 30", output);
         Assert.Contains("ACSKILL04/lvupbtn2/Text: x10", output);
@@ -179,7 +179,7 @@ public class CharacterTests
             "tap HLSKILL02/lvupbtn2 SkillLvUpScript.SkillLvUp", "tap HLSKILL02/lvupbtn2 SkillLvUpScript.SkillLvUp",
             "tap HLSKILL02/lvupbtn2 SkillLvUpScript.SkillLvUp", "tap HLSKILL02/lvupbtn2 SkillLvUpScript.SkillLvUp",
             "tap HLSKILL02/lvupbtn2 SkillLvUpScript.SkillLvUp", "show MAIN_CANVAS",
-            "tap HLSKILL02/lvupbtn SkillLvUpScript.SkillLvUp", "show SKILLPANEL/SP_ZAN", "show HLSKILL02/name"));
+            "tap HLSKILL02/lvupbtn SkillLvUpScript.SkillLvUp", "show SKILLPANEL/SP_ZAN", "show HLSKILL02/name", "wait 6"));
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("SKILLPANEL/SP_ZAN: 233", output);
         Assert.Contains("TTextAnim(Clone)/Text: レベルアップの限界値です。", output);

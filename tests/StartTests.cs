@@ -58,6 +58,9 @@ public class StartTests
         play.Run("wait 10", Entry + "Hero", Ok, "wait 400");
         Assert.Equal("1", play.Saved("PL_MATERIAL_POINT"));
         Assert.NotNull(play.Saved("PL_SETTIME"));
+        // The play time is saved with the time, so the records go on from it after a restart.
+        var output = play.Run("wait 10", "tap AchieveBtn AchieveBtnScript.ACBTN_CLICK", "show l01_V");
+        Assert.Matches("l01_V: 00 時間 0[67] 分 [0-9]{2} 秒", output);
     }
 
     [Fact]

@@ -102,7 +102,12 @@ public class EquipmentTests
     [Fact]
     public void SummaryAndDetailCardShowTheEquippedOptions()
     {
-        var output = new Play().Run(Taps(Weapons(1), new[] { EquipTab, Row(2), "tap EQBTN EQSetBTNScript.EQSetFunc",
+        // First the player's ranking entry (the starter sword) is viewed; the card then shows the player's own.
+        using var server = new Server();
+        var output = new Play { Server = server.Url }.Run(Taps(Weapons(1), new[] { "tap ContinueOBJ RankScript.RANKOPEN_FUNC",
+            "tap RANKSELECTWND/ANDROIDBTN RankScript.RANK_KICK", "wait 2",
+            "tap RANKWND/RANKITEMGROUP/ScrollView/Viewport/Content/RANKITEM0/PlayerDetailBtn RankEqDetailBtnScript.EQSHOW",
+            EquipTab, Row(2), "tap EQBTN EQSetBTNScript.EQSetFunc",
             "tap EQUIPALLWND GameObject.SetActive true", "tap ContinueOBJ SET_INVENTRY_SCRIPT.EQ_ALL_SETS", "show EQUIPALLWND",
             "tap EQ_DETAILBTN0 EQDetailBtnScript.EQTAP", "show EQDETAILWND", "tap EQ_DETAILBTN0 EQDetailBtnScript.EQWNDCLOSE", "show EQDETAILWND" }));
         Assert.DoesNotContain("Exception", output);

@@ -30,6 +30,11 @@ public class LegacyTradeScript : MonoBehaviour {
 	public void LChange()
 	{
 		buyflg = false;
+		//まとめ買いボタンはKOUKAN_MAG個を単価のKOUKAN_MAG倍で
+		if(Count != 1){
+			Svalue = Svalue / Count * GSD.KOUKAN_MAG;
+			Count = GSD.KOUKAN_MAG;
+		}
 		if(PLAYER_C.PL_LEGACY >= Svalue){
 			// Ordinary items are granted and paid for without a cap check.
 			if(ItemNO != "77777" && ItemNO != "77778" && ItemNO != "77779" ){

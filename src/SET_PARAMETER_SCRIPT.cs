@@ -414,6 +414,9 @@ public class SET_PARAMETER_SCRIPT : MonoBehaviour
         GameObject.Find("VITLabel/StatusPlusBTN2/Text").GetComponent<Text>().text = s;
         GameObject.Find("DEXLabel/StatusPlusBTN2/Text").GetComponent<Text>().text = s;
         GameObject.Find("LUKLabel/StatusPlusBTN2/Text").GetComponent<Text>().text = s;
+        // The label chooses how many points a tap spends (StatusLvUpScript.UP): x10 0, x100 1, x1000 2.
+        PLAYER_C.PL_SMAG_C = s == "x1000" ? 2 : s == "x100" ? 1 : 0;
+        PLAYER_C.PL_SML_SAVE();
     }
     public void magsSetS(string s)
     {

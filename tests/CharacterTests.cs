@@ -60,7 +60,8 @@ public class CharacterTests
             "tap STRLabel/StatusPlusBTN StatusLvUpScript.UP", "show StatusPoint", "show STRV",
             "tap VITLabel/StatusPlusBTN2 StatusLvUpScript.UP", "show StatusPoint", "show VITV",
             "tap VITLabel/StatusPlusBTN2 StatusLvUpScript.UP", "tap STRLabel/StatusPlusBTN StatusLvUpScript.UP",
-            "show StatusPoint", "show VITV", "show STRV", "show HPV", "show MAIN_CANVAS", "show VITLabel"));
+            "show StatusPoint", "show VITV", "show STRV", "show HPV", "show MAIN_CANVAS", "show VITLabel",
+            "tap ContinueOBJ SET_PARAMETER_SCRIPT.magsSet x100"));
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("VITLabel/StatusPlusBTN2/Text: x10", output);
         Assert.Contains("StatusPoint: 13\nSTRV: 2", output.Replace("\r", ""));
@@ -69,9 +70,14 @@ public class CharacterTests
         Assert.Contains("StatusPoint: 0\nVITV: 14\nSTRV: 2\nHPV: 512", output.Replace("\r", ""));
         Assert.Contains("TTextAnim(Clone)/Text: ステータスポイントが不足しています。", output);
         Assert.Contains("PUpTextAnimOBJ(Clone)/Text: STATUS UP!", output);
-        var again = play.Run("wait 10", Status, "show StatusPoint", "show VITV", "show STRV");
-        Assert.Contains("StatusPoint: 0\nVITV: 14\nSTRV: 2", again.Replace("\r", ""));
-        Assert.Equal("14", play.Saved("PL_AR_STATUSPOINT"));
+        Assert.Equal("0", play.Saved("PL_STATUSPOINT"));
+        // x100 stays chosen: at the next start, with 150 points (a save prepared), a tap spends a hundred.
+        play.Change(p => p["PL_STATUSPOINT"] = "150");
+        var again = play.Run("wait 10", Status, "show StatusPoint", "show VITV", "show STRV",
+            "tap VITLabel/StatusPlusBTN2 StatusLvUpScript.UP", "show StatusPoint", "show VITV");
+        Assert.Contains("StatusPoint: 150\nVITV: 14\nSTRV: 2", again.Replace("\r", ""));
+        Assert.Contains("StatusPoint: 50\nVITV: 114", again.Replace("\r", ""));
+        Assert.Equal("114", play.Saved("PL_AR_STATUSPOINT"));
     }
 
     [Fact]

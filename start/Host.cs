@@ -79,6 +79,8 @@ public static class Host
         Rows(lists.FindChild("CITEMPANEL"), "CITEM", PLAYER_C.PL_INVSIZE, 0);
         Rows(lists.FindChild("EQITEMPANEL"), "EITEM", PLAYER_C.PL_INV_E_MAX, 1);
         Rows(lists.FindChild("OITEMPANEL"), "OITEM", PLAYER_C.PL_INVSIZE, 2);
+        // The details' effect lines, which ContinueObject.Start finds by name (OP0-OP3) and hides for a consumable.
+        for (int i = 0; i < 4; i++) lists.FindChild("INVGROUPS/OP" + i);
         Engine.Add<ItemUseScript>(new GameObject("USEBTN"));
         Engine.Add<AllSellBtnScript>(new GameObject("ALLSELLBTN"));
         Children("GATYAWindow", "g_img", "g_elemimg", "g_itemname", "g_op1", "g_op2", "g_op3", "g_opori", "g_tokusyou", "g_okBTN");

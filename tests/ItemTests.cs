@@ -58,7 +58,8 @@ public class ItemTests
             "tap SHOPWND GameObject.SetActive false" }, Items, new[] { Row("CITEM", 3), Use, Ok, Row("CITEM", 3), Use, Ok,
             "tap CITEMBTN ITEMBTNClickScript.Wclick", "show ITEMWND/PANELGROUP/CITEMPANEL", Row("CITEM", 1), "show ITEMWND/PANELGROUP/INVGROUPS",
             EquipTab, "show ITEMWND/PANELGROUP/EQITEMPANEL", Row("EITEM", 2), "show ITEMWND/PANELGROUP/INVGROUPS",
-            "tap OITEMBTN ITEMBTNClickScript.Wclick", "show ITEMWND/PANELGROUP/OITEMPANEL", Row("OITEM", 1), "show ITEMWND/PANELGROUP/INVGROUPS/ITEMN", "show NOWBAGSIZE" }));
+            "tap OITEMBTN ITEMBTNClickScript.Wclick", "show ITEMWND/PANELGROUP/OITEMPANEL", Row("OITEM", 1), "show ITEMWND/PANELGROUP/INVGROUPS/ITEMN", "show NOWBAGSIZE",
+            "tap CITEMBTN ITEMBTNClickScript.Wclick", Row("CITEM", 1), "show ITEMWND/PANELGROUP/INVGROUPS" }));
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("CITEM1/ItemName: ミニポーション", output);
         Assert.Contains("CITEM2/CountValue: x 30", output);
@@ -76,6 +77,10 @@ public class ItemTests
         Assert.NotEqual("", other);
         Assert.Contains("INVGROUPS/ITEMN: " + other, output);
         Assert.Contains("NOWBAGSIZE: 1 / 60", output);
+        // A consumable after the weapon: no effect lines.
+        var potion = output.Substring(output.IndexOf("NOWBAGSIZE: "));
+        Assert.Contains("INVGROUPS/ITEMN: ミニポーション", potion);
+        Assert.DoesNotContain("INVGROUPS/OP", potion);
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Warns about abnormal pet counts: 500 or more opens the confirm window, 40 or fewer reports
@@ -29,10 +30,22 @@ public class PetBug : MonoBehaviour {
     }
 
     /// <summary>
-    /// Empty; pressing OK does nothing.
+    /// Removes each pet that repeats an earlier one in kind, level and effects, keeping those taken
+    /// along or locked; saves the pets and closes the window.
     /// </summary>
     public void CONFIRMOK(){
-
+        //重複していないペットと、連れている・ロック中のペットだけ残す
+        List<PET_INV_C> PIC = new List<PET_INV_C>();
+        foreach (PET_INV_C p in GSD.PET_INV_GL) {
+            if (p.PET_SET_FLG == 1 || p.PET_LOCK_FLG == 1 || !PIC.Exists(q => q.PETID == p.PETID && q.PETLV == p.PETLV
+                && q.PET_OP_1 == p.PET_OP_1 && q.PET_OP_1_V == p.PET_OP_1_V && q.PET_OP_2 == p.PET_OP_2 && q.PET_OP_2_V == p.PET_OP_2_V)) {
+                PIC.Add(p);
+            }
+        }
+        GSD.PET_INV_GL = PIC;
+        //保存処理
+        PLAYER_C.PET_INVSAVE();
+        NotF();
     }
 
     public void NotF()

@@ -506,6 +506,8 @@ public static class Host
             case "EQ_FailTextAnimOBJ": Words(prefab, "FAILED..."); break;
             // The window the server's notice for this version opens (LoadingTitleScript, KINSHI_W).
             case "KINSHIWND": prefab.transform.FindChild("Title").GetComponent<Text>().text = "NOTICE"; break;
+            // The pet-count check's window (PetBug.PETFUNCS, 500 pets or more).
+            case "PETBUGCONFWND": prefab.transform.FindChild("Title").GetComponent<Text>().text = "PET CHECK"; break;
             // Battle: what meets in the triggers, and the effects and numbers with the script that ends them.
             case string mob when mob.StartsWith("MOB/"):
                 Engine.Add<MobMainScript>(prefab); Engine.Add<SpriteRenderer>(prefab); Engine.Add<Collider2D>(prefab); break;

@@ -208,12 +208,21 @@ public class PetTests
     }
 
     [Fact]
-    public void PetCountCheckReportsANormalCount()
+    public void PetCountCheckReportsANormalCountAndRemovesDuplicatesFrom500()
     {
-        var output = new Play().Run(Taps(NewGame, "tap PETBUGBTN PetBug.PETFUNCS", "tap PETBUGBTN PetBug.CONFIRMOK", "show MAIN_CANVAS"));
+        var play = new Play();
+        var output = play.Run(Taps(NewGame, "tap PETBUGBTN PetBug.PETFUNCS", "show MAIN_CANVAS"));
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("IWindowsSHOW(Clone)/iDetail: 正常なペット数です。", output);
         Assert.DoesNotContain("PETBUGCONFWND", output);
+        // 500 pets (a save prepared): 498 alike, one of them locked and one taken along, one of
+        // another level, one of another kind. OK removes the 495 that repeat the first and closes the window.
+        const string Alike = "3,1,1,600,3,80,0,0", Kept = ";3,1,1,600,3,80,0,1;3,1,1,600,3,80,1,0;3,2,1,600,3,80,0,0;0,1,1,600,3,80,0,0";
+        play.Change(p => p["PET_INV_LIST"] = string.Join(";", Enumerable.Repeat(Alike, 496)) + Kept);
+        output = play.Run("wait 10", "tap PETBUGBTN PetBug.PETFUNCS", "show MAIN_CANVAS", "tap PETBUGCONFWND/OK PetBug.CONFIRMOK", "wait 0.1", "show MAIN_CANVAS");
+        Assert.DoesNotContain("Exception", output);
+        Assert.Single(output.Split('\n'), l => l.Contains("MAIN_CANVAS/PETBUGCONFWND/Title: PET CHECK"));
+        Assert.Equal(Alike + Kept, play.Saved("PET_INV_LIST"));
     }
 
     [Fact]

@@ -83,11 +83,15 @@ public class ServiceTests
     {
         var play = new Play();
         play.Run(Entry);
-        var output = play.Run("wait 10", "show PlayerName");
+        using var server = new Server();
+        play.Server = server.Url;
+        var output = play.Run("wait 35", "show PlayerName");
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("Android getPackageManager.getInstalledApplications", output);
         Assert.Contains("PlayerName: Hero", output);
         Assert.Equal("56", play.Saved("GAMEVER"));
+        // The phone's android_id is the device id the reports carry (the ranking upload 30 s on).
+        Assert.Contains("ADI3f9a27c41d6e08b5&", server.Get("/reports"));
     }
 
     // The rules the jobs rest on.

@@ -82,11 +82,13 @@ string Answer(string path, NameValueCollection q, NameValueCollection form)
 		// CodeInputScript.ClearIE: "OK" or "NG".
 		case "/Legacy/CodeCheck.php":
 			return Listed("codes", q["code"]) ? "OK" : "NG";
-		// RankScript.RANKINSERTIE: one entry per player, replaced by its next post.
+		// RankScript.RANKINSERTIE: one entry per player, replaced by its next post. It reports on the
+		// player too (flga-flgc, arta ending in ADI and the device id), so GET /reports lists it.
 		case "/Legacy/RankInsupGetN3.php":
 			if (string.IsNullOrEmpty(form["pno"])) return "NG";
 			ranking[form["pno"]] = form;
 			updated[form["pno"]] = ++posts;
+			reports.Add("RankInsupGetN3.php " + form);
 			return "OK";
 		// RankScript.RANKGETIE: "OK$" then per player "pno,pname,plv,pgold,ptime,pgen@peq#", top 50
 		// (the list scrolls to 50 rows, BottomMove).

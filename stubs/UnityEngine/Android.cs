@@ -1,6 +1,9 @@
 // Stand-in for Unity's Android bridge (AndroidJavaClass, AndroidJavaObject, AndroidJNI): a phone
-// with none of the scanned apps installed. Each call prints what was asked and answers empty.
+// with none of the scanned apps installed, whose secure settings hold its android_id. Call and
+// CallStatic print what was asked; Get and GetStatic print nothing. What the phone does not hold
+// answers empty.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -33,9 +36,16 @@ namespace UnityEngine
     {
         public AndroidJavaClass(string className) : base(className) { }
 
+        /// <summary>The phone's Settings.Secure: its android_id (a 64-bit number in hex).</summary>
+        static readonly Dictionary<string, string> secure = new Dictionary<string, string> { { "android_id", "3f9a27c41d6e08b5" } };
+
+        /// <summary>Settings$Secure.getString(resolver, name) answers the setting, or null as Android does
+        /// for one not set.</summary>
         public T CallStatic<T>(string methodName, params object[] args)
         {
             Console.WriteLine("Android " + className + "." + methodName);
+            if (className == "android.provider.Settings$Secure" && methodName == "getString")
+                return (T)(object)(secure.TryGetValue((string)args[1], out var value) ? value : null);
             return Empty<T>(methodName);
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for Unity's value types and static services: Vector2, Vector3, Quaternion, Color,
 // ColorUtility, Mathf, Random (Unity's ranges, with a settable seed), Time (a fixed step),
-// Screen and Application (OpenURL and Quit print what was asked).
+// Screen and Application (the game is the phone build: platform answers Android; OpenURL and Quit
+// print what was asked).
 using System;
 
 namespace UnityEngine
@@ -83,12 +84,12 @@ namespace UnityEngine
         public static int sleepTimeout { get; set; }
     }
 
-    public enum RuntimePlatform { Android, LinuxPlayer }
+    public enum RuntimePlatform { Android }
 
     public static class Application
     {
         public static int targetFrameRate { get; set; } = 30;
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static string persistentDataPath { get { return PlayerPrefs.Folder; } }
         /// <summary>The host's way out: Quit ends the program.</summary>
         public static Action onQuit = () => Environment.Exit(0);

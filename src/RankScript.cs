@@ -234,7 +234,7 @@ public class RankScript : MonoBehaviour {
 
 		string retbuff = www.text;
 		
-		if (retbuff.IndexOf ("NG") == -1 && retbuff != string.Empty && PLAYER_C.PL_ID!=(CodeStage.AntiCheat.ObscuredTypes.ObscuredString)string.Empty) {
+		if (retbuff.IndexOf ("NG") == -1 && PLAYER_C.PL_ID!=(CodeStage.AntiCheat.ObscuredTypes.ObscuredString)string.Empty) {
 		
 			string[] buff = retbuff.Split (';');
 			
@@ -1070,8 +1070,6 @@ public class RankScript : MonoBehaviour {
 				GSD.COGL_SCRIPT.IWindowShow("サーバ上に引継データがありませんでした。",true);
 			}
 			
-		}else if(retns==string.Empty){
-			GSD.COGL_SCRIPT.IWindowShow("通信に失敗しました。ネットワーク接続を確認してください。",true);
 		}else{
 			
 			GSD.COGL_SCRIPT.IWindowShow2("サーバからデータをロード中。",true);

@@ -1,6 +1,7 @@
-// Stand-in for the game's server (the URLs of src/GSD.8.cs, under /Legacy/): answers each in the
-// format its caller in src/ parses. What the game posts (ranking entries, transferred saves, cheat
-// reports) is kept in memory; what the operator sets comes from the data file named with --data.
+// Stand-in for the game's server (the URLs of src/GSD.8.cs the jobs reach, under /Legacy/): answers
+// each in the format its caller in src/ parses. What the game posts (ranking entries, transferred
+// saves, cheat reports) is kept in memory; what the operator sets comes from the data file named
+// with --data.
 // Usage: GameServer [--port N] [--data FILE]   (no port or 0: a free one)
 using System.Collections.Specialized;
 using System.Globalization;
@@ -108,15 +109,6 @@ string Answer(string path, NameValueCollection q, NameValueCollection form)
 		// RankScript.gldPuIE: "PID;GOLD", once; "NG" when none.
 		case "/Legacy/gold.php":
 			return golds.Remove(q["pn"] ?? "", out var gold) ? q["pn"] + ";" + gold : "NG";
-		// RankScript.dcPuIE: "199XXXX" excludes the player.
-		case "/Legacy/DRankGet2.php":
-			return Listed("banned", q["version"]) ? "199XXXX" : "OK";
-		// RankScript.idrePublicIE: "299" lets the player back in.
-		case "/Legacy/REGET.php":
-			return Listed("reinstated", q["nreb"]) ? "299" : "NG";
-		// RankScript.speedPublicIE: "NGSP100" stops the device, "NGSP200" clears it.
-		case "/Legacy/shch.php":
-			return Listed("speedBanned", q["nreb"]) ? "NGSP100" : Listed("speedLifted", q["nreb"]) ? "NGSP200" : "OK";
 		// Cheat reports: RankScript.ngPuIE (gGet.php?elm=PID), RePutIE/MacRFuncIE/MacRFuncIE2/
 		// SekiRFuncIE (RePut.php), SPDCSFuncIE (shchPut.php). Kept; GET /reports lists them.
 		case "/Legacy/gGet.php":

@@ -60,7 +60,8 @@ namespace UnityEngine
         public static void InitState(int seed) { rng = new System.Random(seed); }
         /// <summary>An int in [min, max), as Unity's (max exclusive; min when max is not above it).</summary>
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-        /// <summary>A float in [min, max], max inclusive.</summary>
+        /// <summary>min + (max - min) times a double in [0, 1): a float from min up to max, max itself only
+        /// where float rounding reaches it (Unity's includes max).</summary>
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
     }
 

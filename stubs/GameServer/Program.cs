@@ -1,6 +1,7 @@
-// Stand-in for the game's server (the URLs of src/GSD.8.cs, under /Legacy/): answers each in the
-// format its caller in src/ parses. What the game posts (ranking entries, transferred saves, cheat
-// reports) is kept in memory; what the operator sets comes from the data file named with --data.
+// Stand-in for the game's server (the URLs of src/GSD.8.cs the jobs reach, under /Legacy/): answers
+// each in the format its caller in src/ parses. What the game posts (ranking entries, transferred
+// saves, cheat reports) is kept in memory; what the operator sets comes from the data file named
+// with --data.
 // Usage: GameServer [--port N] [--data FILE]   (no port or 0: a free one)
 using System.Collections.Specialized;
 using System.Globalization;
@@ -82,11 +83,13 @@ string Answer(string path, NameValueCollection q, NameValueCollection form)
 		// CodeInputScript.ClearIE: "OK" or "NG".
 		case "/Legacy/CodeCheck.php":
 			return Listed("codes", q["code"]) ? "OK" : "NG";
-		// RankScript.RANKINSERTIE: one entry per player, replaced by its next post.
+		// RankScript.RANKINSERTIE: one entry per player, replaced by its next post. It reports on the
+		// player too (flga-flgc, arta ending in ADI and the device id), so GET /reports lists it.
 		case "/Legacy/RankInsupGetN3.php":
 			if (string.IsNullOrEmpty(form["pno"])) return "NG";
 			ranking[form["pno"]] = form;
 			updated[form["pno"]] = ++posts;
+			reports.Add("RankInsupGetN3.php " + form);
 			return "OK";
 		// RankScript.RANKGETIE: "OK$" then per player "pno,pname,plv,pgold,ptime,pgen@peq#", top 50
 		// (the list scrolls to 50 rows, BottomMove).
@@ -106,15 +109,6 @@ string Answer(string path, NameValueCollection q, NameValueCollection form)
 		// RankScript.gldPuIE: "PID;GOLD", once; "NG" when none.
 		case "/Legacy/gold.php":
 			return golds.Remove(q["pn"] ?? "", out var gold) ? q["pn"] + ";" + gold : "NG";
-		// RankScript.dcPuIE: "199XXXX" excludes the player.
-		case "/Legacy/DRankGet2.php":
-			return Listed("banned", q["version"]) ? "199XXXX" : "OK";
-		// RankScript.idrePublicIE: "299" lets the player back in.
-		case "/Legacy/REGET.php":
-			return Listed("reinstated", q["nreb"]) ? "299" : "NG";
-		// RankScript.speedPublicIE: "NGSP100" stops the device, "NGSP200" clears it.
-		case "/Legacy/shch.php":
-			return Listed("speedBanned", q["nreb"]) ? "NGSP100" : Listed("speedLifted", q["nreb"]) ? "NGSP200" : "OK";
 		// Cheat reports: RankScript.ngPuIE (gGet.php?elm=PID), RePutIE/MacRFuncIE/MacRFuncIE2/
 		// SekiRFuncIE (RePut.php), SPDCSFuncIE (shchPut.php). Kept; GET /reports lists them.
 		case "/Legacy/gGet.php":

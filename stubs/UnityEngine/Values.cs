@@ -1,6 +1,7 @@
 // Stand-in for Unity's value types and static services: Vector2, Vector3, Quaternion, Color,
 // ColorUtility, Mathf, Random (Unity's ranges, with a settable seed), Time (a fixed step),
-// Screen and Application (OpenURL and Quit print what was asked).
+// Screen and Application (the game is the phone build: platform answers Android; OpenURL and Quit
+// print what was asked).
 using System;
 
 namespace UnityEngine
@@ -59,7 +60,8 @@ namespace UnityEngine
         public static void InitState(int seed) { rng = new System.Random(seed); }
         /// <summary>An int in [min, max), as Unity's (max exclusive; min when max is not above it).</summary>
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-        /// <summary>A float in [min, max], max inclusive.</summary>
+        /// <summary>min + (max - min) times a double in [0, 1): a float from min up to max, max itself only
+        /// where float rounding reaches it (Unity's includes max).</summary>
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
     }
 
@@ -83,12 +85,12 @@ namespace UnityEngine
         public static int sleepTimeout { get; set; }
     }
 
-    public enum RuntimePlatform { Android, LinuxPlayer }
+    public enum RuntimePlatform { Android }
 
     public static class Application
     {
         public static int targetFrameRate { get; set; } = 30;
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static string persistentDataPath { get { return PlayerPrefs.Folder; } }
         /// <summary>The host's way out: Quit ends the program.</summary>
         public static Action onQuit = () => Environment.Exit(0);

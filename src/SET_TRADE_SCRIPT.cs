@@ -161,6 +161,11 @@ public class SET_TRADE_SCRIPT: MonoBehaviour
         GSD.REN_TR[ 4] = GameObject.Find("RENSEIOPENBTN5huta").transform;
         GSD.REN_TR[ 5] = GameObject.Find("RENSEIOPENBTN4huta").transform;
         GSD.REN_TR[ 6] = GameObject.Find("RENSEIOPENBTN6huta").transform;
+        // 錬成技術Lvで開いた蓋は再起動後も開いたまま（RankUpScriptと同じ段階）
+        if( PLAYER_C.SHOP_RENSEILV >= 2 ){ GSD.REN_TR[ 2 ].localScale = new Vector2( 0,0 ); }
+        if( PLAYER_C.SHOP_RENSEILV >= 3 ){ GSD.REN_TR[ 3 ].localScale = new Vector2( 0,0 ); }
+        if( PLAYER_C.SHOP_RENSEILV >= 4 ){ GSD.REN_TR[ 4 ].localScale = new Vector2( 0,0 ); }
+        if( PLAYER_C.SHOP_RENSEILV >= 5 ){ GSD.REN_TR[ 6 ].localScale = new Vector2( 0,0 ); }
 
         // The first trade tab is the one shown when the window is next opened.
         GSD.TRADE_TAB_GL[0].SetActive(true);

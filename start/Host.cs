@@ -42,6 +42,7 @@ public static class Host
         Engine.Add<Camera>(new GameObject("Main Camera"));
         var entry = new GameObject("ENTRYWND");
         entry.transform.FindChild("Title").GetComponent<Text>().text = "NAME ENTRY";
+        entry.transform.FindChild("PInputField/Text");
         entry.SetActive(false);
         Battle();
         Character();
@@ -51,6 +52,7 @@ public static class Host
         Services(co);
         Shops();
         Town();
+        Menu();
         // The loops nothing in src/ creates, each on an object of its own (some remove their object).
         Loop<LoadingTitleScript>(); Loop<GameSetupScript>(); Loop<TimeManager>(); Loop<TimeSave>();
         Loop<AUTOHEAL_SCRIPT>(); Loop<HEAL_MANAGE>(); Loop<PosionTimeManager>(); Loop<ExpUpFixedScript>();
@@ -225,6 +227,12 @@ public static class Host
         var level = trade.FindChild("ScrollView4/Viewport/Content");
         level.FindChild("KOUKANLV");
         Engine.Add<RankUpScript>(level.FindChild("KRANKUPBTN").gameObject);
+        // The strengthen level (wood) and the refine level (soul), whose covers open the refine kinds.
+        level.FindChild("KYOUKALV");
+        Engine.Add<RankUpScript>(level.FindChild("SRANKUPBTN").gameObject).ShopNO = 1;
+        level.FindChild("RENSEILV");
+        Engine.Add<RankUpScript>(level.FindChild("RRANKUPBTN").gameObject).ShopNO = 2;
+        level.FindChild("RRANKUPBTN/renseirankupvalue");
         // Items for one material each (0 grass, 1 wood, 2 cloth, 3 iron, 4 stone, 5 soul); rows 5
         // to 15 open as the trade level rises (SET_TRADE_SCRIPT).
         var items = new[] { ("0001", "ミニポーション", 0, 10), ("0006", "ミニテクニカルポーション", 0, 10),
@@ -318,6 +326,8 @@ public static class Host
             open.WINDOWNO = 2;
             open.RENSEINO = i;
         }
+        // The covers over the kinds the refine level opens (RankUpScript scales them to 0).
+        for (int i = 2; i <= 6; i++) GameObject.Find("RENSEIWND1").transform.FindChild("RENSEIOPENBTN" + i + "huta");
         // Each stone's count sits on its panel, which STONE_SHOW_SCALE shows for the mode.
         new GameObject("GUROSUTO").transform.FindChild("GROWSTONE_VALUE");
         new GameObject("FABSTO").transform.FindChild("FABSTONE_VALUE");
@@ -475,6 +485,45 @@ public static class Host
         }
     }
 
+    /// <summary>The menu's buttons, named by the start (nothing in src/ looks them up), and the buttons of the
+    /// scene's windows the game finds by name, each with the script it binds and the numbers the scene sets.</summary>
+    static void Menu()
+    {
+        Engine.Add<StatusBtnScript>(new GameObject("StatusBtn"));
+        Engine.Add<SkillBtnScript>(new GameObject("SkillBtn"));
+        Engine.Add<AchieveBtnScript>(new GameObject("AchieveBtn"));
+        Engine.Add<TelScript>(new GameObject("TELBTN"));
+        Engine.Add<RankGold>(new GameObject("RANKGOLDBTN"));
+        Engine.Add<AnChangeScript>(new GameObject("ANCHANGEBTN"));
+        Engine.Add<VerCheckBtnScript>(new GameObject("VERCHECKBTN"));
+        Engine.Add<InqScript>(new GameObject("INQBTN"));
+        Engine.Add<PetBug>(new GameObject("PETBUGBTN"));
+        Engine.Add<PetOPChangeScript>(new GameObject("PETCOPEN"));
+        Engine.Add<PetScript>(new GameObject("PETDELALLBTN"));
+        Engine.Add<PetScript>(new GameObject("PetLvupChanges"));
+        Engine.Add<PLvuplockchange>(new GameObject("PetLvupLocks"));
+        Btn<PetScript>(GameObject.Find("PETDELETEWND"), "OKBTN");
+        Btn<PetScript>(GameObject.Find("PETDELETEWND"), "NGBTN");
+        Btn<PetScript>(GameObject.Find("PETDELETEWND2"), "OKBTN");
+        Engine.Add<BreederScript>(new GameObject("BREEDERBTN"));
+        Engine.Add<HougyokuScript>(new GameObject("WISHBTN"));
+        Engine.Add<InfiniteScript>(new GameObject("INFINITEBTN"));
+        foreach (var b in new[] { "SOUKOBTN", "AzukeruBTN", "HikidasuBTN" }) Engine.Add<ArcSetScript>(new GameObject(b));
+        foreach (var b in new[] { "RANKTOPBTN", "RANKBOTTOMBTN", "RANKWND/UPDATESBTN", "RANKWND/GOLDBTN" }) Engine.Add<RankScript>(GameObject.Find(b));
+        // The code buttons: the store's code (0) and the clear code (1); the code window's own buttons.
+        for (int i = 0; i < 2; i++) Engine.Add<CodeInputScript>(new GameObject("CODEBTN" + (i + 1))).CodeNO = i;
+        Btn<CodeInputScript>(GameObject.Find("CODEWND"), "SUBMITBTN");
+        Btn<CodeInputScript>(GameObject.Find("CODEWND"), "CLOSEBTN");
+        GameObject.Find("CODEWND/PInputField/Text");
+        // The share buttons, each with its message (twno 0-5).
+        for (int i = 0; i < 6; i++) Engine.Add<TwitterPut>(new GameObject("TWITTERBTN" + i)).twno = i;
+        Btn<ArtOKBtn>(GameObject.Find("ARTWND"), "OKBTN");
+        Btn<DeadScript>(GameObject.Find("DEADWND"), "revivebtn");
+        Btn<DeadScript>(GameObject.Find("DEADWND"), "returnbtn");
+        Btn<ITEMSTORESCRIPT>(GameObject.Find("STORECHECK"), "UPDATEBTN");
+        Btn<ITEMSTORESCRIPT>(GameObject.Find("SHOPWND/SHOPPANEL/ScrollView/Viewport/Content"), "SHOPCITEM10/BuyBTN");
+    }
+
     /// <summary>A button at the path under the object, with the script it binds (and the words on it).</summary>
     static T Btn<T>(GameObject under, string path, string words = null) where T : Component, new()
     {
@@ -507,7 +556,11 @@ public static class Host
             // The window the server's notice for this version opens (LoadingTitleScript, KINSHI_W).
             case "KINSHIWND": prefab.transform.FindChild("Title").GetComponent<Text>().text = "NOTICE"; break;
             // The pet-count check's window (PetBug.PETFUNCS, 500 pets or more).
-            case "PETBUGCONFWND": prefab.transform.FindChild("Title").GetComponent<Text>().text = "PET CHECK"; break;
+            case "PETBUGCONFWND":
+                prefab.transform.FindChild("Title").GetComponent<Text>().text = "PET CHECK";
+                Btn<PetBug>(prefab, "OK");
+                Btn<PetBug>(prefab, "CLOSE");
+                break;
             // Battle: what meets in the triggers, and the effects and numbers with the script that ends them.
             case string mob when mob.StartsWith("MOB/"):
                 Engine.Add<MobMainScript>(prefab); Engine.Add<SpriteRenderer>(prefab); Engine.Add<Collider2D>(prefab); break;
@@ -678,6 +731,20 @@ public static class Host
                     p.transform.FindChild("SLATEUSEGROUP/" + t);
                 break;
             case "SLATEU_ITEM": Engine.Add<SekibanScript>(p); break;
+            // The other windows the jobs tap in.
+            case "RANKSELECTWND": Btn<RankScript>(p, "ANDROIDBTN"); break;
+            case "REVIEWWND": Btn<ReviewScript>(p, "OKBTN"); break;
+            case "ANCHANGEWND": Btn<AnChangeScript>(p, "SAVEBTN"); Btn<AnChangeScript>(p, "LOADBTN"); break;
+            case "SAVEWND": Btn<AnChangeScript>(p, "OKBTN"); break;
+            case "LOADWND": Btn<AnChangeScript>(p, "OKBTN"); p.transform.FindChild("G_INN1/Text"); p.transform.FindChild("G_INN2/Text"); break;
+            case "SETDETAILWND": foreach (var b in new[] { "DMG", "EXPG", "ART", "CLOSE" }) Btn<SettingScript>(p, b); break;
+            case "PETBCONFWND": Btn<PetBItemScript>(p, "OKBTN"); break;
+            case "PETLOCKCONFIRMS": Btn<PetScript>(p, "OKBTN"); break;
+            case "PETCHANGEWND": Btn<PetOPChangeScript>(p, "CONFIRM"); Btn<PetOPChangeScript>(p, "CLOSE"); break;
+            case "PETBREEDERWND": Btn<BreederScript>(p, "SELECT"); Btn<BreederScript>(p, "CLOSE"); break;
+            case "PETBRSELECTWND": Btn<BreederScript>(p, "OK"); Btn<BreederScript>(p, "CLOSE"); break;
+            case "PETBRCONFIRMWND": Btn<BreederScript>(p, "OK"); break;
+            case "PETCHANGECONFIRMWND": Btn<PetOPChangeScript>(p, "OKBTN"); break;
         }
     }
 
@@ -709,15 +776,8 @@ public static class Host
             case "type":
                 {
                     var p = rest.Split(' ', 2);
-                    GameObject.Find(p[0]).GetComponent<Text>().text = p.Length > 1 ? p[1] : "";
-                    break;
-                }
-            case "set":
-                {
-                    var p = rest.Split(' ', 3);
-                    var (target, member) = Member(p[0], p[1]);
-                    var f = target.GetType().GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                    f.SetValue(target, Convert.ChangeType(p[2], f.FieldType));
+                    var go = Find(p[0]);
+                    if (go != null) go.GetComponent<Text>().text = p.Length > 1 ? p[1] : "";
                     break;
                 }
             case "show": Show(rest, output); break;
@@ -725,11 +785,15 @@ public static class Host
         }
     }
 
-    /// <summary>What a tap on a Button bound in the scene does: a public method of a script.</summary>
+    /// <summary>What a tap on a Button bound in the scene does: a public method of a script. A button
+    /// scaled away, or under a shown cover, takes no tap.</summary>
     static void Call(string rest)
     {
         var p = rest.Split(' ', 3);
-        var (target, member) = Member(p[0], p[1]);
+        var go = Find(p[0]);
+        if (go == null) return;
+        if (ScaledAway(go.transform) || Covered(go.transform)) { Console.WriteLine("out of reach: " + p[0]); return; }
+        var (target, member) = Member(go, p[1]);
         var m = target.GetType().GetMethod(member, BindingFlags.Instance | BindingFlags.Public);
         if (m == null) { Console.WriteLine("no method " + p[1]); return; }
         var args = m.GetParameters().Select(a => p.Length > 2 ? Convert.ChangeType(p[2], a.ParameterType) : a.DefaultValue).ToArray();
@@ -737,27 +801,29 @@ public static class Host
         catch (TargetInvocationException e) { Engine.onError(e.InnerException); }
     }
 
-    static (object, string) Member(string path, string scriptDotMember)
+    static (object, string) Member(GameObject go, string scriptDotMember)
     {
         var dot = scriptDotMember.IndexOf('.');
         // A Button may also be bound to the object itself: GameObject.SetActive opens a window.
-        if (scriptDotMember.StartsWith("GameObject.")) return (Find(path), scriptDotMember.Substring(dot + 1));
+        if (scriptDotMember.StartsWith("GameObject.")) return (go, scriptDotMember.Substring(dot + 1));
         var type = typeof(ContinueObject).Assembly.GetType(scriptDotMember.Substring(0, dot))
                    ?? typeof(Text).Assembly.GetType("UnityEngine.UI." + scriptDotMember.Substring(0, dot));
-        var go = Find(path);
         var get = typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type);
         return ((Component)get.Invoke(go, null), scriptDotMember.Substring(dot + 1));
     }
 
-    /// <summary>The object at the path. A last part ending in '*' is the first child whose name starts
-    /// so: a clone the game names at random, such as a dropped chest (CHESTGROUP/CHEST*).</summary>
+    /// <summary>The object the scene holds at the path, or null, said. A last part ending in '*' is the
+    /// first child whose name starts so: a clone the game names at random, such as a dropped chest (CHESTGROUP/CHEST*).</summary>
     static GameObject Find(string path)
     {
         var slash = path.LastIndexOf('/');
-        if (!path.EndsWith("*") || slash < 0) return GameObject.Find(path);
-        foreach (Transform child in GameObject.Find(path.Substring(0, slash)).transform)
-            if (child.gameObject.name.StartsWith(path.Substring(slash + 1).TrimEnd('*'))) return child.gameObject;
-        return GameObject.Find(path.TrimEnd('*'));
+        GameObject go = null;
+        if (!path.EndsWith("*") || slash < 0) go = Engine.Held(path);
+        else if (Engine.Held(path.Substring(0, slash)) is GameObject parent)
+            foreach (Transform child in parent.transform)
+                if (go == null && child.gameObject.name.StartsWith(path.Substring(slash + 1).TrimEnd('*'))) go = child.gameObject;
+        if (go == null) Console.WriteLine("nothing at " + path);
+        return go;
     }
 
     /// <summary>The screen in words: the active, non-empty Texts at or under the path.</summary>
@@ -769,6 +835,22 @@ public static class Host
             if (path != "" && !("/" + full + "/").Contains("/" + path.Trim('/') + "/")) continue;
             if (!string.IsNullOrEmpty(text.text) && !ScaledAway(text.transform)) output.WriteLine(full + ": " + text.text.Replace("\n", " "));
         }
+    }
+
+    /// <summary>A cover (huta) the game shows over the object or a parent, until it scales it to 0 to
+    /// unlock what is under it: a child "huta" (STAGEn/huta, TRITEMn/huta) or a sibling of the same
+    /// name and "huta" (RENSEIOPENBTNnhuta, BuyBTNHUTA).</summary>
+    static bool Covered(Transform t)
+    {
+        for (Transform under = null; t != null; under = t, t = t.parent)
+        {
+            foreach (Transform c in t)
+                if (c != under && c.gameObject.name.ToLower() == "huta" && !ScaledAway(c)) return true;
+            if (t.parent != null)
+                foreach (Transform c in t.parent)
+                    if (c.gameObject.name.ToLower() == t.gameObject.name.ToLower() + "huta" && !ScaledAway(c)) return true;
+        }
+        return false;
     }
 
     /// <summary>A zero scale on the object or a parent hides it from the screen, as the game hides windows.</summary>

@@ -35,19 +35,27 @@ public class BattleTests
     [Fact]
     public void StageListPagesSwitchesToReverseAndSelects()
     {
-        var output = new Play().Run(Taps(NewGame, "tap STAGEWND GameObject.SetActive True", "tap ContinueOBJ ContinueObject.DEFAULTPAGE",
+        var open = new[] { "tap STAGEWND GameObject.SetActive True", "tap ContinueOBJ ContinueObject.DEFAULTPAGE" };
+        var play = new Play();
+        var output = play.Run(Taps(NewGame, open,
             "tap STAGEWND STAGE_PAGE_MOVE.PMOVE_R", "tap STAGEWND STAGE_PAGE_MOVE.PMOVE_R", "tap STAGEWND STAGE_PAGE_MOVE.PMOVE_R",
             "tap STAGEWND STAGE_PAGE_MOVE.PMOVE_L", Stage(1), "show STAGENAME", "show STAGELV_VALUE", "show STAGE_F_VALUE",
-            "tap SPSTAGE2 STAGE_BTN_SCRIPT.StageBtnClick", "show STAGENAME", "show STAGELV_VALUE",
-            Reverse, "show MAIN_CANVAS", "show STAGENAME", Stage(2), "show STAGENAME", "show STAGELV_VALUE",
+            Stage(2), "tap SPSTAGE2 STAGE_BTN_SCRIPT.StageBtnClick", "show STAGENAME",
+            Reverse, "show MAIN_CANVAS", "show STAGENAME", Stage(1), "show STAGENAME", "show STAGELV_VALUE",
             "wait 3", Reverse, "show MAIN_CANVAS"));
         Clean(output);
         Assert.Contains("STAGENAME: エリア1\nSTAGELV_VALUE: 敵レベル：1 ～ \nSTAGE_F_VALUE: フィールド：1", output.Replace("\r", ""));
-        Assert.Contains("STAGENAME: 幽霊船\nSTAGELV_VALUE: 敵レベル：100 ～ ", output.Replace("\r", ""));
+        // The next stage and the special ones stay covered until cleared or the level is reached.
+        Assert.Contains("out of reach: STAGE2", output);
+        Assert.Contains("out of reach: SPSTAGE2", output);
         // The reverse list shows ten times the level; switching clears the choice.
-        Assert.Contains("TTextAnim(Clone)/Text: ステージを裏に切り替えました。\nSTAGENAME: エリア2[裏]\nSTAGELV_VALUE: 敵レベル：40 ～ ",
+        Assert.Contains("TTextAnim(Clone)/Text: ステージを裏に切り替えました。\nSTAGENAME: エリア1[裏]\nSTAGELV_VALUE: 敵レベル：10 ～ ",
             output.Replace("\r", ""));
         Assert.Contains("TTextAnim(Clone)/Text: ステージを表に切り替えました。", output);
+        // At level 100 the second special stage opens.
+        play.Change(p => { p["PL_LV"] = "100"; p["PMAGS"] = EncryptScript.EncStr("100"); });
+        output = play.Run(Taps("wait 10", open, "tap SPSTAGE2 STAGE_BTN_SCRIPT.StageBtnClick", "show STAGENAME", "show STAGELV_VALUE"));
+        Assert.Contains("STAGENAME: 幽霊船\nSTAGELV_VALUE: 敵レベル：100 ～ ", output.Replace("\r", ""));
     }
 
     [Fact]

@@ -164,7 +164,7 @@ public class EquipmentTests
         // sword needs, with the one growth stone the operator gave.
         var play = new Play();
         using var server = Operator(play, Entry, 0, "X1004,1;A");
-        var output = play.Run(Taps(new[] { "wait 3" }, Calls(1), new[] { "wait 400", "tap MTreeWindow/EXCHANGEBTN MaterialTreeScript.POINT_EXCHANGE" },
+        var output = play.Run(Taps(new[] { "wait 3" }, Calls(1), new[] { "wait 400" }, Tree,
             Items, new[] { Strengthen, Category(0), Row(1), "show KYOUKA_NEED_VALUE", "show KYOUKA_NEED_VALUE2", "show KYOUKABTN", "show KYOUKANOBTN",
             Kick, "wait 0.5", List, Row(1), "show KYOUKABTN", "show KYOUKANOBTN" }));
         Assert.DoesNotContain("Exception", output);
@@ -187,6 +187,8 @@ public class EquipmentTests
         const string Go = "tap RENSEIBTN EQ_RENSEI_SCRIPT.RENSEI", Close = "tap RENSEI_RESULTWND/CLOSEBTN RENSEI_WINDOW_CLOSEBTN.WCLose";
         var play = new Play();
         using var server = Operator(play, Entry, 0, "X1005,1;A", "X1008,1;A");
+        // Refine level 2 (TABBTN3's RRANKUPBTN) uncovers the rebuild.
+        play.Change(p => p["SHOP_RENSEILV"] = "2");
         var output = play.Run(Taps(new[] { "wait 3" }, Calls(2), Items, new[] {
             Refine(1), "show FABSTO", "show REBSTO", Category(0), Row(1), Confirm, Slot1, Confirm, "show R_CHANGE_TEXT", "show R_PERCENT_TEXT",
             Go, "show RCHANGE_RESULT_TEXT", "show RENSEI_OP1", Close, "tap RDetailOpenBTN RenseiDetailBTNScript.DetailShow",
@@ -207,7 +209,8 @@ public class EquipmentTests
         Assert.NotEqual("", limit);
         var rebuilt = Regex.Match(output, "RCHANGE_RESULT_TEXT: (.+) に変更されました！").Groups[1].Value;
         Assert.Equal(Regex.Replace(granted, "[0-9.]+", "N"), Regex.Replace(rebuilt, "[0-9.]+", "N"));
-        Assert.Contains("リビルドストーンが不足しています。", output);
+        // With no rebuild stone left its button is hidden.
+        Assert.Contains("out of reach: RENSEIBTN", output);
         var sword = Equipment(play, 0)[0];
         Assert.NotEqual("0", sword[3]);
         Assert.InRange(int.Parse(sword[4]), 1, 2000);
@@ -221,6 +224,7 @@ public class EquipmentTests
     {
         var play = new Play();
         using var server = Operator(play, Entry, 0, "X1006,5;A", "X1011,50;A", "X1010,5;A");
+        play.Change(p => p["SHOP_RENSEILV"] = "3");
         var output = play.Run(Taps(new[] { "wait 3" }, Calls(3), Items, new[] { Refine(3), "show MATSTONE_VALUE", Category(0), Row(1) },
             Times(11, Rankup + "UpPushPlus"), Times(2, Rankup + "GuardPushPlus"), new[] { "show RANKUPGROUP", "show MAIN_CANVAS" },
             Times(5, Row(1), Rankup + "EQPWindow", "show EQPWindow", Rankup + "EQPOKFUNC", "show EQPRESULTWindow", Rankup + "EQPCLOSE"),
@@ -253,6 +257,7 @@ public class EquipmentTests
     {
         var play = new Play();
         using var server = Operator(play, Weapons(1), 0, "X1006,1;A");
+        play.Change(p => p["SHOP_RENSEILV"] = "3");
         var rank = int.Parse(Equipment(play, 0)[1][9]);
         var output = play.Run(Taps(new[] { "wait 3" }, Calls(1), Items, new[] { Refine(3), Category(0), Row(2),
             Rankup + "EQPWindow", "show EQPWindow", Rankup + "EQPOKFUNC", "show EQPRESULTWindow", Rankup + "EQPCLOSE",
@@ -271,7 +276,8 @@ public class EquipmentTests
             Assert.Contains("EQPRESULTText: 下記の装備の等級が一段階上昇しました", output);
             Assert.Equal((rank + 1).ToString(), Equipment(play, 0)[1][9]);
         }
-        Assert.Contains("マテリアストーンが不足しています。", output);
+        // With no stone left the grade-up button is hidden.
+        Assert.Contains("out of reach: RU_RENSEIBTN", output);
         Assert.Equal("0", Equipment(play, 0)[0][9]);
     }
 

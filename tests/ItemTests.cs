@@ -94,13 +94,15 @@ public class ItemTests
             "wait 2", "show HP_VALUE", "show TP_VALUE",
             // The potion, then the elixir that keeps TP full for 30 ticks, then the EXP boost.
             Row("CITEM", 1), Use, Row("CITEM", 3), Use, "wait 2", "show HP_VALUE", "show TP_VALUE",
-            Row("CITEM", 3), Use, "wait 3", "show EXPMAG" }));
+            Row("CITEM", 3), Use, "wait 3", "show EXPMAG", Use }));
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("HP_VALUE: 408 / 416", output);
         Assert.Contains("TP_VALUE: 25 / 30", output);
         Assert.Contains("HP_VALUE: 416 / 416", output);
         Assert.Contains("TP_VALUE: 30 / 30", output);
         Assert.Matches("EXPMAG/Times:  29[0-9]秒", output);
+        // The boost used up, its row is empty and the use button hidden.
+        Assert.Contains("out of reach: USEBTN", output);
         Assert.Equal("0001,29;0006,30", play.Saved("C_INV_LIST_GL"));
     }
 
@@ -132,7 +134,7 @@ public class ItemTests
         var play = new Play();
         var output = play.Run(Taps(WeaponsFromBoxes(1), new[] {
             Row("CITEM", 1), Sell, "tap SELLWND ItemSellScript.itemsell_plus", "tap SELLWND ItemSellScript.itemsell_plus", "show SELLWND", SellOk,
-            EquipTab, Row("EITEM", 2), Sell, "show SELLWND", SellOk, "show ITEMWND/PANELGROUP/EQITEMPANEL" }));
+            EquipTab, Row("EITEM", 2), Sell, "show SELLWND", SellOk, "show ITEMWND/PANELGROUP/EQITEMPANEL", Sell }));
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("SELLWND/SellItemCountValue: 3", output);
         Assert.Contains("SELLWND/SellValue: 15", output);
@@ -142,6 +144,8 @@ public class ItemTests
         Assert.Equal("0001,27;0006,30", play.Saved("C_INV_LIST_GL"));
         Assert.Single(Equipment(play, 0));
         Assert.DoesNotContain("EITEM2/ItemName", output.Substring(output.LastIndexOf("SellValue")));
+        // Its row is empty now: the sell button is hidden.
+        Assert.Contains("out of reach: SELLBTN", output);
     }
 
     [Fact]

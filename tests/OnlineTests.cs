@@ -83,7 +83,7 @@ public class OnlineTests
         var play = new Play { Server = server.Url };
         const string submit = "tap CODEWND/SUBMITBTN CodeInputScript.SubmitBtn";
         var output = play.Run(Taps(Entry, new[] {
-            "set CODEBTN2 CodeInputScript.CodeNO 1", "tap CODEBTN2 CodeInputScript.CodeBtnClick",
+            "tap CODEBTN2 CodeInputScript.CodeBtnClick",
             "type CODEWND/PInputField/Text WRONG", submit, "wait 1", "show MAIN_CANVAS", "wait 4",
             "type CODEWND/PInputField/Text GOOD2016", submit, "wait 1", "show MAIN_CANVAS", "wait 4",
             "tap CODEBTN2 CodeInputScript.CodeBtnClick", submit, "wait 1", "show MAIN_CANVAS" }));
@@ -207,7 +207,7 @@ public class OnlineTests
         var output = play.Run(Taps(Entry, new[] {
             "tap VERCHECKBTN VerCheckBtnScript.checks", "wait 1",
             "tap ContinueOBJ RankScript.RANKOPEN_FUNC", Kick, "wait 1", "show MAIN_CANVAS", "wait 5",
-            "set CODEBTN2 CodeInputScript.CodeNO 1", "tap CODEBTN2 CodeInputScript.CodeBtnClick",
+            "tap CODEBTN2 CodeInputScript.CodeBtnClick",
             "type CODEWND/PInputField/Text GOOD2016", "tap CODEWND/SUBMITBTN CodeInputScript.SubmitBtn", "wait 1", "show MAIN_CANVAS", "wait 5",
             Phone, "tap RANKGOLDBTN RankGold.RANKCLICK",
             "tap ANCHANGEBTN AnChangeScript.ANCHANGEWND", "tap ANCHANGEWND/SAVEBTN AnChangeScript.AN_SAVE", "tap SAVEWND/OKBTN AnChangeScript.SAVEFUNC",

@@ -69,7 +69,8 @@ public class PetTests
         // Both windows close: each was shown before, none after.
         Assert.Equal(2, output.Split('\n').Count(l => l.Contains("COMPENSEWND/PB_TEXT02")));
         Assert.Single(output.Split('\n'), l => l.Contains("PETBCONFWND/petname"));
-        Assert.Contains("魔界のタマゴが1個以上必要です。", output);
+        // The egg window is gone with the egg.
+        Assert.Contains("nothing at COMPENSEWND/PET3", output);
         // A hatched pet comes locked; the egg is spent.
         Assert.Equal("3,1,1,600,3,80,0,1", play.Saved("PET_INV_LIST"));
         Assert.DoesNotContain("7015", play.Saved("C_INV_LIST_GL"));
@@ -83,7 +84,7 @@ public class PetTests
         Assert.Equal(41, Pets(play).Length);
         // Two hours away: 24 material points, traded at the material tree for 24 of each material.
         play.Away(7200);
-        var output = play.Run(Taps("wait 10", "tap MTBTN MaterialTreeScript.POINT_EXCHANGE",
+        var output = play.Run(Taps("wait 10", Tree,
             Open, "wait 0.1", "show PETINVCOUNTERS", "show PETINVCOUNTERS2", "show PETWND",
             "tap PETWND/PETPAGE3 PetScript.PetPageChange", "wait 0.1", "show PETWND", "tap PETBUGBTN PetBug.PETFUNCS", "show MAIN_CANVAS", Open, "wait 0.1",
             "tap PETITEM0/PetSelect PetScript.PETSELECT_FUNC", "tap PETITEM1/PetSelect PetScript.PETSELECT_FUNC",

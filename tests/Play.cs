@@ -17,6 +17,11 @@ public sealed class Play
     /// <summary>The taps, n times over.</summary>
     public static string[] Times(int n, params string[] taps) => Enumerable.Range(0, n).SelectMany(_ => taps).ToArray();
 
+    /// <summary>The material tree's exchange on B1F: the points for so many of each material, back on 1F.</summary>
+    public static readonly string[] Tree = { "tap FIELDBTN/GOB1F FChangeBtnScript.fchangefunc", "wait 0.1", "tap B1F/MTREEBTN MaterialTreeScript.TreeClick",
+        "tap MTreeWindow/EXCHANGEBTN MaterialTreeScript.POINT_EXCHANGE", "tap MTreeWindow/CLOSEBTN MaterialTreeScript.WindowClose",
+        "tap B1F/GO1F FChangeBtnScript.fchangefunc" };
+
     public readonly string SaveDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
     public string Server;
 

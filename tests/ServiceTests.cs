@@ -46,7 +46,7 @@ public class ServiceTests
     [Fact]
     public void TwitterSharePostsAndReturns()
     {
-        var output = new Play().Run(Then("set TWITTERBTN TwitterPut.twno 1", "tap TWITTERBTN TwitterPut.TwitterClick", "wait 2", "show PlayerName"));
+        var output = new Play().Run(Then("tap TWITTERBTN1 TwitterPut.TwitterClick", "wait 2", "show PlayerName"));
         Assert.DoesNotContain("Exception", output);
         Assert.Matches("CaptureScreenshot (sc\\d+\\.jpg)", output);
         Assert.Matches("Twitter: ランキング #レガシーコスト  https://goo.gl/e0ZTYi .*/sc\\d+\\.jpg", output);

@@ -61,13 +61,13 @@ public class TownTests
         var output = new Play().Run(New(Go("FIELDBTN", "2F"), "show FIELDBTN", "show FIELDBTN2F", Go("FIELDBTN2F", "1F"),
             Go("FIELDBTN", "B1F"), "wait 0.1", "show B1F", Go("B1F", "1F"), Go("FIELDBTN", "OTHER"), "show OTHERBTN", Go("OTHERBTN", "1F"),
             Go("FIELDBTN", "OTHER2"), "show OTHERBTN2", Go("OTHERBTN2", "1F"), Go("FIELDBTN", "OTHER4"), "show OTHERBTN4",
-            "tap FIELDBTN2F/3FBTN FChangeBtnScript.fchangefunc", "wait 0.1", "show FIELDBTN3F", "show BaseOBJ", Go("FIELDBTN3F", "1F"), "wait 0.1",
+            Go("FIELDBTN", "2F"), "tap FIELDBTN2F/3FBTN FChangeBtnScript.fchangefunc", "wait 0.1", "show BaseOBJ", Go("FIELDBTN2F", "1F"), "wait 0.1",
             "show FIELDBTN", "show BaseOBJ"));
         Assert.DoesNotContain("Exception", output);
         // 2F: the renovation and extension, no way to 3F before it is built; 1F's buttons are off there.
         Assert.Contains("FIELDBTN2F/O_TAB02/Text: 改築", output);
         Assert.Contains("FIELDBTN2F/O_TAB03/Text: 増築", output);
-        Assert.DoesNotContain("3FBTN", output);
+        Assert.DoesNotContain("3FBTN/Text", output);
         Assert.Equal(1, Lines(output, "FIELDBTN/GO2F/Text: 2F"));
         Assert.Contains("B1F/MTREEBTN/Text: 素材の樹", output);
         Assert.Contains("B1F/AnaBTN/Text: 床", output);
@@ -76,9 +76,9 @@ public class TownTests
         Assert.DoesNotContain("MUGENOBJ", output);
         Assert.Contains("OTHERBTN2/HUNEOBJ/Text: 船", output);
         Assert.Contains("OTHERBTN4/SEKIBANOBJ/Text: 石板", output);
-        // 3F without renovations shows none of its facilities; each floor's map replaces the last.
-        Assert.Contains("FIELDBTN3F/GO1F/Text: 1F", output);
-        Assert.DoesNotContain("RENOOBJ", output);
+        // 3F is out of reach before it is built; each floor's map replaces the last.
+        Assert.Contains("out of reach: FIELDBTN2F/3FBTN", output);
+        Assert.DoesNotContain("FIELDBTN3F", output);
         Assert.Equal(3, Lines(output, "BaseOBJ/BaseOBJSon/B1F/"));
     }
 
@@ -104,7 +104,8 @@ public class TownTests
             "show IWindowsSHOW(Clone)", $"tap {Machine}0/BuyBTN KaichikuScript.LVUP", "tap KAICHIKUWND/CLOSEBTN OssanScript.KAICHIKUCLOSE",
             "tap FIELDBTN2F/3FBTN FChangeBtnScript.fchangefunc", "wait 1", "show FIELDBTN3F", "show GoldValue", "show KAICHIKUWND"));
         Assert.DoesNotContain("Exception", output);
-        Assert.Contains("TTextAnim(Clone)/Text: 既にレベルが最大です。", output);
+        // The merchant's level is the highest: its button's cover is shown.
+        Assert.Contains("out of reach: " + Kaichiku + "ScrollView1/Viewport/Content/RENOITEMA0/BuyBTN", output);
         Assert.Contains("IWindowsSHOW(Clone)/iDetail: 機械を3Fに設置しました。", output);
         Assert.Contains("RENOITEMB0/RENOItemLV: LV.1", output);
         Assert.Contains("RENOITEMB0/BuyBTN/Values1: 25個", output);
@@ -240,22 +241,26 @@ public class TownTests
         var refused = play.Run(New("tap MONBANWND GameObject.SetActive true", "tap MONBANWND/PAYBTN MonbanScript.BtnPush",
             "tap OTHERBTN/MUGENOBJ MugenScript.MUGENOPEN", "show"));
         Assert.Contains("TTextAnim(Clone)/Text: あと1005000120.0G足りません。", refused);
-        Assert.Contains("IWindowsSHOW(Clone)/iDetail: 無限のダンジョンにはレベル500以上ないと入れません。", refused);
+        Assert.Contains("out of reach: OTHERBTN/MUGENOBJ", refused);
         Assert.DoesNotContain("MUGENWND", refused);
-        Saved(play, ("PL_GOLD", "5000000"), ("PL_LV", "500"));
+        Saved(play, ("PL_GOLD", "5000000"));
         var output = play.Run(Again(Go("FIELDBTN", "OTHER"), "tap MONBANWND GameObject.SetActive true", "tap MONBANWND/PAYBTN MonbanScript.BtnPush",
-            "wait 1", "show OTHERBTN", "show IWindowsSHOW(Clone)", "show GoldValue", "tap OTHERBTN/MUGENOBJ MugenScript.MUGENOPEN",
-            "tap MUGENWND/OKBTN STAGE_GO_SCRIPT.SGo", "wait 3", "show NOWFIELD_NAME"));
+            "wait 1", "show OTHERBTN", "show IWindowsSHOW(Clone)", "show GoldValue", "tap IWindowsSHOW(Clone)/OKBTN WindowOKScript.OKWND",
+            "tap OTHERBTN/MUGENOBJ MugenScript.MUGENOPEN", "show IWindowsSHOW(Clone)", "show MUGENWND", "wait 6"));
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("IWindowsSHOW(Clone)/iDetail: ふん。500万貰った以上はどいてやる他あるまい。この金は全て株に突っ込もう。", output);
         Assert.Contains("OTHERBTN/MUGENOBJ/Text: 無限のダンジョン", output);
         Assert.Contains("GoldValue: 0", output);
-        Assert.Contains("NOWFIELD_NAME: 無限のダンジョン 1", output);
+        Assert.Contains("IWindowsSHOW(Clone)/iDetail: 無限のダンジョンにはレベル500以上ないと入れません。", output);
+        Assert.DoesNotContain("MUGENWND", output);
         Assert.Equal("1", play.Saved("PL_REL"));
-        // The gate stays open: the gatekeeper is gone from the floor after a restart.
-        var after = play.Run(Again(Go("FIELDBTN", "OTHER"), "show OTHERBTN"));
+        // The gate stays open: the gatekeeper is gone from the floor after a restart; at level 500 the dungeon opens.
+        Saved(play, ("PL_LV", "500"));
+        var after = play.Run(Again(Go("FIELDBTN", "OTHER"), "show OTHERBTN", "tap OTHERBTN/MUGENOBJ MugenScript.MUGENOPEN",
+            "tap MUGENWND/OKBTN STAGE_GO_SCRIPT.SGo", "wait 3", "show NOWFIELD_NAME"));
         Assert.Contains("OTHERBTN/MUGENOBJ/Text: 無限のダンジョン", after);
         Assert.DoesNotContain("MONBANOBJ", after);
+        Assert.Contains("NOWFIELD_NAME: 無限のダンジョン 1", after);
     }
 
     [Fact]
@@ -295,7 +300,7 @@ public class TownTests
     {
         var play = new Play();
         play.Run(New());
-        Saved(play, ("O_INV_LIST_GL", "1033,30;1036,6"));
+        Saved(play, ("O_INV_LIST_GL", "1033,30;1036,6"), ("PL_GOLD", "0"));
         var create = new[] { "tap SLATECREATEWND/CREATEBTN SekibanScript.CREATE_FUNC", "tap SLCREATECONFIRM/OKBTN SekibanScript.CREATE_ACT",
             "show SLATE_RESULT", "tap SLATE_RESULT/OKBTN WindowOKScript.OKWND", "wait 0.1" };
         var output = play.Run(Again(new[] { Go("FIELDBTN", "OTHER4"), "tap OTHERBTN4/SEKIBANOBJ SekibanScript.SEKIBAN_WNDOPEN",

@@ -154,7 +154,7 @@ namespace UnityEngine
         }
 
         /// <summary>An existing object whose path ends with the first n parts; active ones first.</summary>
-        static GameObject FindPath(string[] parts, int n)
+        internal static GameObject FindPath(string[] parts, int n)
         {
             if (!byName.TryGetValue(parts[n - 1], out var list)) return null;
             GameObject inactive = null;

@@ -588,9 +588,13 @@ public static class Host
             case "PETBREEDERWND":
                 foreach (var no in GSD.PETDIC.Keys.Where(k => k >= GSD.PETEGGLIMIT))
                     Engine.Add<BreederScript>(prefab.transform.FindChild("PET" + no).gameObject).TradePetNO = no;
+                Btn<BreederScript>(prefab, "SELECT");
+                Btn<BreederScript>(prefab, "CLOSE");
                 break;
             case "PETCHANGEWND":
                 for (int i = 1; i <= 2; i++) Engine.Add<PetOPChangeScript>(prefab.transform.FindChild("KOUKA" + i).gameObject).KOUKA_NO = i;
+                Btn<PetOPChangeScript>(prefab, "CONFIRM");
+                Btn<PetOPChangeScript>(prefab, "CLOSE");
                 break;
             case "PETBRSELECTITEM":
                 for (int i = 0; i < 3; i++) Engine.Add<BreederScript>(prefab.transform.FindChild("selectbtn" + i).gameObject).BRSELECTNO = i;
@@ -639,6 +643,18 @@ public static class Host
                 Engine.Add<PassyItemScript>(prefab.transform.FindChild("ItemBuy").gameObject);
                 Engine.Add<PASSYEQDetailBtnScript>(prefab.transform.FindChild("ItemIcon").gameObject);
                 break;
+            // The other windows the jobs tap in.
+            case "RANKSELECTWND": Btn<RankScript>(prefab, "ANDROIDBTN"); break;
+            case "REVIEWWND": Btn<ReviewScript>(prefab, "OKBTN"); break;
+            case "ANCHANGEWND": Btn<AnChangeScript>(prefab, "SAVEBTN"); Btn<AnChangeScript>(prefab, "LOADBTN"); break;
+            case "SAVEWND": Btn<AnChangeScript>(prefab, "OKBTN"); break;
+            case "LOADWND": Btn<AnChangeScript>(prefab, "OKBTN"); prefab.transform.FindChild("G_INN1/Text"); prefab.transform.FindChild("G_INN2/Text"); break;
+            case "SETDETAILWND": foreach (var b in new[] { "DMG", "EXPG", "ART", "CLOSE" }) Btn<SettingScript>(prefab, b); break;
+            case "PETBCONFWND": Btn<PetBItemScript>(prefab, "OKBTN"); break;
+            case "PETLOCKCONFIRMS": Btn<PetScript>(prefab, "OKBTN"); break;
+            case "PETBRSELECTWND": Btn<BreederScript>(prefab, "OK"); Btn<BreederScript>(prefab, "CLOSE"); break;
+            case "PETBRCONFIRMWND": Btn<BreederScript>(prefab, "OK"); break;
+            case "PETCHANGECONFIRMWND": Btn<PetOPChangeScript>(prefab, "OKBTN"); break;
             case "AWAKEWND": case "AWAKECONFIRM": case "EQREWND": case "EQRE_CONFWND": case "REBOOKWND": case "REBOOKCONFIRM":
             case "EQUIPMENTWND": case "EQS_CONFIRM": case "COMPOSEWND": case "CMEITEM": case "COMPCONFIRM": case "MAZEMAZEWND":
             case "MIRRORWND": case "MIRROR_CONFIRM": case "MIRROR_RESULT":
@@ -731,20 +747,6 @@ public static class Host
                     p.transform.FindChild("SLATEUSEGROUP/" + t);
                 break;
             case "SLATEU_ITEM": Engine.Add<SekibanScript>(p); break;
-            // The other windows the jobs tap in.
-            case "RANKSELECTWND": Btn<RankScript>(p, "ANDROIDBTN"); break;
-            case "REVIEWWND": Btn<ReviewScript>(p, "OKBTN"); break;
-            case "ANCHANGEWND": Btn<AnChangeScript>(p, "SAVEBTN"); Btn<AnChangeScript>(p, "LOADBTN"); break;
-            case "SAVEWND": Btn<AnChangeScript>(p, "OKBTN"); break;
-            case "LOADWND": Btn<AnChangeScript>(p, "OKBTN"); p.transform.FindChild("G_INN1/Text"); p.transform.FindChild("G_INN2/Text"); break;
-            case "SETDETAILWND": foreach (var b in new[] { "DMG", "EXPG", "ART", "CLOSE" }) Btn<SettingScript>(p, b); break;
-            case "PETBCONFWND": Btn<PetBItemScript>(p, "OKBTN"); break;
-            case "PETLOCKCONFIRMS": Btn<PetScript>(p, "OKBTN"); break;
-            case "PETCHANGEWND": Btn<PetOPChangeScript>(p, "CONFIRM"); Btn<PetOPChangeScript>(p, "CLOSE"); break;
-            case "PETBREEDERWND": Btn<BreederScript>(p, "SELECT"); Btn<BreederScript>(p, "CLOSE"); break;
-            case "PETBRSELECTWND": Btn<BreederScript>(p, "OK"); Btn<BreederScript>(p, "CLOSE"); break;
-            case "PETBRCONFIRMWND": Btn<BreederScript>(p, "OK"); break;
-            case "PETCHANGECONFIRMWND": Btn<PetOPChangeScript>(p, "OKBTN"); break;
         }
     }
 

@@ -8,7 +8,7 @@ using static Play;
 [Collection("game in this process")]
 public class BattleTests
 {
-    static readonly string[] NewGame = { "wait 10", "type ENTRYWND/PInputField/Text Hero", "tap ENTRYWND EntryScript.EntryOK", "wait 3" };
+    static readonly string[] NewGame = NameEntered(3);
     const string Go = "tap ContinueOBJ STAGE_GO_SCRIPT.SGo";
     const string Reverse = "tap STAGEWND STAGE_PAGE_MOVE.REV_FUNC";
 

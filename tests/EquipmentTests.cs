@@ -16,8 +16,7 @@ using static Play;
 /// </summary>
 public class EquipmentTests
 {
-    static readonly string[] Entry = { "wait 10", "type ENTRYWND/PInputField/Text Hero", "tap ENTRYWND EntryScript.EntryOK", "wait 2" };
-    const string Phone = "tap TELBTN TelScript.DENWACLICK";
+    static readonly string[] Entry = NameEntered(2);
     const string WeaponBox = "tap SHOPWND/SHOPPANEL/ScrollView/Viewport/Content/SHOPCITEM0/BuyBTN ShopBuyScript.ITEMBUY";
     const string Use = "tap USEBTN ItemUseScript.itemuse";
     const string Ok = "tap GATYAWindow/g_okBTN GatyaWindowOK.OK";

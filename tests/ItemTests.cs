@@ -11,10 +11,9 @@ using static Play;
 /// <summary>J25–J30: the item window, using items, gacha boxes, selling, storage.</summary>
 public class ItemTests
 {
-    static readonly string[] Entry = { "wait 10", "type ENTRYWND/PInputField/Text Hero", "tap ENTRYWND EntryScript.EntryOK", "wait 2" };
+    static readonly string[] Entry = NameEntered(2);
     const string Shop = "tap SHOPWND/SHOPPANEL/";
     const string WeaponBox = Shop + "ScrollView/Viewport/Content/SHOPCITEM0/BuyBTN ShopBuyScript.ITEMBUY";
-    const string Phone = "tap TELBTN TelScript.DENWACLICK";
     const string Use = "tap USEBTN ItemUseScript.itemuse";
     const string Ok = "tap GATYAWindow/g_okBTN GatyaWindowOK.OK";
     const string Sell = "tap SELLBTN ItemSellScript.itemsell";

@@ -10,9 +10,8 @@ using static Play;
 /// <summary>J70–J77: the game and the game-server stand-in, started here on a free loopback port.</summary>
 public class OnlineTests
 {
-    static readonly string[] Entry = { "wait 10", "type ENTRYWND/PInputField/Text Hero", "tap ENTRYWND EntryScript.EntryOK", "wait 1" };
+    static readonly string[] Entry = NameEntered(1);
     const string Kick = "tap RANKSELECTWND/ANDROIDBTN RankScript.RANK_KICK";
-    const string Phone = "tap TELBTN TelScript.DENWACLICK";
     const string Ranking = "/Legacy/RankgetN2.php?elem=0&clfl=0";
 
     /// <summary>A new game played offline; returns its player id.</summary>

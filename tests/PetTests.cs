@@ -11,7 +11,7 @@ using static Play;
 /// </summary>
 public class PetTests
 {
-    static readonly string[] NewGame = { "wait 10", "type ENTRYWND/PInputField/Text Hero", "tap ENTRYWND EntryScript.EntryOK", "wait 1" };
+    static readonly string[] NewGame = NameEntered(1);
     const string Open = "tap PETWND/PETPAGE1 PetScript.PetPageChange";
     const string Unlock = "tap PETLOCKCONFIRMS/OKBTN PetScript.PetLockRelese";
 
@@ -25,7 +25,7 @@ public class PetTests
         play.Run(NewGame);
         using var server = new Server(Server.Gifts(play.Saved("PL_ID"), "X7015," + eggs + ";A"));
         play.Server = server.Url;
-        var output = play.Run(Taps("wait 10", "tap TELBTN TelScript.DENWACLICK", "wait 1", Taps(taps)));
+        var output = play.Run(Taps("wait 10", Phone, "wait 1", Taps(taps)));
         play.Server = null;
         return (play, output);
     }

@@ -17,6 +17,13 @@ public sealed class Play
     /// <summary>The taps, n times over.</summary>
     public static string[] Times(int n, params string[] taps) => Enumerable.Range(0, n).SelectMany(_ => taps).ToArray();
 
+    /// <summary>A new game: the name entered, then `wait` seconds.</summary>
+    public static string[] NameEntered(int wait) =>
+        new[] { "wait 10", "type ENTRYWND/PInputField/Text Hero", "tap ENTRYWND EntryScript.EntryOK", "wait " + wait };
+
+    /// <summary>The phone shop: it hands over the operator's gifts for the player.</summary>
+    public const string Phone = "tap TELBTN TelScript.DENWACLICK";
+
     /// <summary>The material tree's exchange on B1F: the points for so many of each material, back on 1F.</summary>
     public static readonly string[] Tree = { "tap FIELDBTN/GOB1F FChangeBtnScript.fchangefunc", "wait 0.1", "tap B1F/MTREEBTN MaterialTreeScript.TreeClick",
         "tap MTreeWindow/EXCHANGEBTN MaterialTreeScript.POINT_EXCHANGE", "tap MTreeWindow/CLOSEBTN MaterialTreeScript.WindowClose",

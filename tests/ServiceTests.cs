@@ -9,7 +9,7 @@ using Xunit;
 [Collection("game in this process")]
 public class ServiceTests
 {
-    static readonly string[] Entry = { "wait 10", "type ENTRYWND/PInputField/Text Hero", "tap ENTRYWND EntryScript.EntryOK", "wait 1" };
+    static readonly string[] Entry = Play.NameEntered(1);
     const string Video = "tap MOVIEICONS MoviePlayScript.MoviePlay";
     const string Store = "tap SHOPCITEM10/BuyBTN ITEMSTORESCRIPT.shopopen";
     const string Update = "tap STORECHECK/UPDATEBTN ITEMSTORESCRIPT.UPDATE_CLICK";

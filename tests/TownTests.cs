@@ -16,7 +16,7 @@ public class TownTests
 
     /// <summary>A new game, the name entered, then the taps.</summary>
     static string[] New(params string[] taps) =>
-        new[] { "wait 10", "type ENTRYWND/PInputField/Text Hero", "tap ENTRYWND EntryScript.EntryOK", "wait 1" }.Concat(taps).ToArray();
+        Play.NameEntered(1).Concat(taps).ToArray();
 
     /// <summary>A second start (the save of a longer game), then the taps.</summary>
     static string[] Again(params string[] taps) => new[] { "wait 10" }.Concat(taps).ToArray();

@@ -385,6 +385,7 @@ public partial class ContinueObject : MonoBehaviour
                 }
 
                 SCBUFF.S_CLEAR_FLG = 1;
+                GSD.STAGE_HUTA_SETF();
                 // Only the furthest stage opens the next one, and only below LIMIT_STAGE. Clearing
                 // an earlier stage just sets its clear flag.
                 if (GSD.STAGE_NO_GL < GSD.STAGE_COUNTER)

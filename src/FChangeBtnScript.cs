@@ -93,10 +93,12 @@ public class FChangeBtnScript : MonoBehaviour
                 if (PLAYER_C.PL_BUILD > 0)
                 {
                     GameObject.Find("FIELDBTN2F/3FBTN").transform.localScale = new Vector2(1, 1);
+                    GameObject.Find("FIELDBTN2F/O_TAB03").transform.localScale = new Vector2(0, 0);
                 }
                 else
                 {
                     GameObject.Find("FIELDBTN2F/3FBTN").transform.localScale = new Vector2(0, 0);
+                    GameObject.Find("FIELDBTN2F/O_TAB03").transform.localScale = new Vector2(1, 1);
                 }
 
                 

@@ -705,6 +705,7 @@ public class SET_INVENTRY_SCRIPT : MonoBehaviour
 		string nopt = string.Empty;
 		//自分の装備を出す(ランキングの装備表示を戻す)
 		GSD.EQALL_FLG = 0;
+		GSD.EQUIP_PLPRATE.SetActive(false);
 		//まずWindowのテキストを全部消す
 		for (int i = 0; i < 6; i++)
 		{

@@ -434,6 +434,9 @@ public class SET_PARAMETER_SCRIPT : MonoBehaviour
         //Passive
         GameObject.Find("PSSKILL01/lvupbtn2/Text").GetComponent<Text>().text = s;
         GameObject.Find("PSSKILL02/lvupbtn2/Text").GetComponent<Text>().text = s;
+        // The label chooses how many levels a tap buys (SkillLvUpScript): x10 0, x100 1, x1000 2.
+        PLAYER_C.PL_SKMAG_C = s == "x1000" ? 2 : s == "x100" ? 1 : 0;
+        PLAYER_C.PL_SML_SAVE();
     }
 
     public void SKILL_VALUE_SET()

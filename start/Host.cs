@@ -114,11 +114,13 @@ public static class Host
     /// <summary>The battle's scene objects: stage buttons, the player and monster groups, skill buttons.</summary>
     static void Battle()
     {
-        // The stage buttons with their Inspector numbers; the special ones are stage 99 and their number.
+        // The stage buttons with their Inspector numbers; the special ones are stage 99 and their number,
+        // in STAGEOBJCT/SPECIAL, which the reverse list hides (STAGE_PAGE_MOVE.REV_FUNC).
         for (int i = 1; i <= GSD.STAGE_COUNTER; i++) Engine.Add<STAGE_BTN_SCRIPT>(new GameObject("STAGE" + i)).STAGE_NO = i;
+        var special = new GameObject("STAGEOBJCT").transform.FindChild("SPECIAL");
         for (int i = 1; i <= GSD.STAGE_SP_COUNTER; i++)
         {
-            var sp = Engine.Add<STAGE_BTN_SCRIPT>(new GameObject("SPSTAGE" + i));
+            var sp = Engine.Add<STAGE_BTN_SCRIPT>(special.FindChild("SPSTAGE" + i).gameObject);
             sp.STAGE_NO = 99;
             sp.STAGE_P_NO = i;
         }
@@ -341,8 +343,10 @@ public static class Host
         Engine.Add<EQ_KYOUKA_SCRIPT>(new GameObject("KYOUKABTN")).transform.FindChild("Text").GetComponent<Text>().text = "強化";
         new GameObject("KYOUKANOBTN").transform.FindChild("Text").GetComponent<Text>().text = "強化";
         Engine.Add<RENSEI_WINDOW_CLOSEBTN>(GameObject.Find("RENSEI_RESULTWND/CLOSEBTN")).gname = "RENSEI_RESULTWND";
-        // The summary of what is equipped, with a detail button on each row.
+        // The summary of what is equipped, with a detail button on each row, and the name plate of a
+        // ranked player whose equipment it shows (RankEqDetailBtnScript.EQSHOW).
         var all = new GameObject("EQUIPALLWND").transform;
+        all.FindChild("PLAYERPRATE/PLAYERPRATE2/PLAYERNAMES_RANK");
         for (int i = 0; i < 6; i++)
         {
             foreach (var row in new[] { "", "OP1", "OP2", "OP3" }) all.FindChild("EQN" + i + row);
@@ -509,7 +513,7 @@ public static class Host
         Engine.Add<HougyokuScript>(new GameObject("WISHBTN"));
         Engine.Add<InfiniteScript>(new GameObject("INFINITEBTN"));
         foreach (var b in new[] { "SOUKOBTN", "AzukeruBTN", "HikidasuBTN" }) Engine.Add<ArcSetScript>(new GameObject(b));
-        foreach (var b in new[] { "RANKTOPBTN", "RANKBOTTOMBTN", "RANKWND/UPDATESBTN", "RANKWND/GOLDBTN" }) Engine.Add<RankScript>(GameObject.Find(b));
+        foreach (var b in new[] { "RANKTOPBTN", "RANKBOTTOMBTN", "RANKWND/UPDATESBTN", "RANKWND/GOLDBTN", "RANKWND/LVBTN", "RANKWND/GENBTN" }) Engine.Add<RankScript>(GameObject.Find(b));
         // The code buttons: the store's code (0) and the clear code (1); the code window's own buttons.
         for (int i = 0; i < 2; i++) Engine.Add<CodeInputScript>(new GameObject("CODEBTN" + (i + 1))).CodeNO = i;
         Btn<CodeInputScript>(GameObject.Find("CODEWND"), "SUBMITBTN");
@@ -645,7 +649,7 @@ public static class Host
                 break;
             // The other windows the jobs tap in.
             case "RANKSELECTWND": Btn<RankScript>(prefab, "ANDROIDBTN"); break;
-            case "REVIEWWND": Btn<ReviewScript>(prefab, "OKBTN"); break;
+            case "REVIEWWND": Btn<ReviewScript>(prefab, "OKBTN"); Btn<ReviewScript>(prefab, "CLOSEBTN"); break;
             case "ANCHANGEWND": Btn<AnChangeScript>(prefab, "SAVEBTN"); Btn<AnChangeScript>(prefab, "LOADBTN"); break;
             case "SAVEWND": Btn<AnChangeScript>(prefab, "OKBTN"); break;
             case "LOADWND": Btn<AnChangeScript>(prefab, "OKBTN"); prefab.transform.FindChild("G_INN1/Text"); prefab.transform.FindChild("G_INN2/Text"); break;

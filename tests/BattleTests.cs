@@ -52,10 +52,19 @@ public class BattleTests
         Assert.Contains("TTextAnim(Clone)/Text: ステージを裏に切り替えました。\nSTAGENAME: エリア1[裏]\nSTAGELV_VALUE: 敵レベル：10 ～ ",
             output.Replace("\r", ""));
         Assert.Contains("TTextAnim(Clone)/Text: ステージを表に切り替えました。", output);
-        // At level 100 the second special stage opens.
-        play.Change(p => { p["PL_LV"] = "100"; p["PMAGS"] = EncryptScript.EncStr("100"); });
-        output = play.Run(Taps("wait 10", open, "tap SPSTAGE2 STAGE_BTN_SCRIPT.StageBtnClick", "show STAGENAME", "show STAGELV_VALUE"));
+        // At level 100 the second special stage opens; clearing stage 1 (at its last field) uncovers
+        // stage 2 at once; the reverse list hides the special stages.
+        play.Change(p =>
+        {
+            (p["PL_LV"], p["PMAGS"]) = ("100", EncryptScript.EncStr("100"));
+            (p["STAGE_L_C"], p["STAGE_L_F"]) = ("30" + string.Concat(Enumerable.Repeat(",1", 29)), "0" + string.Concat(Enumerable.Repeat(",0", 29)));
+        });
+        output = play.Run(Taps("wait 10", open, "tap SPSTAGE2 STAGE_BTN_SCRIPT.StageBtnClick", "show STAGENAME", "show STAGELV_VALUE",
+            Stage(1), Go, "wait 45", "tap TOWNBTN STAGE_GO_SCRIPT.TownBackWNDON", "tap TownBackWND TownBackScript.TGo", "wait 1", open,
+            Stage(2), "show STAGENAME", Reverse, "tap SPSTAGE2 STAGE_BTN_SCRIPT.StageBtnClick"));
         Assert.Contains("STAGENAME: 幽霊船\nSTAGELV_VALUE: 敵レベル：100 ～ ", output.Replace("\r", ""));
+        Assert.Contains("STAGENAME: エリア2", output);
+        Assert.Contains("out of reach: SPSTAGE2", output);
     }
 
     [Fact]

@@ -71,11 +71,11 @@ public class CharacterTests
         Assert.Contains("TTextAnim(Clone)/Text: ステータスポイントが不足しています。", output);
         Assert.Contains("PUpTextAnimOBJ(Clone)/Text: STATUS UP!", output);
         Assert.Equal("0", play.Saved("PL_STATUSPOINT"));
-        // x100 stays chosen: at the next start, with 150 points (a save prepared), a tap spends a hundred.
+        // x100 stays chosen and labelled: at the next start, with 150 points (a save prepared), a tap spends a hundred.
         play.Change(p => p["PL_STATUSPOINT"] = "150");
-        var again = play.Run("wait 10", Status, "show StatusPoint", "show VITV", "show STRV",
+        var again = play.Run("wait 10", Status, "show StatusPoint", "show VITV", "show STRV", "show VITLabel/StatusPlusBTN2",
             "tap VITLabel/StatusPlusBTN2 StatusLvUpScript.UP", "show StatusPoint", "show VITV");
-        Assert.Contains("StatusPoint: 150\nVITV: 14\nSTRV: 2", again.Replace("\r", ""));
+        Assert.Contains("StatusPoint: 150\nVITV: 14\nSTRV: 2\nVITLabel/StatusPlusBTN2/Text: x100", again.Replace("\r", ""));
         Assert.Contains("StatusPoint: 50\nVITV: 114", again.Replace("\r", ""));
         Assert.Equal("114", play.Saved("PL_AR_STATUSPOINT"));
     }
@@ -99,6 +99,12 @@ public class CharacterTests
         var again = play.Run("wait 10", Skills, "show SKILLPANEL/SP_ZAN", "show ACSKILL04/name", "show HLSKILL01/name");
         Assert.Contains("SKILLPANEL/SP_ZAN: 1\nACSKILL04/name: アサルトショットLv.7\nHLSKILL01/name: ヒールLv.2", again.Replace("\r", ""));
         Assert.Equal("29", play.Saved("PL_AR_SKILLPOINT"));
+        // x100 chosen, with 1000 points (a save prepared): a tap buys a hundred levels, and the choice stays.
+        play.Change(p => p["PL_SKILLPOINT"] = "1000");
+        again = play.Run("wait 10", Skills, "tap ContinueOBJ SET_PARAMETER_SCRIPT.magsSetS x100", "tap ACSKILL04/lvupbtn2 SkillLvUpScript.SkillLvUp",
+            "show SKILLPANEL/SP_ZAN", "show ACSKILL04/name", "wait 6");
+        Assert.Contains("SKILLPANEL/SP_ZAN: 600\nACSKILL04/name: アサルトショットLv.107", again.Replace("\r", ""));
+        Assert.Contains("ACSKILL04/lvupbtn2/Text: x100", play.Run("wait 10", Skills, "show ACSKILL04/lvupbtn2"));
     }
 
     [Fact]

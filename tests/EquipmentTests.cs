@@ -111,6 +111,7 @@ public class EquipmentTests
             "tap EQ_DETAILBTN0 EQDetailBtnScript.EQTAP", "show EQDETAILWND", "tap EQ_DETAILBTN0 EQDetailBtnScript.EQWNDCLOSE", "show EQDETAILWND" }));
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("EQUIPALLWND/EQN1: ぼろ雑巾のような服", output);
+        Assert.DoesNotContain("PLAYERNAMES_RANK", output);
         var name = Regex.Match(output, "EQUIPALLWND/EQN0: (.+)").Groups[1].Value;
         var option = Regex.Match(output, "EQUIPALLWND/EQN0OP1: 効果1：(.+)").Groups[1].Value;
         Assert.NotEqual("なし", option);

@@ -46,18 +46,23 @@ public class OnlineTests
         const string list = "RANKWND/RANKITEMGROUP/ScrollView/Viewport/Content/";
         var output = new Play { Server = server.Url }.Run(Taps(Entry, new[] {
             "tap ContinueOBJ RankScript.RANKOPEN_FUNC", Kick, "wait 2", "show RANKWND", "wait 1", "show RankText",
+            "tap RANKWND/LVBTN RankScript.LVRANKBTNFUNC", "wait 2", "show RANKWND", "tap RANKWND/GENBTN RankScript.GENRANKBTNFUNC", "wait 2", "show RANKWND",
             "tap RANKWND/UPDATESBTN RankScript.UPDATESRANKBTNFUNC", "wait 2", "show RANKWND",
             "tap RANKBOTTOMBTN RankScript.BottomMove", "tap RANKTOPBTN RankScript.TopMove",
             "tap " + list + "RANKITEM1/PlayerDetailBtn RankEqDetailBtnScript.EQSHOW", "show EQUIPALLWND", "show EQN0" }));
         Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("nothing at", output);
         var parts = output.Split(list + "RANKITEM0/RSEDAI");
         // By gold (a tie) in the order posted; by the newest post the player's own comes first.
         Assert.Contains("RANKITEM0/RPLAYERNAME: Rival Lv.1", parts[1]);
         Assert.Contains("RANKITEM1/RPLAYERNAME: Hero Lv.1", parts[1]);
         Assert.Contains("RANKITEM1/RPLAYERGOLD: -1,000,000,120", parts[1]);
         Assert.Contains("RankText: 現在のあなたの順位は 2 人中 2 位です。", parts[1]);
-        Assert.Contains("RANKITEM0/RPLAYERNAME: Hero Lv.1", parts[2]);
-        Assert.Contains("RANKITEM1/RPLAYERNAME: Rival Lv.1", parts[2]);
+        // By level and by generation (ties) in the order posted.
+        Assert.Contains("RANKITEM1/RPLAYERNAME: Hero Lv.1", parts[2]);
+        Assert.Contains("RANKITEM1/RPLAYERNAME: Hero Lv.1", parts[3]);
+        Assert.Contains("RANKITEM0/RPLAYERNAME: Hero Lv.1", parts[4]);
+        Assert.Contains("RANKITEM1/RPLAYERNAME: Rival Lv.1", parts[4]);
         Assert.Contains("PLAYERNAMES_RANK: Rival", output);
         Assert.Contains("EQN0: さびまくった剣", output);
     }

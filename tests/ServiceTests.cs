@@ -62,12 +62,18 @@ public class ServiceTests
         // A player of 25 starts and 40 generations.
         play.Change(p => { p["PL_GAMES_COUNTER"] = "24"; p["PL_RC"] = "40"; });
         output = play.Run("wait 40", "show REVICONS", "wait 10", "show REVICONS", "tap REVICONS ReviewScript.REVIEWWNDOPEN",
-            "tap REVIEWWND/OKBTN ReviewScript.ReviewStoreMove", "wait 1", "show REVICONS");
+            "tap REVIEWWND/CLOSEBTN ReviewScript.RClose", "wait 0.1", "tap REVIEWWND/OKBTN ReviewScript.ReviewStoreMove", "wait 1", "show REVICONS");
         Assert.DoesNotContain("Exception", output);
         var parts = output.Split("REVICONS/Text: REVIEW");
         Assert.Equal(2, parts.Length);
-        Assert.Contains("OpenURL https://goo.gl/e0ZTYi", parts[1]);
+        // Closed, the window is gone and the prompt is not offered again.
+        Assert.Contains("nothing at REVIEWWND/OKBTN", parts[1]);
+        Assert.DoesNotContain("OpenURL", parts[1]);
         Assert.Equal("1", play.Saved("PL_RFLG"));
+        // Offered again (a save prepared), its OK opens the store page.
+        play.Change(p => p["PL_RFLG"] = "0");
+        output = play.Run("wait 50", "tap REVICONS ReviewScript.REVIEWWNDOPEN", "tap REVIEWWND/OKBTN ReviewScript.ReviewStoreMove", "wait 1");
+        Assert.Contains("OpenURL https://goo.gl/e0ZTYi", output);
     }
 
     [Fact]

@@ -136,6 +136,12 @@ public class TownTests
         Assert.DoesNotContain("ZOUCHIKUWND", output);
         Assert.Contains("GoldValue: 0", output);
         Assert.Equal("1", play.Saved("PL_BSVER"));
+        // Built once: at the next start 2F offers no second extension, whatever the gold.
+        Saved(play, ("PL_GOLD", "10000000000"));
+        output = play.Run(Again(Go("FIELDBTN", "2F"), "tap FIELDBTN2F/O_TAB03 OssanScript.ZOUCHIKU", "show FIELDBTN2F", "show GoldValue"));
+        Assert.Contains("out of reach: FIELDBTN2F/O_TAB03", output);
+        Assert.Contains("FIELDBTN2F/3FBTN/Text: 3F", output);
+        Assert.Contains("GoldValue: 10,000,000,000", output);
     }
 
     [Fact]

@@ -414,10 +414,17 @@ public class SET_PARAMETER_SCRIPT : MonoBehaviour
         GameObject.Find("VITLabel/StatusPlusBTN2/Text").GetComponent<Text>().text = s;
         GameObject.Find("DEXLabel/StatusPlusBTN2/Text").GetComponent<Text>().text = s;
         GameObject.Find("LUKLabel/StatusPlusBTN2/Text").GetComponent<Text>().text = s;
-        // The label chooses how many points a tap spends (StatusLvUpScript.UP): x10 0, x100 1, x1000 2.
-        PLAYER_C.PL_SMAG_C = s == "x1000" ? 2 : s == "x100" ? 1 : 0;
+        // The label chooses how many points a tap spends (StatusLvUpScript.UP).
+        PLAYER_C.PL_SMAG_C = MagNo(s);
         PLAYER_C.PL_SML_SAVE();
     }
+
+    // The multiplier a label stands for: x10 0, x100 1, x1000 2.
+    static int MagNo(string s)
+    {
+        return s == "x1000" ? 2 : s == "x100" ? 1 : 0;
+    }
+
     public void magsSetS(string s)
     {
         //Active
@@ -434,8 +441,8 @@ public class SET_PARAMETER_SCRIPT : MonoBehaviour
         //Passive
         GameObject.Find("PSSKILL01/lvupbtn2/Text").GetComponent<Text>().text = s;
         GameObject.Find("PSSKILL02/lvupbtn2/Text").GetComponent<Text>().text = s;
-        // The label chooses how many levels a tap buys (SkillLvUpScript): x10 0, x100 1, x1000 2.
-        PLAYER_C.PL_SKMAG_C = s == "x1000" ? 2 : s == "x100" ? 1 : 0;
+        // The label chooses how many levels a tap buys (SkillLvUpScript).
+        PLAYER_C.PL_SKMAG_C = MagNo(s);
         PLAYER_C.PL_SML_SAVE();
     }
 

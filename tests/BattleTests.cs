@@ -11,6 +11,7 @@ public class BattleTests
     static readonly string[] NewGame = NameEntered(3);
     const string Go = "tap ContinueOBJ STAGE_GO_SCRIPT.SGo";
     const string Reverse = "tap STAGEWND STAGE_PAGE_MOVE.REV_FUNC";
+    const string Town = "tap TOWNBTN STAGE_GO_SCRIPT.TownBackWNDON";
 
     static string Stage(int no) => "tap STAGE" + no + " STAGE_BTN_SCRIPT.StageBtnClick";
 
@@ -60,7 +61,7 @@ public class BattleTests
             (p["STAGE_L_C"], p["STAGE_L_F"]) = ("30" + string.Concat(Enumerable.Repeat(",1", 29)), "0" + string.Concat(Enumerable.Repeat(",0", 29)));
         });
         output = play.Run(Taps("wait 10", open, "tap SPSTAGE2 STAGE_BTN_SCRIPT.StageBtnClick", "show STAGENAME", "show STAGELV_VALUE",
-            Stage(1), Go, "wait 45", "tap TOWNBTN STAGE_GO_SCRIPT.TownBackWNDON", "tap TownBackWND TownBackScript.TGo", "wait 1", open,
+            Stage(1), Go, "wait 45", Town, "tap TownBackWND TownBackScript.TGo", "wait 1", open,
             Stage(2), "show STAGENAME", Reverse, "tap SPSTAGE2 STAGE_BTN_SCRIPT.StageBtnClick"));
         Assert.Contains("STAGENAME: 幽霊船\nSTAGELV_VALUE: 敵レベル：100 ～ ", output.Replace("\r", ""));
         Assert.Contains("STAGENAME: エリア2", output);
@@ -165,7 +166,6 @@ public class BattleTests
     {
         // Levels from stage 1 buy Protect; its buff counts down. Hurt on reverse stage 1, the HP
         // then comes back by itself in town.
-        const string Town = "tap TOWNBTN STAGE_GO_SCRIPT.TownBackWNDON";
         var output = new Play().Run(Taps(NewGame, Stage(1), Go, "wait 80", "tap SkillBtn SkillBtnScript.SKBTN_CLICK",
             "tap HLSKILL02/lvupbtn SkillLvUpScript.SkillLvUp", "tap HSKILL_2 SkillPushScript.SkillPush", "wait 0.1", "show EFFECTPANEL",
             "wait 6", "show HEAL1OBJ", "wait 3", "show HEAL1OBJ", Town, "tap TownBackWND TownBackScript.TGo", "wait 1",
@@ -211,7 +211,6 @@ public class BattleTests
     [Fact]
     public void ReturnToTownEndsTheFight()
     {
-        const string Town = "tap TOWNBTN STAGE_GO_SCRIPT.TownBackWNDON";
         var output = new Play().Run(Taps(NewGame, Stage(1), Go, "wait 10", Town, "tap TownBackWND TownBackScript.Close", "wait 5",
             "show FIELD_GUI/MOBNAME", Town, "tap TownBackWND TownBackScript.TGo", "wait 1", "show PlayerName", "show FIELD_GUI",
             "show GoldValue", "wait 20", "show GoldValue"));

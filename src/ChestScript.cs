@@ -137,7 +137,8 @@ public class ChestScript : MonoBehaviour {
 			//装備ゲットのサウンド再生
 			GSD.EqetClip.GetComponent<ClipPlayScript>().acPlay();
 			//自分自身を消す
-			Destroyobj();
+			PLAYER_C.PL_SAVE();
+			Destroy (transform.parent.gameObject);
 		}
 	}
 

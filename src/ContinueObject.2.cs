@@ -848,7 +848,7 @@ public partial class ContinueObject : MonoBehaviour {
             j = GSD.EXP_TABLE[PLAYER_C.PL_LV];
             if (j >= 1000000000000)
             {
-                j = 10000000000000;
+                j = 1000000000000;
             }
             // A level-table value below 1 is raised to 1, so the reward still grows with elapsed
             // time.

@@ -436,7 +436,7 @@ public partial class ContinueObject : MonoBehaviour
                         g.transform.FindChild("ItemBuy").GetComponent<PassyItemScript>().psc = new PASSY_C();
                         g.transform.FindChild("ItemBuy").GetComponent<PassyItemScript>().psc.ITEMID = PASSYEQITSIT[i].IDs;
                         g.transform.FindChild("ItemBuy").GetComponent<PassyItemScript>().psc.ITEMPLUS = 0;
-                        g.transform.FindChild("ItemBuy").GetComponent<PassyItemScript>().psc.ITEMELEM = 0;
+                        g.transform.FindChild("ItemBuy").GetComponent<PassyItemScript>().psc.ITEMELEM = 2;
                         g.transform.FindChild("ItemBuy").GetComponent<PassyItemScript>().psc.ITEMSELLVALUE = MM;
                         g.transform.FindChild("ItemBuy").GetComponent<PassyItemScript>().psc.ITEMMAT_ELEM = GG;
                         g.transform.FindChild("ItemBuy").GetComponent<PassyItemScript>().psc.ITEM_COUNT = PASSYEQITSIT[i].COUNTv;
@@ -451,8 +451,7 @@ public partial class ContinueObject : MonoBehaviour
                         g.transform.FindChild("ItemIcon").GetComponent<PASSYEQDetailBtnScript>().psc = new PASSY_C();
                         g.transform.FindChild("ItemIcon").GetComponent<PASSYEQDetailBtnScript>().psc.ITEMID = PASSYEQITSIT[i].IDs;
                         g.transform.FindChild("ItemIcon").GetComponent<PASSYEQDetailBtnScript>().psc.ITEMPLUS = 0;
-                        // The detail record for materials has ITEMELEM 2, while the buy record
-                        // keeps 0. Equipment uses 1 on both.
+                        // Both material records have ITEMELEM 2. Equipment uses 1 on both.
                         g.transform.FindChild("ItemIcon").GetComponent<PASSYEQDetailBtnScript>().psc.ITEMELEM = 2;
                         g.transform.FindChild("ItemIcon").GetComponent<PASSYEQDetailBtnScript>().psc.ITEMSELLVALUE = MM;
                         g.transform.FindChild("ItemIcon").GetComponent<PASSYEQDetailBtnScript>().psc.ITEMMAT_ELEM = GG;

@@ -315,8 +315,8 @@ public partial class ContinueObject : MonoBehaviour
                 instantv.transform.FindChild("ItemID").GetComponent<Text>().text = ARCLIST[eqi].ID;
                 instantv.transform.FindChild("ItemHideNO").GetComponent<Text>().text = eqi.ToString();
                 instantv.transform.FindChild("ItemIcon").GetComponent<Image>().sprite = GSD.ITEMICONDIC[ARCLIST[eqi].ID].ICON_IMG.sprite;
-                // The rank is used as an index here without being limited to 0..3.
-                instantv.transform.FindChild("ItemRLIcon").GetComponent<Image>().sprite = GSD.SPICON_LIST_GL[(int)ARCLIST[eqi].EQRANK];
+                // Ranks above 3 use the rank 3 icon here, without changing the stored entry.
+                instantv.transform.FindChild("ItemRLIcon").GetComponent<Image>().sprite = GSD.SPICON_LIST_GL[Mathf.Min((int)ARCLIST[eqi].EQRANK, 3)];
                 if (ARCLIST[eqi].LOCKFLG == true)
                 {
                     instantv.transform.FindChild("ItemLockIcon").transform.localScale = new Vector2(1, 1);

@@ -144,7 +144,7 @@ public class MazeScript : MonoBehaviour
 
                 GameObject.Find("COMPOSE_RESULT/CMP_img").GetComponent<Image>().sprite = GSD.ITEMICONDIC[RETEQ.ID].ICON_IMG.sprite;
 
-                GameObject.Find("COMPOSE_RESULT/CMP_elemimg").GetComponent<Image>().sprite = GSD.SPICON_LIST_GL[(int)RETEQ.EQRANK];
+                GameObject.Find("COMPOSE_RESULT/CMP_elemimg").GetComponent<Image>().sprite = GSD.SPICON_LIST_GL[Mathf.Min((int)RETEQ.EQRANK, 3)];
 
                 // Only ranks 0–2 get a color, so any other rank keeps the label's existing color.
                 switch ((int)RETEQ.EQRANK)

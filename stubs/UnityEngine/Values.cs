@@ -51,6 +51,7 @@ namespace UnityEngine
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
         public static float Floor(float f) { return (float)Math.Floor(f); }
         public static int Abs(int value) { return Math.Abs(value); }
+        public static int Min(int a, int b) { return Math.Min(a, b); }
     }
 
     public static class Random

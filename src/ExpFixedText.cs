@@ -77,9 +77,9 @@ public class ExpFixedText : MonoBehaviour
 							}
 
 
-							// The loop ends only once the leftover experience no longer reaches
-							// the next threshold; until then it keeps levelling without saving.
-							if (PLAYER_C.PL_EXP < GSD.EXP_TABLE [PLAYER_C.PL_LV + 1]) {
+							// The loop ends once the level reaches GSD.LVLIMIT or the leftover
+							// experience no longer reaches the next threshold; until then it keeps levelling without saving.
+							if (PLAYER_C.PL_LV >= GSD.LVLIMIT || PLAYER_C.PL_EXP < GSD.EXP_TABLE [PLAYER_C.PL_LV + 1]) {
 								//念のためにマイナスならば０に戻す
 								if (PLAYER_C.PL_EXP < 0) {
 									PLAYER_C.PL_EXP = 0;
@@ -98,6 +98,9 @@ public class ExpFixedText : MonoBehaviour
 								break;
 							}
 						}
+					}
+					if (PLAYER_C.PL_LV >= GSD.LVLIMIT) {
+						return;
 					}
 					//獲得経験値の更新
 					GSD.REMAIN_VALUE.text = "あと " + (GSD.EXP_TABLE [PLAYER_C.PL_LV + 1] - PLAYER_C.PL_EXP).ToString ("F0");

@@ -298,7 +298,7 @@ public static partial class GSD {
                         C_INV_LIST_GL.Add(new CONSUME_INV_C(itemid, itemcnt));
                         ret = true;
                     } else {
-                        ret = true;
+                        ret = false;
                     }
 
 
@@ -311,7 +311,7 @@ public static partial class GSD {
                         O_INV_LIST_GL.Add(new ITEM_INV_C(itemid, itemcnt));
                         ret = true;
                     } else {
-                        ret = true;
+                        ret = false;
                     }
 
                     break;

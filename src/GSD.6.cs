@@ -20,14 +20,18 @@ public static partial class GSD {
         {
             for (int i = 0; i < STAGE_LIST_GL.Count; i++)
             {
+                // Stages missing from a shorter saved list count as 0.
+                if (stagedata_load1.Length <= i)
+                {
+                    STAGE_LIST_GL[i].S_CLEAR_FLG = 0;
+                    continue;
+                }
                 // Empty entries, such as those from a trailing comma, count as 0 so int.Parse does
                 // not throw. Each entry must still be an integer.
                 if (stagedata_load1[i] == string.Empty)
                 {
                     stagedata_load1[i] = "0";
                 }
-                // Indexes by STAGE_LIST_GL.Count, so the saved list is expected to hold at least
-                // that many entries.
                 STAGE_LIST_GL[i].S_CLEAR_FLG = int.Parse(stagedata_load1[i]);
             }
         }
@@ -46,6 +50,11 @@ public static partial class GSD {
         {
             for (int i = 0; i < STAGE_LIST_GL.Count; i++)
             {
+                if (stagedata_load1_2.Length <= i)
+                {
+                    STAGE_LIST_GL[i].FIELD_CNT = 1;
+                    continue;
+                }
                 if (stagedata_load1_2[i] == string.Empty)
                 {
                     stagedata_load1_2[i] = "0";
@@ -71,6 +80,11 @@ public static partial class GSD {
         {
             for (int i = 0; i < STAGE_LIST_R_GL.Count; i++)
             {
+                if (stagedata_loadR1.Length <= i)
+                {
+                    STAGE_LIST_R_GL[i].S_CLEAR_FLG = 0;
+                    continue;
+                }
                 if (stagedata_loadR1[i] == string.Empty)
                 {
                     stagedata_loadR1[i] = "0";
@@ -93,6 +107,11 @@ public static partial class GSD {
         {
             for (int i = 0; i < STAGE_LIST_R_GL.Count; i++)
             {
+                if (stagedata_loadR1_2.Length <= i)
+                {
+                    STAGE_LIST_R_GL[i].FIELD_CNT = 1;
+                    continue;
+                }
                 if (stagedata_loadR1_2[i] == string.Empty)
                 {
                     stagedata_loadR1_2[i] = "0";

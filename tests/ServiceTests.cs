@@ -81,7 +81,7 @@ public class ServiceTests
     {
         var output = new Play().Run(Then("tap INQBTN InqScript.inq_func"));
         Assert.DoesNotContain("Exception", output);
-        Assert.Contains("OpenURL mailto:support@game-server.example?subject=件名&body=※問い合わせ番号:INQ0000000-X56,0,0", output);
+        Assert.Contains("OpenURL mailto:support@game-server.example?subject=" + Uri.EscapeDataString("件名") + "&body=" + Uri.EscapeDataString("※問い合わせ番号:INQ0000000-X56,0,0\n"), output);
     }
 
     [Fact]

@@ -198,9 +198,9 @@ public class MirrorScript : MonoBehaviour {
 
     public void MIRROR_FUNC() {
         if (GSD.OTHERITEM_COUNT_CHECK("1007") >= 1) {
-            // This base is 19 while the confirm window shows 20, so the roll's rate is one point
-            // below the displayed rate, plus the +1/1000 from the <= test.
-            float KRT = 19;
+            // This base matches the 20 shown in the confirm window, so the roll's rate is the
+            // displayed rate, plus the +1/1000 from the <= test.
+            float KRT = 20;
             int BOTANCNT = GSD.OTHERITEM_COUNT_CHECK("1043");
             if (BOTANCNT > 5) BOTANCNT = 5;
             int RTIKARAHIKU = Mathf.FloorToInt(KRT) + BOTANCNT;
@@ -209,8 +209,8 @@ public class MirrorScript : MonoBehaviour {
             PLAYER_C.PL_MACS++;
             GSD.ITEM_DELETE(2, "1007", 1);
             // Range(0, 1000) yields 0..999 and the test is <=, so the chance is (rate*10+1)/1000.
-            // Example: rate 19+5=24 gives 0..240, 241 of 1000 rolls, 24.1%. Zero stones still
-            // gives 19.1%.
+            // Example: rate 20+5=25 gives 0..250, 251 of 1000 rolls, 25.1%. Zero stones still
+            // gives 20.1%.
             if (UnityEngine.Random.Range(0, 1000) <= RTIKARAHIKU * 10) {
                 // プレハブからゲームオブジェクトを生成
                 GameObject go = Instantiate(Resources.Load("MIRROR_RESULT"),

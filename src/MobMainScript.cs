@@ -468,9 +468,10 @@ public class MobMainScript : MonoBehaviour
 
 	public void ATTACK()
 	{
-		// A boss gets two hits half the time. atkcountelem is only reset on the non-boss path, so
-		// once a boss rolls 2 the value stays 2 for later attacks.
+		// A boss gets two hits half the time. atkcountelem is reset before each boss roll, so
+		// every boss attack rolls its hit count afresh.
 		if (MOBELEM == 2) {
+			atkcountelem = 1;
 			if (50 >= UnityEngine.Random.Range (0, 101)) {
 				atkcountelem = 2;
 			}

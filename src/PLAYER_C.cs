@@ -1183,6 +1183,13 @@ public static class PLAYER_C
         }
         PL_TIMEBER = int.Parse(data);
 
+        data = PlayerPrefs.GetString("PL_MONSTER_Z");
+        if (data == string.Empty)
+        {
+            data = "0";
+        }
+        PL_MONSTER_Z = int.Parse(data);
+
         data = PlayerPrefs.GetString("PL_MATERIAL_POINT");
         if (data == string.Empty)
         {

@@ -56,10 +56,10 @@ public static class PLAYER_SLV_C
 		// default branch.
 		string[] s_spl = ld_s.Split(',');
 		S_ATK_ARRAY = new int[GSD.SKILL_ALL_COUNT];
-		// A saved string shorter than SKILL_ALL_COUNT entries makes s_spl[i] go out of range.
+		// A saved string shorter than SKILL_ALL_COUNT entries leaves the missing slots at 0.
 		// Extra entries are ignored.
 		if (s_spl.Length > 1) {
-			for (int i = 0; i < GSD.SKILL_ALL_COUNT; i++) {
+			for (int i = 0; i < GSD.SKILL_ALL_COUNT && i < s_spl.Length; i++) {
 				if (s_spl [i] == string.Empty) {
 					s_spl [i] = "0";
 				}
@@ -81,7 +81,7 @@ public static class PLAYER_SLV_C
 		s_spl = ld_s.Split(',');
 		S_HL_ARRAY = new int[GSD.SKILL_ALL_COUNT];
 		if (s_spl.Length > 1) {
-			for (int i = 0; i < GSD.SKILL_ALL_COUNT; i++) {
+			for (int i = 0; i < GSD.SKILL_ALL_COUNT && i < s_spl.Length; i++) {
 				if (s_spl [i] == string.Empty) {
 					s_spl [i] = "0";
 				}
@@ -102,7 +102,7 @@ public static class PLAYER_SLV_C
 		s_spl = ld_s.Split(',');
 		S_PS_ARRAY = new int[GSD.SKILL_ALL_COUNT];
 		if (s_spl.Length > 1) {
-			for (int i = 0; i < GSD.SKILL_ALL_COUNT; i++) {
+			for (int i = 0; i < GSD.SKILL_ALL_COUNT && i < s_spl.Length; i++) {
 				if (s_spl [i] == string.Empty) {
 					s_spl [i] = "0";
 				}

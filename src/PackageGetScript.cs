@@ -30,6 +30,7 @@ public class PackageGetScript : MonoBehaviour {
 				}
 			}
 		}
+		AndroidJNI.PopLocalFrame(System.IntPtr.Zero);
 
 		return packNameList;
 	}
@@ -45,6 +46,7 @@ public class PackageGetScript : MonoBehaviour {
 			// Call.
 			str = info.Get<string>("packageName");
 		}
+		AndroidJNI.PopLocalFrame(System.IntPtr.Zero);
 
 		return str;
 	}

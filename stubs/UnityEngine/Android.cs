@@ -56,5 +56,6 @@ namespace UnityEngine
     {
         public static int AttachCurrentThread() { return 0; }
         public static IntPtr PushLocalFrame(int capacity) { return IntPtr.Zero; }
+        public static IntPtr PopLocalFrame(IntPtr result) { return result; }
     }
 }

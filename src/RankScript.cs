@@ -1062,7 +1062,9 @@ public class RankScript : MonoBehaviour {
 		yield return www;
 		
 		string retns=www.text;
-		if(retns.IndexOf("NG")>-1 && retns.Length<20){
+		if(!string.IsNullOrEmpty(www.error) || string.IsNullOrEmpty(retns)){
+			GSD.COGL_SCRIPT.IWindowShow("通信に失敗しました。ネットワーク接続を確認してください。",true);
+		}else if(retns.IndexOf("NG")>-1 && retns.Length<20){
 			
 			if(retns.IndexOf("NG2")>-1){
 				GSD.COGL_SCRIPT.IWindowShow("引継限界数を超えています。引継は基本的に複数回出来ません。",true);

@@ -218,16 +218,16 @@ public class OnlineTests
             "tap ANCHANGEBTN AnChangeScript.ANCHANGEWND", "tap ANCHANGEWND/LOADBTN AnChangeScript.AN_LOAD",
             "type LOADWND/G_INN1/Text P1", "type LOADWND/G_INN2/Text 1", "tap LOADWND/OKBTN AnChangeScript.LOADFUNC",
             "wait 40", "show MAIN_CANVAS", "show PlayerName" }));
-        // The player's own rank and the restore fail on the empty answer: the engine logs each and goes on.
-        Assert.Equal(2, Regex.Matches(output, "Exception").Count);
+        // The player's own rank fails on the empty answer: the engine logs it and goes on.
+        Assert.Single(Regex.Matches(output, "Exception"));
         Assert.Contains("at RankScript.PRANKGETIE", output);
-        Assert.Contains("at RankScript.GenKickBackIE", output);
         Assert.DoesNotContain("NowVar", output);
         Assert.Contains("iDetail:   現在のVer：2.8.1 通信エラー", output);
         Assert.Contains("TTextAnim(Clone)/Text: 通信に失敗しました。", output);
         Assert.Contains("TTextAnim(Clone)/Text: 通信失敗", output);
-        Assert.Single(Regex.Matches(output, "iDetail: 通信に失敗しました。ネットワーク接続を確認してください。"));
-        Assert.Contains("IWindowsSHOW2(Clone)/iDetail: サーバからデータをロード中。", output);
+        // The save's upload and the restore each say so.
+        Assert.Equal(2, Regex.Matches(output, "iDetail: 通信に失敗しました。ネットワーク接続を確認してください。").Count);
+        Assert.DoesNotContain("サーバからデータをロード中。", output);
         Assert.Contains("PlayerName: Hero", output);
     }
 }

@@ -54,7 +54,7 @@ public class RenoScript : MonoBehaviour {
              GameObject.Find("FLPANEL/ScrollView/Viewport/Content/FLITEMA" + i.ToString() + "/BuyBTNHUTA").transform.localScale = new Vector2(0,0);
            }
          }
-       }else{
+       }else if( RENO_EVENT_NO == 0 ){
          // Owning item 1032 swaps its buy button for a covered one.
          if( GSD.OTHERITEM_COUNT_CHECK( "1032" ) >= 1 ){
            GameObject.Find( "FOREIGNITEM1/BuyBTN" ).transform.localScale = new Vector2( 0,0 );

@@ -304,6 +304,10 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
                 {
                     // In rank-up mode the normal refine group stays hidden even when enabled.
                     GSD.RENSEIBTNGROUP.localScale = new Vector2(0f, 0f);
+                    if (kisovalue == -1)
+                    {
+                        GSD.RU_RENSEIBTN.localScale = new Vector2(0f, 0f);
+                    }
                 }
             }
             else

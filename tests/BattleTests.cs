@@ -159,6 +159,11 @@ public class BattleTests
         Assert.True(lv >= 2);
         Assert.Equal((lv - 1).ToString(), play.Saved("PL_STATUSPOINT"));
         Assert.Equal((2 * (lv - 1)).ToString(), play.Saved("PL_SKILLPOINT"));
+        // Experience for several levels just below the cap stops at the cap.
+        play.Change(p => (p["PMAGS"], p["EDMAGS"]) = (EncryptScript.EncStr("9998"), EncryptScript.EncStr("10000000000")));
+        output = play.Run("wait 10", "show PlayerName");
+        Clean(output);
+        Assert.Contains("PlayerName: Hero　 < Lv.9999 >", output);
     }
 
     [Fact]
@@ -238,7 +243,11 @@ public class BattleTests
             var after = output.Substring(output.LastIndexOf("D_SELLOBJ/D_MatC2"));
             Assert.DoesNotContain("CHESTWGROUP", after);
             var mats = Regex.Matches(output, "MMat0[0-5]/Text: (\\d+)").Select(m => int.Parse(m.Groups[1].Value)).ToList();
-            if (take) Assert.Equal(4, Items(play));
+            if (take)
+            {
+                Assert.Equal(4, Items(play));
+                Assert.Equal(mats.Take(6), mats.Skip(6));
+            }
             else
             {
                 Assert.Equal(3, Items(play));

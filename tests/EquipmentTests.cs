@@ -259,7 +259,7 @@ public class EquipmentTests
         using var server = Operator(play, Weapons(1), 0, "X1006,1;A");
         play.Change(p => p["SHOP_RENSEILV"] = "3");
         var rank = int.Parse(Equipment(play, 0)[1][9]);
-        var output = play.Run(Taps(new[] { "wait 3" }, Calls(1), Items, new[] { Refine(3), Category(0), Row(2),
+        var output = play.Run(Taps(new[] { "wait 3" }, Calls(1), Items, new[] { Refine(3), Rankup + "EQPWindow", Category(0), Row(2),
             Rankup + "EQPWindow", "show EQPWindow", Rankup + "EQPOKFUNC", "show EQPRESULTWindow", Rankup + "EQPCLOSE",
             Row(1), Rankup + "EQPOKFUNC", "show MAIN_CANVAS" }));
         Assert.DoesNotContain("Exception", output);
@@ -276,8 +276,8 @@ public class EquipmentTests
             Assert.Contains("EQPRESULTText: 下記の装備の等級が一段階上昇しました", output);
             Assert.Equal((rank + 1).ToString(), Equipment(play, 0)[1][9]);
         }
-        // With no stone left the grade-up button is hidden.
-        Assert.Contains("out of reach: RU_RENSEIBTN", output);
+        // With no weapon chosen, and with no stone left, the grade-up button is hidden.
+        Assert.Equal(2, Regex.Matches(output, "out of reach: RU_RENSEIBTN").Count);
         Assert.Equal("0", Equipment(play, 0)[0][9]);
     }
 

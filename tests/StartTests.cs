@@ -41,6 +41,8 @@ public class StartTests
         play.Run("wait 10", Entry + "Hero", Ok, "wait 6");
         // Two hours pass with the game closed.
         play.Away(7200);
+        // The save of an older version, with fewer stages and skills, loads.
+        play.Change(p => (p["STAGE_L_F"], p["STAGE_L_C"], p["S_ATK_ARRAY"]) = ("1,0", "5,1", "1,1"));
         var output = play.Run("wait 10", "show ENTRYWND", "show PlayerName",
             "tap CONGICON CongBtnScript.CONGWNDOPEN", "show CONGWND", "tap CONGWND CongBtnScript.CONGWNDCLOSE");
         Assert.DoesNotContain("Exception", output);

@@ -542,7 +542,7 @@ public static class Host
         TownPrefab(path, prefab);
         switch (path)
         {
-            // Messages and popups (ContinueObject.5.cs), each with the script that ends it.
+            // Messages and popups (ContinueObject.PetsAndTexts.cs), each with the script that ends it.
             case "TTextAnim": Engine.Add<TTextAnimScript>(prefab); break;
             case "DamageText": case "DamageText2": Engine.Add<DamageDelete>(prefab); break;
             case "HealText": Engine.Add<MoveTextScript>(prefab); break;

@@ -1,4 +1,4 @@
-// Stand-in for the game's server (the URLs of src/GSD.8.cs the jobs reach, under /Legacy/): answers
+// Stand-in for the game's server (the URLs of src/GSD.Settings.cs the jobs reach, under /Legacy/): answers
 // each in the format its caller in src/ parses. What the game posts (ranking entries, transferred
 // saves, cheat reports) is kept in memory; what the operator sets comes from the data file named
 // with --data.

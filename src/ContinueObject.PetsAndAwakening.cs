@@ -10,10 +10,10 @@ public partial class ContinueObject : MonoBehaviour
 	/// </summary>
 	public void PETCHANGE_MENUSET()
 	{
-		Transform transform = GameObject.Find("PETCEQPANEL/ScrollView/Viewport/Content").transform;
+		Transform content = GameObject.Find("PETCEQPANEL/ScrollView/Viewport/Content").transform;
 		// Destroy is deferred to the end of the frame, so old rows still sit under Content while
 		// the new ones are added beside them.
-		foreach (Transform child in transform)
+		foreach (Transform child in content)
 		{
 			UnityEngine.Object.Destroy(child.gameObject);
 		}
@@ -24,30 +24,27 @@ public partial class ContinueObject : MonoBehaviour
 		// can still reach them next time.
 		GameObject.Find("PCSELECT_ICON1").transform.localScale = new Vector2(0f, 0f);
 		GameObject.Find("PCSELECT_ICON2").transform.localScale = new Vector2(0f, 0f);
-		float num = 3025f;
-		float num2 = 97f;
+		float top = 3025f;
+		float rowHeight = 97f;
 		for (int i = 0; i < GSD.PET_INV_GL.Count; i++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate((GameObject)Resources.Load("PETCHANGE_ITEM"), new Vector2(Screen.width / 2, Screen.height / 2), Quaternion.identity);
-			if (!(gameObject != null))
+			GameObject row = UnityEngine.Object.Instantiate((GameObject)Resources.Load("PETCHANGE_ITEM"), new Vector2(Screen.width / 2, Screen.height / 2), Quaternion.identity);
+			if (row == null)
 			{
 				continue;
 			}
-			gameObject.transform.SetParent(transform);
-			gameObject.transform.localScale = new Vector2(1f, 1f);
-			gameObject.transform.localPosition = new Vector3(0f, 0f, 15f);
-			gameObject.name = "PETCHANGE_ITEM" + i;
+			row.transform.SetParent(content);
+			row.transform.localScale = new Vector2(1f, 1f);
+			row.transform.localPosition = new Vector3(0f, 0f, 15f);
+			row.name = "PETCHANGE_ITEM" + i;
 			// Rows are placed by hand from the top: row 0 at y 3025, row 2 at 3025 - 2*97 = 2831.
-			gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, num - (float)i * num2);
-			PET_INV_C pET_INV_C = new PET_INV_C();
-			// The new PET_INV_C built above is discarded; the row shows the inventory entry
-			// itself.
-			pET_INV_C = GSD.PET_INV_GL[i];
-			PET_C pET_C = GSD.PETDIC[(int)pET_INV_C.PETID];
-			gameObject.transform.FindChild("icon").GetComponent<UnityEngine.UI.Image>().sprite = pET_C.PET_RESOURCE.transform.FindChild("mobimg").GetComponent<SpriteRenderer>().sprite;
-			gameObject.transform.FindChild("name").GetComponent<UnityEngine.UI.Text>().text = pET_C.PETNAME + " Lv." + pET_INV_C.PETLV;
+			row.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, top - i * rowHeight);
+			PET_INV_C petInv = GSD.PET_INV_GL[i];
+			PET_C pet = GSD.PETDIC[(int)petInv.PETID];
+			row.transform.FindChild("icon").GetComponent<UnityEngine.UI.Image>().sprite = pet.PET_RESOURCE.transform.FindChild("mobimg").GetComponent<SpriteRenderer>().sprite;
+			row.transform.FindChild("name").GetComponent<UnityEngine.UI.Text>().text = pet.PETNAME + " Lv." + petInv.PETLV;
 			// SCROLLNO is the inventory index, used later to pick which pet's traits are changed.
-			gameObject.GetComponent<PetOPChangeScript>().SCROLLNO = i;
+			row.GetComponent<PetOPChangeScript>().SCROLLNO = i;
 		}
 	}
 
@@ -69,10 +66,10 @@ public partial class ContinueObject : MonoBehaviour
 	public void AWAKE_CONTENTSET(int eqelem, int contflg = 0)
 	{
 		GameObject original = (GameObject)Resources.Load("AWITEM");
-		Transform transform = GameObject.Find("AWAKEPANEL/ScrollView/Viewport/Content").transform;
+		Transform content = GameObject.Find("AWAKEPANEL/ScrollView/Viewport/Content").transform;
 		List<EQUIP_INV_C> list = GSD.E_INV_LIST_LIST_GL[eqelem];
-		float num = 2530.5f;
-		float num2 = 95f;
+		float top = 2530.5f;
+		float rowHeight = 95f;
 		GameObject.Find("AW_INSPECTOR/ITEMN").GetComponent<UnityEngine.UI.Text>().text = string.Empty;
 		GameObject.Find("AW_INSPECTOR/ICON").GetComponent<UnityEngine.UI.Image>().sprite = GSD.NULLSP;
 		GameObject.Find("AW_INSPECTOR/OP0").GetComponent<UnityEngine.UI.Text>().text = string.Empty;
@@ -81,64 +78,64 @@ public partial class ContinueObject : MonoBehaviour
 		GameObject.Find("AW_INSPECTOR/awitem02/value").GetComponent<UnityEngine.UI.Text>().text = "-";
 		// Inspector fields are cleared first so no item from the previous list stays selected.
 		AWAKE_GOLDSET();
-		foreach (Transform item in transform)
+		foreach (Transform item in content)
 		{
 			UnityEngine.Object.Destroy(item.gameObject);
 		}
 		for (int i = 0; i < list.Count; i++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(original, new Vector2(0f, 0f), Quaternion.identity);
-			if (!(gameObject != null))
+			GameObject row = UnityEngine.Object.Instantiate(original, new Vector2(0f, 0f), Quaternion.identity);
+			if (row == null)
 			{
 				continue;
 			}
-			gameObject.transform.SetParent(transform);
-			gameObject.transform.localScale = new Vector2(1f, 1f);
-			gameObject.name = "AW_ITEM" + i;
-			gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(21f, num - (float)i * num2);
+			row.transform.SetParent(content);
+			row.transform.localScale = new Vector2(1f, 1f);
+			row.name = "AW_ITEM" + i;
+			row.GetComponent<RectTransform>().anchoredPosition = new Vector2(21f, top - i * rowHeight);
 			string text = GSD.AWSTRGET((int)list[i].AWAKE);
 			// Positive enhancement values get an explicit "+"; negatives already carry their "-"
 			// sign, and zero shows no suffix.
 			if ((int)list[i].PLUSVALUE > 0)
 			{
-				gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = GSD.REN((int)list[i].RECNT) + GSD.ITEMDIC[list[i].ID].ITEM_NAME + text + "+" + list[i].PLUSVALUE;
+				row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = GSD.REN((int)list[i].RECNT) + GSD.ITEMDIC[list[i].ID].ITEM_NAME + text + "+" + list[i].PLUSVALUE;
 			}
 			else if ((int)list[i].PLUSVALUE == 0)
 			{
-				gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = GSD.REN((int)list[i].RECNT) + GSD.ITEMDIC[list[i].ID].ITEM_NAME + text;
+				row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = GSD.REN((int)list[i].RECNT) + GSD.ITEMDIC[list[i].ID].ITEM_NAME + text;
 			}
 			else
 			{
-				gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = GSD.REN((int)list[i].RECNT) + GSD.ITEMDIC[list[i].ID].ITEM_NAME + text + list[i].PLUSVALUE;
+				row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = GSD.REN((int)list[i].RECNT) + GSD.ITEMDIC[list[i].ID].ITEM_NAME + text + list[i].PLUSVALUE;
 			}
 			if (list[i].EQFLG)
 			{
-				gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = "[E] " + gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text;
-				gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().color = new Color(0.2f, 0.5f, 0.5f);
+				row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = "[E] " + row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text;
+				row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().color = new Color(0.2f, 0.5f, 0.5f);
 			}
 			else
 			{
-				gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().color = new Color(0.2f, 0.2f, 0.2f);
+				row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().color = new Color(0.2f, 0.2f, 0.2f);
 			}
-			gameObject.transform.FindChild("ItemID").GetComponent<UnityEngine.UI.Text>().text = list[i].ID;
-			gameObject.transform.FindChild("ItemIcon").GetComponent<UnityEngine.UI.Image>().sprite = GSD.ITEMICONDIC[list[i].ID].ICON_IMG.sprite;
+			row.transform.FindChild("ItemID").GetComponent<UnityEngine.UI.Text>().text = list[i].ID;
+			row.transform.FindChild("ItemIcon").GetComponent<UnityEngine.UI.Image>().sprite = GSD.ITEMICONDIC[list[i].ID].ICON_IMG.sprite;
 			// This clamps the stored rank itself, not just the display, so ranks above 3 are
 			// lowered to 3 in the inventory data; SPICON_LIST_GL must have at least four entries.
 			if ((int)list[i].EQRANK > 3)
 			{
 				list[i].EQRANK = 3;
 			}
-			gameObject.transform.FindChild("ItemRLIcon").GetComponent<UnityEngine.UI.Image>().sprite = GSD.SPICON_LIST_GL[(int)list[i].EQRANK];
+			row.transform.FindChild("ItemRLIcon").GetComponent<UnityEngine.UI.Image>().sprite = GSD.SPICON_LIST_GL[(int)list[i].EQRANK];
 
 			if (list[i].LOCKFLG)
 			{
-				gameObject.transform.FindChild("ItemLockIcon").transform.localScale = new Vector2(1f, 1f);
+				row.transform.FindChild("ItemLockIcon").transform.localScale = new Vector2(1f, 1f);
 			}
-			gameObject.GetComponent<EQAwakeScript>().SCROLLNO = i;
+			row.GetComponent<EQAwakeScript>().SCROLLNO = i;
 		}
 		if (contflg == 1)
 		{
-			transform.localPosition = new Vector2(0f, 0f);
+			content.localPosition = new Vector2(0f, 0f);
 		}
 	}
 
@@ -171,10 +168,10 @@ public partial class ContinueObject : MonoBehaviour
 	public void REBOOK_CONTENTSET(int eqelem, int contflg = 0)
 	{
 		GameObject original = (GameObject)Resources.Load("REB_ITEM");
-		Transform transform = GameObject.Find("REBOOK_PANEL/ScrollView/Viewport/Content").transform;
+		Transform content = GameObject.Find("REBOOK_PANEL/ScrollView/Viewport/Content").transform;
 		List<EQUIP_INV_C> list = GSD.E_INV_LIST_LIST_GL[eqelem];
-		float num = 6703f;
-		float num2 = 82f;
+		float top = 6703f;
+		float rowHeight = 82f;
 		GameObject.Find("REBOOK_INV/REB_ITEMN").GetComponent<UnityEngine.UI.Text>().text = string.Empty;
 		GameObject.Find("REBOOK_INV/ITEM_REBOOKSICON").GetComponent<UnityEngine.UI.Image>().sprite = GSD.NULLSP;
 		GameObject.Find("REBOOK_INV/REB_OP0").GetComponent<UnityEngine.UI.Text>().text = string.Empty;
@@ -182,65 +179,65 @@ public partial class ContinueObject : MonoBehaviour
 		GameObject.Find("REBOOK_INV/REB_OP2").GetComponent<UnityEngine.UI.Text>().text = string.Empty;
 		GameObject.Find("REBOOK_INV/REB_OP3").GetComponent<UnityEngine.UI.Text>().text = string.Empty;
 		GameObject.Find("REB_NOURYOKU").GetComponent<UnityEngine.UI.Text>().text = string.Empty;
-		foreach (Transform item in transform)
+		foreach (Transform item in content)
 		{
 			UnityEngine.Object.Destroy(item.gameObject);
 		}
 		for (int i = 0; i < list.Count; i++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(original, new Vector2(0f, 0f), Quaternion.identity);
-			if (!(gameObject != null))
+			GameObject row = UnityEngine.Object.Instantiate(original, new Vector2(0f, 0f), Quaternion.identity);
+			if (row == null)
 			{
 				continue;
 			}
-			gameObject.transform.SetParent(transform);
-			gameObject.transform.localScale = new Vector2(1f, 1f);
-			gameObject.name = "REB_ITEM" + i;
-			gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(21f, num - (float)i * num2);
+			row.transform.SetParent(content);
+			row.transform.localScale = new Vector2(1f, 1f);
+			row.name = "REB_ITEM" + i;
+			row.GetComponent<RectTransform>().anchoredPosition = new Vector2(21f, top - i * rowHeight);
 			string text = GSD.AWSTRGET((int)list[i].AWAKE);
 			if ((int)list[i].PLUSVALUE > 0)
 			{
-				gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = GSD.REN((int)list[i].RECNT) + GSD.ITEMDIC[list[i].ID].ITEM_NAME + text + "+" + list[i].PLUSVALUE;
+				row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = GSD.REN((int)list[i].RECNT) + GSD.ITEMDIC[list[i].ID].ITEM_NAME + text + "+" + list[i].PLUSVALUE;
 			}
 			else if ((int)list[i].PLUSVALUE == 0)
 			{
-				gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = GSD.REN((int)list[i].RECNT) + GSD.ITEMDIC[list[i].ID].ITEM_NAME + text;
+				row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = GSD.REN((int)list[i].RECNT) + GSD.ITEMDIC[list[i].ID].ITEM_NAME + text;
 			}
 			else
 			{
-				gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = GSD.REN((int)list[i].RECNT) + GSD.ITEMDIC[list[i].ID].ITEM_NAME + text + list[i].PLUSVALUE;
+				row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = GSD.REN((int)list[i].RECNT) + GSD.ITEMDIC[list[i].ID].ITEM_NAME + text + list[i].PLUSVALUE;
 			}
 			if (list[i].EQFLG)
 			{
-				gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = "[E] " + gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text;
-				gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().color = new Color(0.2f, 0.5f, 0.5f);
+				row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text = "[E] " + row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().text;
+				row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().color = new Color(0.2f, 0.5f, 0.5f);
 			}
 			else
 			{
-				gameObject.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().color = new Color(0.2f, 0.2f, 0.2f);
+				row.transform.FindChild("ItemName").GetComponent<UnityEngine.UI.Text>().color = new Color(0.2f, 0.2f, 0.2f);
 			}
-			gameObject.transform.FindChild("ItemID").GetComponent<UnityEngine.UI.Text>().text = list[i].ID;
-			gameObject.transform.FindChild("ItemIcon").GetComponent<UnityEngine.UI.Image>().sprite = GSD.ITEMICONDIC[list[i].ID].ICON_IMG.sprite;
+			row.transform.FindChild("ItemID").GetComponent<UnityEngine.UI.Text>().text = list[i].ID;
+			row.transform.FindChild("ItemIcon").GetComponent<UnityEngine.UI.Image>().sprite = GSD.ITEMICONDIC[list[i].ID].ICON_IMG.sprite;
 			if ((int)list[i].EQRANK > 3)
 			{
 				list[i].EQRANK = 3;
 			}
-			gameObject.transform.FindChild("ItemRLIcon").GetComponent<UnityEngine.UI.Image>().sprite = GSD.SPICON_LIST_GL[(int)list[i].EQRANK];
+			row.transform.FindChild("ItemRLIcon").GetComponent<UnityEngine.UI.Image>().sprite = GSD.SPICON_LIST_GL[(int)list[i].EQRANK];
 			// Unlike the awaken list, the lock icon is hidden explicitly when the item is
 			// unlocked.
 			if (list[i].LOCKFLG)
 			{
-				gameObject.transform.FindChild("ItemLockIcon").transform.localScale = new Vector2(1f, 1f);
+				row.transform.FindChild("ItemLockIcon").transform.localScale = new Vector2(1f, 1f);
 			}
 			else
 			{
-				gameObject.transform.FindChild("ItemLockIcon").transform.localScale = new Vector2(0f, 0f);
+				row.transform.FindChild("ItemLockIcon").transform.localScale = new Vector2(0f, 0f);
 			}
-			gameObject.GetComponent<RebookScript>().SCROLLNO = i;
+			row.GetComponent<RebookScript>().SCROLLNO = i;
 		}
 		if (contflg == 1)
 		{
-			transform.localPosition = new Vector2(0f, 0f);
+			content.localPosition = new Vector2(0f, 0f);
 		}
 	}
 
@@ -279,39 +276,39 @@ public partial class ContinueObject : MonoBehaviour
 	/// </summary>
 	public void PETBRSET(int elem = 0)
 	{
-		GameObject gameObject = null;
+		GameObject row = null;
 		GameObject original = (GameObject)Resources.Load("PETBRSELECTITEM");
-		int pETTRADE_NEEDNO = GSD.PETDIC[(int)GSD.PET_TRADENO].PETTRADE_NEEDNO;
-		int pETTRADE_NEEDLV = GSD.PETDIC[(int)GSD.PET_TRADENO].PETTRADE_NEEDLV;
-		Transform transform = GameObject.Find("PBRPANEL/ScrollView/Viewport/Content").transform;
-		float num = 3915f;
-		float num2 = 161f;
-		int num3 = 0;
+		int needNo = GSD.PETDIC[(int)GSD.PET_TRADENO].PETTRADE_NEEDNO;
+		int needLv = GSD.PETDIC[(int)GSD.PET_TRADENO].PETTRADE_NEEDLV;
+		Transform content = GameObject.Find("PBRPANEL/ScrollView/Viewport/Content").transform;
+		float top = 3915f;
+		float rowHeight = 161f;
+		int matches = 0;
 		for (int i = 0; i < GSD.PET_INV_GL.Count; i++)
 		{
-			if (pETTRADE_NEEDNO != (int)GSD.PET_INV_GL[i].PETID || pETTRADE_NEEDLV > (int)GSD.PET_INV_GL[i].PETLV)
+			if (needNo != (int)GSD.PET_INV_GL[i].PETID || needLv > (int)GSD.PET_INV_GL[i].PETLV)
 			{
 				continue;
 			}
-			gameObject = UnityEngine.Object.Instantiate(original, new Vector2(0f, 0f), Quaternion.identity);
-			if (gameObject != null)
+			row = UnityEngine.Object.Instantiate(original, new Vector2(0f, 0f), Quaternion.identity);
+			if (row != null)
 			{
-				gameObject.transform.SetParent(transform);
-				gameObject.transform.localScale = new Vector2(1f, 1f);
-				gameObject.name = "BRITEM" + num3;
-				// Rows are placed by num3, the count of matching pets, so skipped pets leave no
+				row.transform.SetParent(content);
+				row.transform.localScale = new Vector2(1f, 1f);
+				row.name = "BRITEM" + matches;
+				// Rows are placed by matches, the count of matching pets, so skipped pets leave no
 				// gaps; PETINDEX still stores the full inventory index i.
-				gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(9f, num - (float)num3 * num2);
-				gameObject.transform.FindChild("ItemNameT").GetComponent<UnityEngine.UI.Text>().text = GSD.PETDIC[(int)GSD.PET_INV_GL[i].PETID].PETNAME + "Lv." + GSD.PET_INV_GL[i].PETLV;
-				gameObject.transform.FindChild("kouka1").GetComponent<UnityEngine.UI.Text>().text = GSD.RET_OPSTR((int)GSD.PET_INV_GL[i].PET_OP_1, (int)GSD.PET_INV_GL[i].PET_OP_1_V);
-				gameObject.transform.FindChild("kouka2").GetComponent<UnityEngine.UI.Text>().text = GSD.RET_OPSTR((int)GSD.PET_INV_GL[i].PET_OP_2, (int)GSD.PET_INV_GL[i].PET_OP_2_V);
-				gameObject.transform.FindChild("selectbtn0").GetComponent<BreederScript>().PETINDEX = i;
-				gameObject.transform.FindChild("selectbtn1").GetComponent<BreederScript>().PETINDEX = i;
-				gameObject.transform.FindChild("selectbtn2").GetComponent<BreederScript>().PETINDEX = i;
+				row.GetComponent<RectTransform>().anchoredPosition = new Vector2(9f, top - matches * rowHeight);
+				row.transform.FindChild("ItemNameT").GetComponent<UnityEngine.UI.Text>().text = GSD.PETDIC[(int)GSD.PET_INV_GL[i].PETID].PETNAME + "Lv." + GSD.PET_INV_GL[i].PETLV;
+				row.transform.FindChild("kouka1").GetComponent<UnityEngine.UI.Text>().text = GSD.RET_OPSTR((int)GSD.PET_INV_GL[i].PET_OP_1, (int)GSD.PET_INV_GL[i].PET_OP_1_V);
+				row.transform.FindChild("kouka2").GetComponent<UnityEngine.UI.Text>().text = GSD.RET_OPSTR((int)GSD.PET_INV_GL[i].PET_OP_2, (int)GSD.PET_INV_GL[i].PET_OP_2_V);
+				row.transform.FindChild("selectbtn0").GetComponent<BreederScript>().PETINDEX = i;
+				row.transform.FindChild("selectbtn1").GetComponent<BreederScript>().PETINDEX = i;
+				row.transform.FindChild("selectbtn2").GetComponent<BreederScript>().PETINDEX = i;
 			}
-			// num3 counts matches even when Instantiate returns null, leaving an empty slot in
+			// matches counts a pet even when Instantiate returns null, leaving an empty slot in
 			// that case.
-			num3++;
+			matches++;
 		}
 	}
 

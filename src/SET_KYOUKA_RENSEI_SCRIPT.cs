@@ -11,23 +11,21 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
         // setup.
         if (GSD.WINDOW_FLG_GL <= 0 || GSD.WINDOW_FLG_GL == 10)
         {
-            float num = 0f;
-            GSD.KYOUKABTN_TR.localScale = new Vector2(num, num);
-            GSD.KYOUKANOBTN_TR.localScale = new Vector2(num, num);
+            GSD.KYOUKABTN_TR.localScale = new Vector2(0f, 0f);
+            GSD.KYOUKANOBTN_TR.localScale = new Vector2(0f, 0f);
             GSD.CITEMBTN_GL.transform.localScale = new Vector2(1f, 1f);
             GSD.EQITEMBTN_GL.transform.localScale = new Vector2(1f, 1f);
             GSD.OITEMBTN_GL.transform.localScale = new Vector2(1f, 1f);
             return;
         }
-        float num2 = 0f;
-        GSD.USEBTN_TR.localScale = new Vector2(num2, num2);
-        GSD.EQBTN_TR.localScale = new Vector2(num2, num2);
-        GSD.SELLBTN_TR.localScale = new Vector2(num2, num2);
-        GSD.ALLEQBTN_TR.localScale = new Vector2(num2, num2);
-        GSD.CITEMBTN_GL.transform.localScale = new Vector2(num2, num2);
-        GSD.OITEMBTN_GL.transform.localScale = new Vector2(num2, num2);
-        GSD.EQITEMBTN_GL.transform.localScale = new Vector2(num2, num2);
-        GSD.RANKUPGROUP.localScale = new Vector2(num2, num2);
+        GSD.USEBTN_TR.localScale = new Vector2(0f, 0f);
+        GSD.EQBTN_TR.localScale = new Vector2(0f, 0f);
+        GSD.SELLBTN_TR.localScale = new Vector2(0f, 0f);
+        GSD.ALLEQBTN_TR.localScale = new Vector2(0f, 0f);
+        GSD.CITEMBTN_GL.transform.localScale = new Vector2(0f, 0f);
+        GSD.OITEMBTN_GL.transform.localScale = new Vector2(0f, 0f);
+        GSD.EQITEMBTN_GL.transform.localScale = new Vector2(0f, 0f);
+        GSD.RANKUPGROUP.localScale = new Vector2(0f, 0f);
         GSD.RENSEIBTNGROUP.transform.localScale = new Vector2(1f, 1f);
         // Reset the need counts and the chance before either mode fills them, so a mode that
         // returns early or an unknown window value leaves no stale numbers from the last call.
@@ -55,40 +53,40 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
                 {
                     // The floor is taken and then raised to at least 1, so a small base value
                     // still costs one material. For example, 250 with a weight of 100 gives 2.
-                    var num3 = Mathf.Floor(kisovalue / GSD.NEED_MAT_W);
-                    if (num3 < 1f)
+                    var matCount = Mathf.Floor(kisovalue / GSD.NEED_MAT_W);
+                    if (matCount < 1f)
                     {
-                        num3 = 1f;
+                        matCount = 1f;
                     }
 
                     // After the floor the value is a whole number, so its string parses as an int.
-                    GSD.K_NEED_MAT_COUNT = int.Parse(num3.ToString());
+                    GSD.K_NEED_MAT_COUNT = int.Parse(matCount.ToString());
                     // The growth item count is derived from the material count the same way. It
                     // also has a minimum of 1.
-                    var num4 = Mathf.Floor(num3 / GSD.NEED_GROW_W);
-                    if (num4 < 1f)
+                    var growCount = Mathf.Floor(matCount / GSD.NEED_GROW_W);
+                    if (growCount < 1f)
                     {
-                        num4 = 1f;
+                        growCount = 1f;
                     }
 
                     // Any negative base value other than -9999 ignores the formula and costs 5
                     // growth items.
                     if (kisovalue < 0)
                     {
-                        num4 = 5f;
+                        growCount = 5f;
                     }
 
-                    GSD.K_NEED_GROW_COUNT = int.Parse(num4.ToString());
-                    GSD.K_MAT_NEED_V1.text = num3.ToString();
-                    GSD.K_MAT_NEED_V2.text = num4.ToString();
+                    GSD.K_NEED_GROW_COUNT = int.Parse(growCount.ToString());
+                    GSD.K_MAT_NEED_V1.text = matCount.ToString();
+                    GSD.K_MAT_NEED_V2.text = growCount.ToString();
                     GSD.SUC_A_VALUE.text = "+" + GSD.K_UP_VALUE.ToString("F");
                     // The chance drops 8 points for each full 10 of current plus value, with a
                     // floor of 30. It then gains 2 points per shop level above 1 and is clamped to
                     // 0..100. For example, plus 25 gives 100 - 16 = 84, and shop level 3 raises
                     // that to 88.
-                    int num5 = GSD.K_NOW_PLUS_VALUE / 10;
-                    float num6 = num5 * 8f;
-                    GSD.K_END_PERCENT = 100f - num6;
+                    int plusTens = GSD.K_NOW_PLUS_VALUE / 10;
+                    float percentCut = plusTens * 8f;
+                    GSD.K_END_PERCENT = 100f - percentCut;
                     if (GSD.K_END_PERCENT <= 30f)
                     {
                         GSD.K_END_PERCENT = 30f;
@@ -111,42 +109,42 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
                     switch (elem)
                     {
                         case 0:
-                            if ((int)PLAYER_C.PL_GRASS >= num3)
+                            if ((int)PLAYER_C.PL_GRASS >= matCount)
                             {
                                 flag = true;
                             }
 
                             break;
                         case 1:
-                            if ((int)PLAYER_C.PL_WOOD >= num3)
+                            if ((int)PLAYER_C.PL_WOOD >= matCount)
                             {
                                 flag = true;
                             }
 
                             break;
                         case 2:
-                            if ((int)PLAYER_C.PL_CLOTH >= num3)
+                            if ((int)PLAYER_C.PL_CLOTH >= matCount)
                             {
                                 flag = true;
                             }
 
                             break;
                         case 3:
-                            if ((int)PLAYER_C.PL_IRON >= num3)
+                            if ((int)PLAYER_C.PL_IRON >= matCount)
                             {
                                 flag = true;
                             }
 
                             break;
                         case 4:
-                            if ((int)PLAYER_C.PL_STONE >= num3)
+                            if ((int)PLAYER_C.PL_STONE >= matCount)
                             {
                                 flag = true;
                             }
 
                             break;
                         case 5:
-                            if ((int)PLAYER_C.PL_SOUL >= num3)
+                            if ((int)PLAYER_C.PL_SOUL >= matCount)
                             {
                                 flag = true;
                             }
@@ -155,7 +153,7 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
                     }
 
                     // Both the material and enough of item "1004" (the growth count) are required.
-                    if (GSD.ITEM_BOOL_CHECK(2, "1004", int.Parse(num4.ToString())) && flag)
+                    if (GSD.ITEM_BOOL_CHECK(2, "1004", int.Parse(growCount.ToString())) && flag)
                     {
                         flag = true;
                     }
@@ -200,7 +198,7 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
                 }
 
                 var matId = "1005";
-                float num8 = 0;
+                float percent = 0;
                 GSD.RENSEIOP.localScale = new Vector2(1f, 1f);
                 GSD.RU_RENSEINOBTN.localScale = new Vector2(0f, 0f);
                 // Each refine mode sets its material id and fixed chance. An unhandled mode keeps
@@ -209,7 +207,7 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
                 {
                     case 1:
                         matId = "1005";
-                        num8 = 100f;
+                        percent = 100f;
                         GSD.RENSEI_M_IMG.sprite = GameObject.Find("IC1005").GetComponent<Image>().sprite;
                         GameObject.Find("renseimozi").GetComponent<Text>().text =
                             "錬成したい装備の効果枠を選択し、\n錬成ボタンを押すことで錬成出来ます。\n効果をランダムに付与します。";
@@ -217,14 +215,14 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
                         break;
                     case 2:
                         matId = "1008";
-                        num8 = 100f;
+                        percent = 100f;
                         GSD.RENSEI_M_IMG.sprite = GameObject.Find("IC1008").GetComponent<Image>().sprite;
                         GameObject.Find("renseimozi").GetComponent<Text>().text =
                             "錬成したい装備の効果枠を選択し、\n錬成ボタンを押すことで錬成出来ます。\n効果の補正値を変更します。";
                         GameObject.Find("REBSTO").transform.localScale = new Vector2(1f, 1f);
                         break;
                     case 3:
-                        num8 = 30f;
+                        percent = 30f;
                         matId = "1006";
                         GSD.RENSEI_M_IMG.sprite = GameObject.Find("IC1006").GetComponent<Image>().sprite;
                         GameObject.Find("renseimozi").GetComponent<Text>().text =
@@ -244,7 +242,7 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
 
                         break;
                     case 4:
-                        num8 = 20f;
+                        percent = 20f;
                         matId = "1007";
                         GSD.RENSEI_M_IMG.sprite = GameObject.Find("IC1007").GetComponent<Image>().sprite;
                         GameObject.Find("renseimozi").GetComponent<Text>().text =
@@ -255,7 +253,7 @@ public class SET_KYOUKA_RENSEI_SCRIPT : MonoBehaviour
 
                 // In refine mode, the chance shown is always this mode's fixed value, not the
                 // strengthen result.
-                GSD.K_END_PERCENT = num8;
+                GSD.K_END_PERCENT = percent;
                 GSD.RSUC_P_VALUE.text = GSD.K_END_PERCENT.ToString("F") + "％";
                 // Refining needs only one of the mode's material.
                 if (GSD.ITEM_BOOL_CHECK(2, matId, 1))

@@ -141,96 +141,96 @@ public class SET_INVENTRY_SCRIPT : MonoBehaviour
 		GSD.LockTrigger.localScale = new Vector2(0, 0);
 		// Waits a short time after PositionSet before the per-slot lookups.
 		yield return new WaitForSeconds(0.10f);
-		string num = string.Empty;
+		string path = string.Empty;
 		{
 			string itemn = "CITEM";
 			{
 				string itemn2 = "/ItemName";
 				for (int i = 1; i <= invsize; i++)
 				{
-					num = itemn + i.ToString() + itemn2;
-					C_NAMETEXT[i - 1] = GameObject.Find(num).GetComponent<Text>();
+					path = itemn + i.ToString() + itemn2;
+					C_NAMETEXT[i - 1] = GameObject.Find(path).GetComponent<Text>();
 				}
 
-				num = string.Empty;
+				path = string.Empty;
 				itemn2 = "/CountValue";
 				for (int i = 1; i <= invsize; i++)
 				{
-					num = itemn + i.ToString() + itemn2;
-					C_VALUETEXT[i - 1] = GameObject.Find(num).GetComponent<Text>();
+					path = itemn + i.ToString() + itemn2;
+					C_VALUETEXT[i - 1] = GameObject.Find(path).GetComponent<Text>();
 				}
 
-				num = string.Empty;
+				path = string.Empty;
 				itemn2 = "/ItemIcon";
 				for (int i = 1; i <= invsize; i++)
 				{
-					num = itemn + i.ToString() + itemn2;
-					C_ICONIMG[i - 1] = GameObject.Find(num).GetComponent<Image>();
+					path = itemn + i.ToString() + itemn2;
+					C_ICONIMG[i - 1] = GameObject.Find(path).GetComponent<Image>();
 				}
-				num = string.Empty;
+				path = string.Empty;
 				itemn = "EITEM";
 				itemn2 = "/ItemName";
 				for (int i = 1; i <= PLAYER_C.PL_INV_E_MAX; i++)
 				{
-					num = itemn + i.ToString() + itemn2;
-					E_NAMETEXT[i - 1] = GameObject.Find(num).GetComponent<Text>();
+					path = itemn + i.ToString() + itemn2;
+					E_NAMETEXT[i - 1] = GameObject.Find(path).GetComponent<Text>();
 				}
 
-				num = string.Empty;
+				path = string.Empty;
 				itemn = "EITEM";
 				itemn2 = "/ItemHideNO";
 				for (int i = 1; i <= PLAYER_C.PL_INV_E_MAX; i++)
 				{
-					num = itemn + i.ToString() + itemn2;
-					E_INDEXTEXT[i - 1] = GameObject.Find(num).GetComponent<Text>();
+					path = itemn + i.ToString() + itemn2;
+					E_INDEXTEXT[i - 1] = GameObject.Find(path).GetComponent<Text>();
 				}
 				//装備品アイコン
-				num = string.Empty;
+				path = string.Empty;
 				itemn2 = "/ItemIcon";
 				for (int i = 1; i <= PLAYER_C.PL_INV_E_MAX; i++)
 				{
-					num = itemn + i.ToString() + itemn2;
-					E_ICONIMG[i - 1] = GameObject.Find(num).GetComponent<Image>();
+					path = itemn + i.ToString() + itemn2;
+					E_ICONIMG[i - 1] = GameObject.Find(path).GetComponent<Image>();
 				}
 				//＋表示レアリティアイコン
-				num = string.Empty;
+				path = string.Empty;
 				itemn2 = "/ItemRLIcon";
 				for (int i = 1; i <= PLAYER_C.PL_INV_E_MAX; i++)
 				{
-					num = itemn + i.ToString() + itemn2;
-					E_RLICONIMG[i - 1] = GameObject.Find(num).GetComponent<Image>();
+					path = itemn + i.ToString() + itemn2;
+					E_RLICONIMG[i - 1] = GameObject.Find(path).GetComponent<Image>();
 				}
 				//ロックアイコン
-				num = string.Empty;
+				path = string.Empty;
 				itemn2 = "/ItemLockIcon";
 				for (int i = 1; i <= PLAYER_C.PL_INV_E_MAX; i++)
 				{
-					num = itemn + i.ToString() + itemn2;
-					E_LOCKICONIMG[i - 1] = GameObject.Find(num).transform;
+					path = itemn + i.ToString() + itemn2;
+					E_LOCKICONIMG[i - 1] = GameObject.Find(path).transform;
 				}
 
-				num = string.Empty;
+				path = string.Empty;
 				itemn = "OITEM";
 				itemn2 = "/ItemName";
 				for (int i = 1; i <= invsize; i++)
 				{
-					num = itemn + i.ToString() + itemn2;
-					O_NAMETEXT[i - 1] = GameObject.Find(num).GetComponent<Text>();
+					path = itemn + i.ToString() + itemn2;
+					O_NAMETEXT[i - 1] = GameObject.Find(path).GetComponent<Text>();
 				}
-				num = string.Empty;
+				path = string.Empty;
 				itemn2 = "/CountValue";
 				for (int i = 1; i <= invsize; i++)
 				{
-					num = itemn + i.ToString() + itemn2;
-					O_VALUETEXT[i - 1] = GameObject.Find(num).GetComponent<Text>();
+					path = itemn + i.ToString() + itemn2;
+					O_VALUETEXT[i - 1] = GameObject.Find(path).GetComponent<Text>();
 				}
 				//その他アイコン
-				num = string.Empty;
+				path = string.Empty;
 				itemn2 = "/ItemIcon";
 				for (int i = 1; i <= invsize; i++)
 				{
-					num = itemn + i.ToString() + itemn2;
-					O_ICONIMG[i - 1] = GameObject.Find(num).GetComponent<Image>();
+					path = itemn + i.ToString() + itemn2;
+					O_ICONIMG[i - 1] = GameObject.Find(path).GetComponent<Image>();
 				}
 				yield return new WaitForSeconds(.1f);
 			}
@@ -484,7 +484,7 @@ public class SET_INVENTRY_SCRIPT : MonoBehaviour
 		//装備品リストを選択時 E を付けてシンボルを装備させる
 		//ひとまず装備品を消す
 		int invsize=(int)PLAYER_C.PL_EQINVSIZE;
-		int num = 0;
+		int row = 0;
 		int elemno = GSD.EQ_ELEM_GL;
 		string kanma=string.Empty;
 		string akm = string.Empty;
@@ -501,12 +501,12 @@ public class SET_INVENTRY_SCRIPT : MonoBehaviour
 					selectlist[i].EQFLG = false;
 					if (selectlist[i].PLUSVALUE >= 1)
 					{
-						E_NAMETEXT[num].text = GSD.REN(selectlist[i].RECNT) 
+						E_NAMETEXT[row].text = GSD.REN(selectlist[i].RECNT) 
 							+ DICs.ITEM_NAME+akm + "+" + selectlist[i].PLUSVALUE;
 					}
 					else
 					{
-						E_NAMETEXT[num].text = GSD.REN(selectlist[i].RECNT) 
+						E_NAMETEXT[row].text = GSD.REN(selectlist[i].RECNT) 
 							+ DICs.ITEM_NAME+akm ;
 					}
 					if (selectlist[i].LOCKFLG == true)
@@ -519,13 +519,13 @@ public class SET_INVENTRY_SCRIPT : MonoBehaviour
 					}
 					//色を戻す
 					E_NAMETEXT[i].color = new Color(0.2f, 0.2f, 0.2f);
-					num++;
+					row++;
 				}
 			}
 		}
 		// The second pass stops at the first match, so rows after the selected one keep the texts
 		// written by the first pass.
-		num = 0;
+		row = 0;
 		//選択した装備品を装備状態にする
 		for (int i = 0; i < invsize; i++)
 		{
@@ -540,13 +540,13 @@ public class SET_INVENTRY_SCRIPT : MonoBehaviour
 						selectlist[i].EQFLG = true;
 						if (selectlist[i].PLUSVALUE >= 1)
 						{
-							E_NAMETEXT[num].text = "[E] " + GSD.REN(selectlist[i].RECNT) 
+							E_NAMETEXT[row].text = "[E] " + GSD.REN(selectlist[i].RECNT) 
 								+ DICs.ITEM_NAME+akm + "+" + selectlist[i].PLUSVALUE;
 							E_NAMETEXT[i].color = new Color(0.2f, 0.5f, 0.5f);
 						}
 						else
 						{
-							E_NAMETEXT[num].text = "[E] " + GSD.REN(selectlist[i].RECNT) 
+							E_NAMETEXT[row].text = "[E] " + GSD.REN(selectlist[i].RECNT) 
 								+ DICs.ITEM_NAME + akm;
 							E_NAMETEXT[i].color = new Color(0.2f, 0.5f, 0.5f);
 						}
@@ -562,7 +562,7 @@ public class SET_INVENTRY_SCRIPT : MonoBehaviour
 						GSD.SELLBTN_TR.localScale = new Vector2(0, 0);
 						break;
 					}
-					num++;
+					row++;
 				}
 			}
 		}

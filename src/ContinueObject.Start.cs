@@ -46,102 +46,70 @@ public partial class ContinueObject : MonoBehaviour {
         PLAYER_C.FLG_LOAD();
         //self
         GSD.ARTIFACT_C_LIST = new List<ART_C>();
-        int num2 = 0;
         //#0　STR+10
         GSD.ARTIFACT_C_LIST.Add(new ART_C(0, "体力のアーティファクト", 1, 1, GameObject.Find("ART1/artitem1")));
-        num2 += 1;
         //#1　INT+10
         GSD.ARTIFACT_C_LIST.Add(new ART_C(1, "精神のアーティファクト", 2, 1, GameObject.Find("ART1/artitem2")));
-        num2 += 1;
         //#2　DRC+2
         GSD.ARTIFACT_C_LIST.Add(new ART_C(2, "攻撃のアーティファクト", 3, 1, GameObject.Find("ART1/artitem3")));
-        num2 += 1;
         //#3　DEF+2
         GSD.ARTIFACT_C_LIST.Add(new ART_C(3, "防御のアーティファクト", 4, 1, GameObject.Find("ART2/artitem1")));
-        num2 += 1;
         //#4　HIT2
         GSD.ARTIFACT_C_LIST.Add(new ART_C(4, "命中のアーティファクト", 5, 1, GameObject.Find("ART2/artitem2")));
-        num2 += 1;
         //#5　AVD2
         GSD.ARTIFACT_C_LIST.Add(new ART_C(5, "回避のアーティファクト", 6, 1, GameObject.Find("ART2/artitem3")));
-        num2 += 1;
         //#6　DEF
         GSD.ARTIFACT_C_LIST.Add(new ART_C(6, "耐久のアーティファクト", 1, 2, GameObject.Find("ART3/artitem1")));
-        num2 += 1;
         //#7　STR
         GSD.ARTIFACT_C_LIST.Add(new ART_C(7, "祈りのアーティファクト", 2, 2, GameObject.Find("ART3/artitem2")));
-        num2 += 1;
         //#8　INT
         GSD.ARTIFACT_C_LIST.Add(new ART_C(8, "力のアーティファクト", 3, 2, GameObject.Find("ART3/artitem3")));
-        num2 += 1;
         //#9　VIT2
         GSD.ARTIFACT_C_LIST.Add(new ART_C(9, "守りのアーティファクト", 4, 2, GameObject.Find("ART4/artitem1")));
-        num2 += 1;
         //#10　追い打ち3
         GSD.ARTIFACT_C_LIST.Add(new ART_C(10, "追い打ちのアーティファクト", 29, 1, GameObject.Find("ART4/artitem2")));
-        num2 += 1;
         //#11　DEX2
         GSD.ARTIFACT_C_LIST.Add(new ART_C(11, "致命打のアーティファクト", 7, 1, GameObject.Find("ART4/artitem3")));
-        num2 += 1;
         //#12　補助+100％
         GSD.ARTIFACT_C_LIST.Add(new ART_C(12, "治療のアーティファクト", 34, 1, GameObject.Find("ART5/artitem1")));
-        num2 += 1;
         //#13　毒状態にならない
         GSD.ARTIFACT_C_LIST.Add(new ART_C(13, "毒抵抗のアーティファクト", 41, 1, GameObject.Find("ART5/artitem2")));
-        num2 += 1;
         //#14　麻痺状態にならない
         GSD.ARTIFACT_C_LIST.Add(new ART_C(14, "麻痺抵抗のアーティファクト", 42, 1, GameObject.Find("ART5/artitem3")));
-        num2 += 1;
         //#15　体力自然回復100％
         GSD.ARTIFACT_C_LIST.Add(new ART_C(15, "体力自然治癒のアーティファクト", 37, 1, GameObject.Find("ART6/artitem1")));
-        num2 += 1;
         //#16　精神自然回復100％
         GSD.ARTIFACT_C_LIST.Add(new ART_C(16, "精神自然治癒のアーティファクト", 38, 1, GameObject.Find("ART6/artitem2")));
-        num2 += 1;
         //#17　回復ポーション100％
         GSD.ARTIFACT_C_LIST.Add(new ART_C(17, "回復のアーティファクト", 25, 1, GameObject.Find("ART6/artitem3")));
-        num2 += 1;
         //#18　DEF3
         GSD.ARTIFACT_C_LIST.Add(new ART_C(18, "鉄壁のアーティファクト", 10, 1, GameObject.Find("ART7/artitem1")));
 
-        num2 += 1;
         //#19　大D
         GSD.ARTIFACT_C_LIST.Add(new ART_C(19, "決定打のアーティファクト", 29, 2, GameObject.Find("ART7/artitem2")));
-        num2 += 1;
         //#20　追撃15%
         GSD.ARTIFACT_C_LIST.Add(new ART_C(20, "追撃のアーティファクト", 9, 1, GameObject.Find("ART7/artitem3")));
         
-        num2 += 1;
         //#21　STR15%
         GSD.ARTIFACT_C_LIST.Add(new ART_C(21, "STRのアーティファクト", 20, 1, GameObject.Find("ART8/artitem1")));
-        num2 += 1;
         //#22　INT15%
         GSD.ARTIFACT_C_LIST.Add(new ART_C(22, "INTのアーティファクト", 21, 1, GameObject.Find("ART8/artitem2")));
-        num2 += 1;
         //#23　VIT15%
         GSD.ARTIFACT_C_LIST.Add(new ART_C(23, "VITのアーティファクト", 22, 1, GameObject.Find("ART8/artitem3")));
-        num2 += 1;
         //#24　DEX15%
         GSD.ARTIFACT_C_LIST.Add(new ART_C(24, "DEXのアーティファクト", 23, 1, GameObject.Find("ART9/artitem1")));
-        num2 += 1;
         //#25　回避15%
         GSD.ARTIFACT_C_LIST.Add(new ART_C(25, "LUKのアーティファクト", 24, 1, GameObject.Find("ART9/artitem2")));
-        num2 += 1;
         //#26　経験値30%
         GSD.ARTIFACT_C_LIST.Add(new ART_C(26, "経験のアーティファクト", 12, 1, GameObject.Find("ART9/artitem3")));
-        num2 += 1;
         //#27　ドロップ上昇100%
         GSD.ARTIFACT_C_LIST.Add(new ART_C(27, "金運のアーティファクト", 13, 1, GameObject.Find("ART10/artitem1")));
 
-        num2 += 1;
         //#28　限界精神200
         GSD.ARTIFACT_C_LIST.Add(new ART_C(28, "限界精神のアーティファクト", 18, 1, GameObject.Find("ART10/artitem2")));
-        num2 += 1;
         //#29　限界体力
         GSD.ARTIFACT_C_LIST.Add(new ART_C(29, "限界体力のアーティファクト", 17, 1, GameObject.Find("ART10/artitem3")));
-        num2 += 1;
        
-        num2 = 0;
         // ARTLIST_SET and ARTIFACT_LOAD run only after all 30 artifacts exist, so loaded data can
         // address any of them.
         GSD.ARTLIST_SET();
@@ -210,7 +178,7 @@ public partial class ContinueObject : MonoBehaviour {
         //スキル簡易テキストセット
         SKILL_C.SETSKILLDETAIL();
         //回復オブジェクト
-        int num = 6;
+        int healSlots = 6;
         // Six heal slots: HEAL_TIME, HEAL_OBJ, HEAL_TEXT and HEAL_FLG share indices 0 to 5. Each
         // object starts hidden at zero scale.
         GSD.HEAL_TIME = new List<int>();
@@ -220,7 +188,7 @@ public partial class ContinueObject : MonoBehaviour {
         GSD.HEAL_TIME.Add(0);
         GSD.HEAL_TIME.Add(0);
         GSD.HEAL_TIME.Add(0);
-        GSD.HEAL_OBJ = new Transform[num];
+        GSD.HEAL_OBJ = new Transform[healSlots];
         GSD.HEAL_OBJ[0] = GameObject.Find("HEAL1OBJ").transform;//0
         GSD.HEAL_OBJ[1] = GameObject.Find("HEAL2OBJ").transform;//1
         GSD.HEAL_OBJ[2] = GameObject.Find("HEAL3OBJ").transform;//2
@@ -234,14 +202,14 @@ public partial class ContinueObject : MonoBehaviour {
         GSD.HEAL_OBJ[4].localScale = new Vector2(0, 0);
         GSD.HEAL_OBJ[5].localScale = new Vector2(0, 0);
         //プレイヤーの誰が使ったか名前
-        GSD.HEAL_TEXT = new Text[num];
+        GSD.HEAL_TEXT = new Text[healSlots];
         GSD.HEAL_TEXT[0] = GameObject.Find("HEAL1OBJ/Times").GetComponent<Text>();//0
         GSD.HEAL_TEXT[1] = GameObject.Find("HEAL2OBJ/Times").GetComponent<Text>();//1
         GSD.HEAL_TEXT[2] = GameObject.Find("HEAL3OBJ/Times").GetComponent<Text>();//2
         GSD.HEAL_TEXT[3] = GameObject.Find("HEAL4OBJ/Times").GetComponent<Text>();//3
         GSD.HEAL_TEXT[4] = GameObject.Find("HEAL5OBJ/Times").GetComponent<Text>();//4
         GSD.HEAL_TEXT[5] = GameObject.Find("HEAL6OBJ/Times").GetComponent<Text>();//5
-        GSD.HEAL_FLG = new bool[num];
+        GSD.HEAL_FLG = new bool[healSlots];
         GSD.HEAL_FLG[0] = false;//0
         GSD.HEAL_FLG[1] = false;//1
         GSD.HEAL_FLG[2] = false;//2

@@ -78,7 +78,8 @@ public class ExpFixedText : MonoBehaviour
 
 
 							// The loop ends once the level reaches GSD.LVLIMIT or the leftover
-							// experience no longer reaches the next threshold; until then it keeps levelling without saving.
+							// experience no longer reaches the next threshold; until then it keeps
+							// levelling without saving.
 							if (PLAYER_C.PL_LV >= GSD.LVLIMIT || PLAYER_C.PL_EXP < GSD.EXP_TABLE [PLAYER_C.PL_LV + 1]) {
 								//念のためにマイナスならば０に戻す
 								if (PLAYER_C.PL_EXP < 0) {

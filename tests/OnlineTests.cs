@@ -78,6 +78,8 @@ public class OnlineTests
         var output = play.Run("wait 35");
         Assert.DoesNotContain("Exception", output);
         Assert.Contains(id + ",", server.Get(Ranking));
+        // Six equipment records of eleven fields each, an empty slot's too.
+        Assert.Matches(id + ",[^@]*@(?:[^,;#]*(?:,[^,;#]*){10};){6}#", server.Get(Ranking));
     }
 
     [Fact]

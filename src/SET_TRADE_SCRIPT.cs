@@ -249,12 +249,7 @@ public class SET_TRADE_SCRIPT: MonoBehaviour
         {
             LR_TR[5].localScale = new Vector2(OUTSIZE, OUTSIZE);
         }
-        // Both branches hide LTRITEM6's cover, so it is hidden at every shop level.
         if (PLAYER_C.SHOP_KOUKANLV >= 9)
-        {
-            LR_TR[6].localScale = new Vector2(OUTSIZE, OUTSIZE);
-        }
-        else
         {
             LR_TR[6].localScale = new Vector2(OUTSIZE, OUTSIZE);
         }
